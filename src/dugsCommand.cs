@@ -2,6 +2,19 @@ using System;
 using System.IO.Ports;
 using SymeRio;
 
+/// <summary>
+/// Every reply and failure handler takes the command object and says whether it handled it.
+/// </summary>
+public delegate bool dugsCommandReceivedEventHandler(object sender);
+
+/// <summary>
+/// Command byte that the ignored device may still send; parse lets it through.
+/// </summary>
+public static class commandEncrypted
+{
+    public const byte commandEncEnable = 0xD0;
+}
+
 // packet structure
 // total packet size
 public class dugsCommand
@@ -21,7 +34,6 @@ public class dugsCommand
     protected string deviceIdStr;
     public byte commandId;
     public byte protocol;
-    public delegate void dugsCommandReceivedEventHandler(dugsCommand sender);
     public dugsCommandReceivedEventHandler dugsCommandReceived;
     public dugsCommandReceivedEventHandler dugsCommandFailed;
     public Int32 timeout_ms;
@@ -201,6 +213,14 @@ public class dugsCommand
     }
 
     /// <summary>
+    /// A plain write, with neither the request nor the acknowledgement bit.
+    /// </summary>
+    public void create(ref DugsUsb dugsUsb)
+    {
+        create(ref dugsUsb, 0);
+    }
+
+    /// <summary>
     /// Creates an acknowledgment command and sends it.
     /// </summary>
     /// <param name="dugsUsb">The connection the acknowledgment is sent on.</param>
@@ -247,7 +267,7 @@ public class dugsCommand
     /// Fills the header only; bytes from offset 11 on keep what the buffer held, and the buffer
     /// must be at least 11 bytes long.
     /// </summary>
-    public void createCommand(ref byte[] packet, UInt32 destinationId, byte command, byte protocolVersion) 
+    public void createCommand(ref byte[] packet, UInt32 destinationId, byte command, byte protocolVersion = dugsCommand.protocolVersion) 
     {
         packet[packetSizeOffset] = dataOffset;
         setBigEndianUint32(packet, destinationIdOffset, destinationIdSize, destinationId);

@@ -6,7 +6,7 @@ using SymeRio;
 // It sends a range of times to retrieve from the data log
 //  And gets a timestamp for the actual data returned
 //  so the software knows when it's done because it doesn't know how many records to expect
-public class requestDataLog : qualenixCommand
+public class requestDataLog : dugsCommand
 {
     /// <summary>
     /// Starts with request code 0 (allEventData) and a zero range, so each field holds a known
@@ -69,7 +69,7 @@ public class requestDataLog : qualenixCommand
             requestDataCommand = 0;
         }
     }
-    public override void create(ref QualenixUsb qualenixUsb, byte flags)
+    public override void create(ref DugsUsb dugsUsb, byte flags)
     {
         createCommand(ref package, sourceId, (byte)(commandId | flags), 69);
         // Request
@@ -86,7 +86,7 @@ public class requestDataLog : qualenixCommand
         retries = 2;
 
         // Only the first txPacketSize bytes (20) go out, not the whole 35-byte buffer.
-        qualenixUsb.send(package, txPacketSize);    // Send the Data Request
+        dugsUsb.send(package, txPacketSize);    // Send the Data Request
     }
     public int getTxPacketSize()
     {

@@ -8,6 +8,30 @@ namespace RensaTor
     public partial class rensaTor
     {
         //*************************** Ethernet Setup *************************
+        private void ethernetDhcpClear()
+        {
+            ethernetIpAddressTextBox.Text = null;
+            ethernetSubnetTextBox.Text = null;
+            ethernetGatewayTextBox.Text = null;
+            ethernetPrimaryDnsTextBox.Text = null;
+            ethernetSecondaryDnsTextBox.Text = null;
+        }
+
+        //Show/Hide DHCP Settings
+        private void dhcpDisabledRadioButton_CheckedChanged(object sender, EventArgs e)
+        {
+            // Static address fields are shown only with DHCP disabled, as on the Wi-Fi page.
+            if (ethernetDhcpDisabledRadioButton.Checked)
+            {
+                ethernetDhcpGroupBox.Height = ethernetDhcpGroupBoxDisabled;
+            }
+            else
+            {
+                ethernetDhcpClear();
+                ethernetDhcpGroupBox.Height = ethernetDhcpGroupBoxEnabled;
+            }
+        }
+
         private void ethernetDisabledRadioButton_CheckedChanged(object sender, EventArgs e)
         {
             // When ethernet is disabled the DHCP settings are cleared and hidden.

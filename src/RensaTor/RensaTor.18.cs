@@ -13,14 +13,16 @@ namespace RensaTor
 	public partial class rensaTor : Form
 	{
         /// <summary>
-        /// nRem per mRem: 1 mRem = 1000000 nRem.
-        /// </summary>
-        private const double nRemTomRem = 1000000.0;
-        /// <summary>
         /// Win32 predefined registry root handles, with the values the Windows API defines.
         /// </summary>
         public static UIntPtr HKEY_LOCAL_MACHINE = (UIntPtr)(0x80000002);
         public static UIntPtr HKEY_CURRENT_USER = (UIntPtr)(0x80000001);
+
+        enum KEY_TYPES : int
+        {
+            KEY_QUERY_VALUE = 0x0001,
+        }
+        const int ERROR_SUCCESS = 0;
 
         /// <summary>
         /// Per-device dose-rate limits in mRem. The Max/Min names bound each device type; radDXER
@@ -87,6 +89,8 @@ namespace RensaTor
             serialNumberMsg,
             alarmConfirmSuccessMsg,
             alarmConfirmFailedMsg,
+            datalogDeleted,
+            datalogClearedInUseMsg,
         }
 
         private struct LoginDataArgs
@@ -140,38 +144,7 @@ namespace RensaTor
             calibrationLastLabel = calibrationPt10,
         }
 
-        public DugsDeviceDatabase devices;
-        private DateTime unixEpochTime;
-        private bool resetAccountToFactory;
-        private TabControl mainTabControl;
-        private TabPage graphPage;
-        private OpenFileDialog selectUpdateFileDialog;
-        private Chart doseRateChart;
-        private Label graphUnitsLabel;
-        private DateTimePicker historyEndDateTimePicker;
-        private DateTimePicker historyBeginDateTimePicker;
-        private Label historyUnitsLabel;
-        private Chart historyChart;
-        private Button historyPlotButton;
-        private Label historyTimeLabel;
-        private Label historyDoseLabel;
-        private Label historyAlarmLabel;
         private static bool updatingDevice = false;
-        private ComboBox graphDurrationComboBox;
-        private Label latestEventTimeLabel;
-        private Label latestEventDateLabel;
-        private Label earliestEventTimeLabel;
-        private Label earliestEventDateLabel;
-        private Label historyLatestEventTimeLabel;
-        private Label historyLatestEventDateLabel;
-        private Label historyEarliestEventTimeLabel;
-        private Label historyEarliestEventDateLabel;
-        private ProgressBar firmwareUpdateProgressBar;
-        private dugsCommandReceivedEventHandler upgradeFailedHandler;
-        private dugsCommandReceivedEventHandler upgradeSuccessHandler;
-        ZipArchive zip;
-        private Label updateDelayLabel;
-        private ProgressBar updatefirmwareProgressBar;
 
         private void firmwareUpdateButton_Click(object sender, EventArgs e)
         {
@@ -294,9 +267,7 @@ namespace RensaTor
         {
             updateEventsGraph(true);
         }
-        private uint[] graphDurration_sec;
 
-        private bool updateingGraph;
         public bool updateEventsGraph(bool forceUpdate)
         {
             bool result = false;
@@ -342,9 +313,6 @@ namespace RensaTor
             return result;
         }
 
-        private uint historyBeginTime;
-        private uint historyEndTime;
-        private bool historyChartZoomed;
 
         private void historyPage_Enter(object sender, EventArgs e)
         {
@@ -453,10 +421,6 @@ namespace RensaTor
             history_loadGraph(historyBeginTime, historyEndTime);
         }
 
-        private bool mouseIsDown;
-        private bool mouseMoved;
-        private uint mouseUpValue;
-        private uint mouseDownValue;
 
         private void historyChart_MouseDown(object sender, MouseEventArgs e)
         {

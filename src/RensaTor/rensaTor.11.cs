@@ -3,7 +3,6 @@ using System.Runtime;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using System.Security.Cryptography;
-using WUpdater;
 
 using ICSharpCode.SharpZipLib.Zip;
 
@@ -684,7 +683,7 @@ namespace RensaTor
                         dugsCommands.proxy.retries = 3;
                         dugsCommands.ui.dugsCommandFailed = uiDeviceLoadConfigFailed;
                         dugsCommands.ui.dugsCommandReceived = uiLoadControls;
-                        dugsCommands.ui.request(devices.getCurrentDeviceId(), ref this.dugsUsb);
+                        dugsCommands.ui.request(devices.getCurrentDeviceId(), ref dugsUsb);
                     }
                     else if (tabPageIndex == deviceConfigurationTabControl.TabPages.IndexOf(communicationsConfigTabPage))
                     {
@@ -705,7 +704,7 @@ namespace RensaTor
                         this.firmwareVersionLabel.Text = "";
                         dugsCommands.versions.dugsCommandReceived += this.firmwareUpdateVersionReceived;
                         dugsCommands.versions.dugsCommandFailed += this.firmwareUpdateVersionFailed;
-                        dugsCommands.versions.request(devices.getCurrentDeviceId(), ref this.dugsUsb);
+                        dugsCommands.versions.request(devices.getCurrentDeviceId(), ref dugsUsb);
 
 
                         if (mainTabControl.SelectedIndex != mainTabControl.TabPages.IndexOf(settingsPage))
@@ -805,7 +804,7 @@ namespace RensaTor
             // The request id packs the low 16 bits of the customer id into the top half and the
             // low 16 bits of the device id into the bottom half. For example, customerId 0x12AB
             // and id 0x00345678 give 0x12AB5678.
-            dugsCommands.mesh.request((customerId << 16) | (id & 0x0000ffff), ref this.dugsUsb);
+            dugsCommands.mesh.request((customerId << 16) | (id & 0x0000ffff), ref dugsUsb);
         }
         
         public bool getMeshKeyConfigFailed(Object o)
@@ -817,7 +816,7 @@ namespace RensaTor
             {
                 dugsCommands.mesh.dugsCommandReceived = getMeshKeySuccess;
                 dugsCommands.mesh.dugsCommandFailed = getMeshKeyConfigFailed;
-                dugsCommands.mesh.request(this.devices.getCurrentDeviceId(), ref this.dugsUsb);
+                dugsCommands.mesh.request(this.devices.getCurrentDeviceId(), ref dugsUsb);
             }
             else
             {
@@ -861,7 +860,7 @@ namespace RensaTor
             dugsCommands.mesh.dugsCommandFailed = setMeshKeyConfigFailed;
             // Writes the modified mesh settings. On success the channel is saved locally and the
             // comms controls are reloaded.
-            dugsCommands.mesh.create(ref this.dugsUsb, 0);
+            dugsCommands.mesh.create(ref dugsUsb, 0);
             return (true);
         }
 
@@ -894,7 +893,7 @@ namespace RensaTor
             {
                 dugsCommands.mesh.dugsCommandReceived = setMeshKeyConfigSuccess;
                 dugsCommands.mesh.dugsCommandFailed = setMeshKeyConfigFailed; 
-                dugsCommands.mesh.create(ref this.dugsUsb, 0);
+                dugsCommands.mesh.create(ref dugsUsb, 0);
             }
             else
             {
@@ -953,7 +952,7 @@ namespace RensaTor
                 dugsCommands.mesh.retries = 3;
                 dugsCommands.mesh.dugsCommandFailed = commMeshConfigLoadFailed;
                 dugsCommands.mesh.dugsCommandReceived = commConfigLoadMeshSuccess;
-                dugsCommands.mesh.request(devices.getCurrentDeviceId(), ref this.dugsUsb);
+                dugsCommands.mesh.request(devices.getCurrentDeviceId(), ref dugsUsb);
 			}
 			else
 			{
@@ -967,7 +966,7 @@ namespace RensaTor
                 dugsCommands.ethernet.retries = 3;
                 dugsCommands.ethernet.dugsCommandFailed = commEthernetConfigLoadFailed;
                 dugsCommands.ethernet.dugsCommandReceived = commConfigLoadEthernetSuccess;
-                dugsCommands.ethernet.request(devices.getCurrentDeviceId(), ref this.dugsUsb);
+                dugsCommands.ethernet.request(devices.getCurrentDeviceId(), ref dugsUsb);
 			}
 		}
 
@@ -982,7 +981,7 @@ namespace RensaTor
             dugsCommands.wifi.retries = 3;
             dugsCommands.wifi.dugsCommandFailed = commWifiConfigLoadFailed;
             dugsCommands.wifi.dugsCommandReceived = commConfigLoadWifiSuccess;
-            dugsCommands.wifi.request(devices.getCurrentDeviceId(), ref this.dugsUsb);
+            dugsCommands.wifi.request(devices.getCurrentDeviceId(), ref dugsUsb);
 			
 			ethernetLoadControls(o);
 			return(true);
@@ -997,7 +996,7 @@ namespace RensaTor
             dugsCommands.wifiStatic.retries = 3;
             dugsCommands.wifiStatic.dugsCommandFailed = commWifiStaticConfigLoadFailed;
             dugsCommands.wifiStatic.dugsCommandReceived = commConfigLoadWifiStaticSuccess;
-            dugsCommands.wifiStatic.request(devices.getCurrentDeviceId(), ref this.dugsUsb);
+            dugsCommands.wifiStatic.request(devices.getCurrentDeviceId(), ref dugsUsb);
 			
 
 			wifiLoadControls(o);

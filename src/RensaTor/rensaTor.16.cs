@@ -6,7 +6,6 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 
-using ICSharpCode.SharpZipLib.Checksums;
 
 namespace RensaTor
 {

@@ -201,7 +201,7 @@ namespace RensaTor {
             if (deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceRase || deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceHub 
                 || deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceAM801 || deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceAM806) {
                 string tempPath = "{0}\\Update";
-                tempFolderPath = string.Format(tempPath, new object[] { RensaTor.Constants.RensaTorCommonAppDataDir});
+                tempFolderPath = string.Format(tempPath, new object[] { Constants.RensaTorCommonAppDataDir});
                 
                 System.IO.DirectoryInfo tmpDir = new System.IO.DirectoryInfo(tempFolderPath);
                 // The Update folder under the common app data directory must already exist; it is

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Data.SQLite;
 using ICSharpCode.SharpZipLib.Zip;
-using DugsInfoFile;
 using SymeRio;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
@@ -16,6 +15,11 @@ namespace RensaTor
    {
       // See http://msdn.microsoft.com/en-us/library/ms644952.aspx
       public const int HWND_BROADCAST = 0xffff;
+
+      // See http://msdn.microsoft.com/en-us/library/aa363480.aspx
+      public const int WM_DEVICECHANGE = 0x0219;
+      public const int DBT_DEVICEARRIVAL = 0x8000;
+      public const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
 
       // See http://msdn.microsoft.com/en-us/library/ms644947.aspx
       [DllImport("user32")]

@@ -1,5 +1,4 @@
 using System;
-using DXCommunication;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing;
 using System.Linq;

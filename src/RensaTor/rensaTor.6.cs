@@ -1,4 +1,5 @@
 using System;
+using dugsClient;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
@@ -10,7 +11,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 using Microsoft.Win32;
 using System.IO.Ports;
-using MarkupConverter;
 using System.Net;
 using System.Linq;
 using System.Runtime.Serialization.Json;
@@ -19,7 +19,6 @@ using System.Net.Cache;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 using System.Net.NetworkInformation;
-using Ionic.Zip;
 using System.Data;
 using System.Data.SQLite;
 

@@ -1,4 +1,5 @@
 using System;
+using dugsClient;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing.Drawing2D;
@@ -6,7 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using DugsDeviceUSBLib;
 using SymeRio;
 using System.Runtime.InteropServices;
 using System.Threading;

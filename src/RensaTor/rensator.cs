@@ -1,6 +1,7 @@
 #define extend_min_drf_range
 
 using System;
+using dugsClient;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -39,6 +40,72 @@ namespace RensaTor
 
         [DllImport("msvcrt.dll", EntryPoint = "rand", CallingConvention = CallingConvention.Cdecl)]
         public static extern int rand();
+
+        public rensaTor()
+        {
+            InitializeComponent();
+
+            // Indexed by statusMessages. Name, id and serial number are prefixes; the
+            // data-log messages take the device id.
+            messages = new string[] {
+                "Name: ", "ID: ", "Alarm: ", "Battery: ", "Device not connected", "Loading data...",
+                "No events in the selected period", "Data downloaded", "Data not downloaded",
+                "Update successful", "Update failed", "Updating device ", "Error loading data",
+                "Configuration sent", "Configuration failed", "Sending configuration...",
+                "Loading configuration...", "Unable to load configuration", "Configuration loaded",
+                "Unable to read versions", "Customer ID changed", "Locations saved",
+                "Drag devices to their locations", "Time zone set", "Unable to set time zone", "GPS: ",
+                "Unable to set mesh key", "Data log of {0:X8} deleted", "Unable to delete data log of {0:X8}",
+                "Device {0:X8} is busy", "Data log of {0:X8} downloaded", "Clearing data log...",
+                "Updating file on {0:X8}", "Searching for devices...", "{0} devices found",
+                "Factory reset complete", "Factory reset failed", "Device removed", "Logging in...",
+                "Login failed", "Logged in", "Device {0:X8} is not connected", "Unable to reach the server",
+                "USB device removed", "USB device inserted", "Serial #: ", "Alarm confirmed",
+                "Unable to confirm alarm", "Data log of {0:X8} deleted", "Data log of {0:X8} is in use" };
+            commStatusIconEthernetEnabledImage = Properties.Resources.commStatIconEthernet;
+            commStatusIconEthernetDisabledImage = Properties.Resources.commStatIconEthernetDisabled;
+            commStatusIconMeshEnabledImage = Properties.Resources.commStatIconMesh;
+            commStatusIconMeshDisabledImage = Properties.Resources.commStatIconMeshDisabled;
+            commStatusIconUsbEnabledImage = Properties.Resources.commStatIconUsb;
+            commStatusIconUsbDisabledImage = Properties.Resources.commStatIconUsbDisabled;
+            commStatusIconWifiEnabledImage = Properties.Resources.commStatIconWifi;
+            commStatusIconWifiDisabledImage = Properties.Resources.commStatIconWifiDisabled;
+            commStatusIconLogDownloadingImages = new Bitmap[] { Properties.Resources.arrow1, Properties.Resources.arrow2,
+                Properties.Resources.arrow3, Properties.Resources.arrow4 };
+            unixEpochTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            key = new byte[keySize];
+            iv = new byte[ivSize];
+            aes = Aes.Create();
+            alarmSoundStream = Properties.Resources.bleep;
+            defaultFileName = string.Empty;
+            defaultTextColor = Color.White;
+            httpRequestUserAgent = Application.ProductName + "/" + Application.ProductVersion;
+            filterDurration = new uint[] { 1, 4, 16, 64, 256, 512, 1024, 2048, 4096 };
+            filePacket = new byte[1500];
+            emailInterval_minutes = defaultEmailInterval_minutes;
+            upgradeCheckBoxInit();
+            ServicePointManager.ServerCertificateValidationCallback = AcceptAllCertifications;
+
+            dugsCommands = new DugsCommands();
+            dugsCommands.de.dugsCommandReceived = respondToEvent;
+            dugsCommands.deN.dugsCommandReceived = respondToEventN;
+
+            dugsUsb = new DugsUsb();
+            dugsUsb.dugsUsbInserted += deviceInserted;
+            dugsUsb.dugsUsbRemoved += deviceRemoved;
+            dugsUsb.dugsUsbDataReceived += parseBuffer;
+
+            applicationSetup();
+
+            deviceWindow = new deviceListWindow();
+            deviceWindow.deviceListView.ItemSelectionChanged += deviceListView_ItemSelectionChanged;
+            deviceWindow.doseChange += changeDoseRate;
+            deviceWindow.setupPuckDoseList(getDoseText());
+
+            devicesInit();
+            // The device is opened once the window runs, since its replies are invoked on it.
+            Shown += (sender, e) => dugsUsb.Connect();
+        }
 
         const int lowRangeIndex = 0;
         const int midRangeIndex = 1;
@@ -84,7 +151,7 @@ namespace RensaTor
         double maxSoakStrength_mRem;
         List<CalibrationInfo> unitsToCalibrate;
         CalibrateDisplayModes calibrationCurrentMode;
-        calibrationStepPrompt restartOrExitDialog = new calibrationStepPrompt();
+        calibrationStepPrompt restartOrExitDialog = new calibrationStepPrompt(string.Empty, string.Empty);
         uint soakDurration_ms;
         double soakStrength;
         DugsDevice calibrationDevice;
@@ -102,6 +169,15 @@ namespace RensaTor
         private decimal[,] factoryDefaultCalibrationPoints;
 
         private ushort[,] calibrationRanges;
+        /// <summary>
+        /// Second index of calibrationRanges: the upper limits of the three point bands.
+        /// </summary>
+        enum calibrationRanges_t
+        {
+            calibrationRanges_low,
+            calibrationRanges_medium,
+            calibrationRanges_high,
+        }
         double lowA, lowB;
         double highA, highB;
         private int soakIndex;

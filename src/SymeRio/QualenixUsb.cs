@@ -5,11 +5,21 @@ using Microsoft.Win32.SafeHandles;
 
 namespace SymeRio
 {
-    public delegate void usbQualenixDeviceInsertedEventHandler(object sender, EventArgs e);
-    public delegate void usbQualenixDeviceRemovedEventHandler(object sender, EventArgs e);
-    public delegate void usbQualenixDeviceDataReceivedEventHandler(object sender, usbEventArgs e);
+    public delegate void usbDugsDeviceInsertedEventHandler(object sender, EventArgs e);
+    public delegate void usbDugsDeviceRemovedEventHandler(object sender, EventArgs e);
+    public delegate void usbDugsDeviceDataReceivedEventHandler(object sender, usbEventArgs e);
 
-    public class QualenixUsb : IDisposable
+    public class usbEventArgs : EventArgs
+    {
+        public byte[] receivedBuffer;
+
+        public usbEventArgs(byte[] buffer)
+        {
+            receivedBuffer = buffer;
+        }
+    }
+
+    public class DugsUsb : IDisposable
     {
         public const int numQualenixUsbDevices = 3;
         
@@ -29,9 +39,9 @@ namespace SymeRio
         /// </summary>
         private readonly string[] usbVidPidStrings =  new string[3] { "hid#vid_265b&pid_0001", "hid#vid_265b&pid_0002", "hid#vid_265b&pid_0003" };
      
-        public event usbQualenixDeviceInsertedEventHandler qualenixUsbInserted;
-        public event usbQualenixDeviceRemovedEventHandler qualenixUsbRemoved;
-        public event usbQualenixDeviceDataReceivedEventHandler qualenixUsbDataReceived;
+        public event usbDugsDeviceInsertedEventHandler dugsUsbInserted;
+        public event usbDugsDeviceRemovedEventHandler dugsUsbRemoved;
+        public event usbDugsDeviceDataReceivedEventHandler dugsUsbDataReceived;
         
         private readonly byte[] mBuff = new byte[REPORT_LENGTH];
 
@@ -51,7 +61,7 @@ namespace SymeRio
         private int usbLength;
         private int copyStartAt = 0;
 
-        public QualenixUsb()
+        public DugsUsb()
         {
             deviceConnected = false;
         }
@@ -223,7 +233,7 @@ namespace SymeRio
                     // while this is false.
                     deviceConnected = true;
                     
-                    if (qualenixUsbInserted != null) { qualenixUsbInserted(this, EventArgs.Empty); }
+                    if (dugsUsbInserted != null) { dugsUsbInserted(this, EventArgs.Empty); }
                     // Starts reassembly fresh, so no partial message survives from an earlier
                     // connection.
                     copyStartAt = 0;
@@ -256,9 +266,9 @@ namespace SymeRio
             mDevicePath = String.Empty;
             copyStartAt = 0;
             // Raised even when nothing was open.
-            if (qualenixUsbRemoved != null)
+            if (dugsUsbRemoved != null)
             {
-                qualenixUsbRemoved(this, EventArgs.Empty);
+                dugsUsbRemoved(this, EventArgs.Empty);
             }
         }
         public String getPathOfDevice(System.Windows.Forms.Message m)
@@ -338,7 +348,7 @@ namespace SymeRio
                         copyStartAt = 0;
                         // rxBuffer itself is handed to the event and is refilled by later reports.
                         // Bytes past the current message may be left over from an earlier one.
-                        if (qualenixUsbDataReceived != null) { qualenixUsbDataReceived(this, new usbEventArgs(rxBuffer)); }
+                        if (dugsUsbDataReceived != null) { dugsUsbDataReceived(this, new usbEventArgs(rxBuffer)); }
                     }
                     else
                     {

@@ -202,7 +202,7 @@ namespace dugsClient
                     }
                     if (d.timeout_ms <= 0)
                     {
-                        dugsCommand.dugsCommandReceivedEventHandler temp;
+                        dugsCommandReceivedEventHandler temp;
                         temp = d.dugsCommandFailed;
                         // The handler is cleared before it runs, so it fires once. A handler that
                         // registers itself again for a retry is not undone.
