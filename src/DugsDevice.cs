@@ -60,6 +60,15 @@ public class DugsDevice
     public const byte commUsb = 0x04;
     public const byte commMesh = 0x08;
 
+    /// <summary>
+    /// Link states as commStatus values, so they fit the status panel's byte of link bits.
+    /// </summary>
+    public enum CommStatus : byte
+    {
+        deviceInactive = 0,
+        deviceConnected = commUsb,
+    }
+
     public const uint overload = 0xffffffff;
     /// <summary>
     /// Kept separate from overload so a cumulative total can be flagged on its own.
@@ -305,7 +314,7 @@ public class DugsDevice
 
         // Only a device not already inactive is switched, so the repaint flag is raised once per
         // transition.
-        if (Math.Abs((now - this.lastUpdatePc_dateTime).Seconds) > noResponse_sec && this.status != -1)
+        if (Math.Abs((now - this.lastUpdatePc_dateTime).TotalSeconds) > noResponse_sec && this.status != -1)
         {
             this.setToInactive();
             needRepaint = true;

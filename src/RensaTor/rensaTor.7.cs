@@ -62,7 +62,7 @@ public partial class rensaTor : Form
                     if (passwordData != null) {
                         char terminator = '\0';
                         securityToken = decryptSecurityToken(passwordData);
-                        int txtLength = securityToken.IndexOf(terminator);
+                        int txtLength = (securityToken + terminator).IndexOf(terminator);
                         if (txtLength > 0) {
                             securityToken = securityToken.Substring(0, txtLength);
                         }
@@ -85,7 +85,7 @@ public partial class rensaTor : Form
                     else {
                         char terminator = '\0';
                         securityToken = decryptSecurityToken(passwordData);
-                        int txtLength = securityToken.IndexOf(terminator);
+                        int txtLength = (securityToken + terminator).IndexOf(terminator);
                         if (txtLength > 0) {
                             securityToken = securityToken.Substring(0, txtLength);
                         }
@@ -120,7 +120,7 @@ public partial class rensaTor : Form
                 if (passwordData != null) {
                     char terminator = '\0';
                     smtpPassword = decryptSecurityToken(passwordData);
-                    int txtLength = smtpPassword.IndexOf(terminator);
+                    int txtLength = (smtpPassword + terminator).IndexOf(terminator);
                     if (txtLength > 0) {
                         smtpPassword = smtpPassword.Substring(0, txtLength);
                     }

@@ -37,7 +37,7 @@ namespace RensaTor
                 showDosesButtonPictureBox.Image = global::RensaTor.Properties.Resources.devicePanelButtonDown;
                 // The doses window is placed just below the button, using form-relative
                 // coordinates.
-                deviceWindow.Location = new Point(this.Left + showDosesButtonPictureBox.Left, this.Top + showDosesButtonPictureBox.Location.Y + showDosesButtonPictureBox.Top + showDosesButtonPictureBox.Height);
+                deviceWindow.Location = new Point(this.Left + showDosesButtonPictureBox.Left, this.Top + showDosesButtonPictureBox.Top + showDosesButtonPictureBox.Height);
                 deviceWindow.Show();
             }
             else
@@ -249,7 +249,6 @@ namespace RensaTor
                                 {
                                     devices.dataloggingActive = false;
                                 }
-                                item.datalogging = false;
                                 item.syncComplete = true;
                                 item.lastSyncTime = Convert.ToUInt32((DateTime.UtcNow - unixEpochTime).TotalSeconds);
                                 devices.updateLastSync(item.id, item.lastSyncTime);
@@ -372,7 +371,8 @@ namespace RensaTor
                 }
                 else
                 {
-                    cancelDeviceLogFailed(null);
+                    cleardevicelogIndex++;
+                    sendClearDeviceLog();
                 }
             }
             return true;

@@ -146,22 +146,22 @@ namespace dugsClient
             // Rebuilt from this packet only.
             highestAlarmLevel = 0;
             // Sensor data is grouped by field: n 4-byte counts, n 4-byte doses, n alarm bytes,
-            // then status bytes 10 apart. With n = 3: counts 29-40, doses 41-52, alarms 53-55,
-            // status at 56, 66, 76.
+            // then n status bytes. With n = 3: counts 29-40, doses 41-52, alarms 53-55, status
+            // 56-58.
             int sensorvaluesOffset = rawOffset;
             int dose_nRemsPerHrOffset = sensorvaluesOffset + (numSensors * rawSize);
             int alarmLevelOffset = dose_nRemsPerHrOffset + (numSensors * finalSize);
             int sensorStatusOffset = alarmLevelOffset + numSensors;
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < maxNumSensors; i++)
             {
                 // Every other field of sensor i lies before its status byte, so bounding that
                 // offset by the buffer length covers them all. Sensors past the limit read as 0.
-                if (i < numSensors && sensorStatusOffset + (i * sensorDataSize) < packet.Length)
+                if (i < numSensors && sensorStatusOffset + i < packet.Length)
                 {
                     sensorValues [i] = fetchBigEndianUint32(packet, rawOffset + (i * rawSize), rawSize);
                     dose_nRemsPerHr[i] = fetchBigEndianUint32(packet, dose_nRemsPerHrOffset + (i * finalSize), finalSize);
                     alarmLevel[i] = packet[alarmLevelOffset + i];
-                    sensorStatus[i] = packet[sensorStatusOffset + (i * sensorDataSize)];
+                    sensorStatus[i] = packet[sensorStatusOffset + i];
                     if (alarmLevel[i] > highestAlarmLevel)
                     {
                         highestAlarmLevel = alarmLevel[i];
