@@ -149,7 +149,7 @@ namespace RensaTor
         int numCalibrationPoints;
         string soakUnits;
         double maxSoakStrength_mRem;
-        List<CalibrationInfo> unitsToCalibrate;
+        List<CalibrationInfo> unitsToCalibrate = new List<CalibrationInfo>();
         CalibrateDisplayModes calibrationCurrentMode;
         calibrationStepPrompt restartOrExitDialog = new calibrationStepPrompt(string.Empty, string.Empty);
         uint soakDurration_ms;
@@ -159,16 +159,25 @@ namespace RensaTor
         int calibrationDeviceIndex;
         bool soaking;
         CalibrateDevice deviceTypeToCalibrate;
-        NumericUpDown[] calibrationPtValue;
+        NumericUpDown[] calibrationPtValue = new NumericUpDown[maxNumCalibrationPoints];
         bool calibrateSetAll;
         int extendedLowRange, extendedHighRange, extendedPolynomialRange;
         public bool stopAfterLoadingFactoryCalibration;
         public bool loadingFactoryCalibration;
         string upgradeMessage;
         string successUpgradeMessage;
-        private decimal[,] factoryDefaultCalibrationPoints;
+        // [CalibrateDevice, point] in mRem/hr: 3 points in each band of calibrationRanges (radDXER
+        // also 2 in each extended range), within the limits of setMinMaxValue.
+        private decimal[,] factoryDefaultCalibrationPoints = {
+            { 0.5M, 2M, 10M, 20M, 50M, 80M, 90M, 95M, 100M, 100M },
+            { 0.5M, 2M, 10M, 20M, 50M, 80M, 150M, 200M, 500M, 5000M },
+            { 0.5M, 1M, 2M, 5M, 20M, 80M, 90M, 95M, 100M, 100M } };
 
-        private ushort[,] calibrationRanges;
+        // [CalibrateDevice, calibrationRanges_t] in mRem/hr: low is the whole mRem below the end of
+        // the linear area (*LastInLinearArea), medium the top of the polynomial range
+        // (radDXERPolynomialHigh_nRem), high the type's maximum (radDxMax_mRem, radDxER_mRem,
+        // miniDxMax_mRem).
+        private ushort[,] calibrationRanges = { { 16, 88, 100 }, { 16, 88, 50000 }, { 4, 88, 100 } };
         /// <summary>
         /// Second index of calibrationRanges: the upper limits of the three point bands.
         /// </summary>
@@ -182,9 +191,9 @@ namespace RensaTor
         double highA, highB;
         private int soakIndex;
 
-        private List<double> field_mRem;
-        private List<Label> field_status;
-        private List<int> field_calibrationPoint;
+        private List<double> field_mRem = new List<double>();
+        private List<Label> field_status = new List<Label>();
+        private List<int> field_calibrationPoint = new List<int>();
 
         uint[] interpolateAt;
         uint[] interpolateValue;
@@ -360,12 +369,13 @@ namespace RensaTor
         #region strings
         const bool openExcelFile = false;
         const bool saveCalibrateData = true;
-
-#if (rensaTor_t || DEBUG || True_Set_App)
-
+        // The calibration point status texts are used in every build.
         const string waitingMessage = "Waiting";
         const string runningMessage = "Running";
         const string completeMessage = "Complete";
+
+#if (rensaTor_t || DEBUG || True_Set_App)
+
         const int calibrateAutoSize = -2;
         string brilanoRegSubKey = "SOFTWARE\\RensaTor_T";
 #else
