@@ -105,7 +105,7 @@ namespace RensaTor
             // 
             this.serverUrlTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.serverUrlTextBox.Location = new System.Drawing.Point(225, 130);
-            this.serverUrlTextBox.MaxLength = 80;
+            this.serverUrlTextBox.MaxLength = 70;
             this.serverUrlTextBox.Name = "serverUrlTextBox";
             this.serverUrlTextBox.Size = new System.Drawing.Size(380, 22);
             this.serverUrlTextBox.TabIndex = 8;

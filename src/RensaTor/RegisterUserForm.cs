@@ -103,7 +103,7 @@ namespace RensaTor
             
             if (success)
             {
-                AdminName = this.adminNameTextBox.Text;
+                AdminName = this.adminNameTextBox.Text.Trim();
                 this.registrationProgressLabel.Text = "Success";
                 this.registrationProgressLabel.ForeColor = Color.Green;
                 this.cancelButton.Enabled = false;
@@ -304,7 +304,7 @@ namespace RensaTor
                 if (usingDxAssistant)
                 {
                     ServerUrl = this.serverUrlTextBox.Text.Trim();
-                    int i = ServerUrl.IndexOf(':');
+                    int i = ServerUrl.IndexOf("://");
 
                     if (i > 0)
                     {

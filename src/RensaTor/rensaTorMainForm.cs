@@ -97,7 +97,7 @@ namespace RensaTor
 		    dugsCommands.systemControl.clearSettings = 0;
 		    dugsCommands.systemControl.dugsCommandReceived = null;
 		    dugsCommands.systemControl.dugsCommandFailed = null;
-		    dugsCommands.systemControl.destId = 0;
+		    dugsCommands.systemControl.sourceId = 0; // create sends to sourceId, not destId
 		    dugsCommands.systemControl.create(ref dugsUsb);
 		    devices.setCurrentDeviceInactive();
 		    devices.removeDeviceId(deviceId);
@@ -154,6 +154,7 @@ namespace RensaTor
 			    }
 			    else if ( code == 64 || code == 66 )
                 {
+				    dugsCommands.info.dugsCommandReceived -= new dugsCommandReceivedEventHandler(infoSuccess); // one copy, not one per event
 				    dugsCommands.info.dugsCommandReceived += new dugsCommandReceivedEventHandler(infoSuccess);
 				    if ( heartBeatNeeded == false )
 				    {
@@ -178,6 +179,7 @@ namespace RensaTor
 					    Console.WriteLine("parser = ignore deviceInfo Packet\n");
 				     }
 
+				         dugsCommands.info.dugsCommandReceived -= new dugsCommandReceivedEventHandler(infoSuccess);
 				         dugsCommands.info.dugsCommandReceived += new dugsCommandReceivedEventHandler(infoSuccess);
 				    if ( heartBeatNeeded == false )
 				    {
@@ -363,18 +365,20 @@ namespace RensaTor
 
         private void serverCallback(object sender, UploadDataCompletedEventArgs e)
         {
-	        if ( e.Error == null && e.Result != null && processServerResult != null )
+	        // Each upload carries its own result handler and name (UserState), so uploads that overlap
+	        // (the wifi page sends two) do not take each other's.
+	        var request = (Tuple<UploadDataCompletedEventHandler, string>)e.UserState;
+	        if ( e.Error == null && e.Result != null && request.Item1 != null )
 	        {
-		        processServerResult(sender, e);
-		        processServerResult = null;
+		        request.Item1(sender, e);
 	        }
 	        else
 	        {
-		        unableToCommunicateWithServer(serverCommandId);
+		        unableToCommunicateWithServer(request.Item2);
 	        }
 	    }
 
-	    public bool sendPacketToServer(Uri uri, Byte[] uploadBytes)
+	    public bool sendPacketToServer(Uri uri, Byte[] uploadBytes, Tuple<UploadDataCompletedEventHandler, string> request)
         {
 	        Console.WriteLine("Trying {0}", serverSecurityProtocol);
 	        try
@@ -386,7 +390,7 @@ namespace RensaTor
                 serverWebClient.Headers.Add(HttpRequestHeader.CacheControl, "no-cache");
 	            ServicePointManager.SecurityProtocol = serverSecurityProtocol;
                 serverWebClient.UploadDataCompleted += new UploadDataCompletedEventHandler(serverCallback);
-                serverWebClient.UploadDataAsync(uri, "POST", uploadBytes);
+                serverWebClient.UploadDataAsync(uri, "POST", uploadBytes, request);
             }
 	        catch(Exception ex)
 	        {
@@ -404,12 +408,10 @@ namespace RensaTor
         {
             Console.WriteLine("sendToServer: " + string.Format(uriCommand, serverUrl) + string.Format("?{0}", urlData));
 
-	        serverUploadBytes = Encoding.UTF8.GetBytes(urlData);
-            serverCommandId = string.Copy(id);
-	        serverUri = new Uri(string.Format(uriCommand, serverUrl));
-	        processServerResult = result;
+	        byte[] uploadBytes = Encoding.UTF8.GetBytes(urlData);
+	        Uri uri = new Uri(string.Format(uriCommand, serverUrl));
 	        serverSecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Ssl3;
-	        if ( sendPacketToServer(serverUri, serverUploadBytes) == false )
+	        if ( sendPacketToServer(uri, uploadBytes, Tuple.Create(result, id)) == false )
 	        {
 		        unableToCommunicateWithServer(id);
 	        }
@@ -643,7 +645,8 @@ namespace RensaTor
         {
 	        DeviceInfo info = (DeviceInfo)o;
 	        Console.WriteLine("selectNewDevice In");
-	        if ( dugsCommands.ignoreDevice == (info.sourceId & 0xffff) )
+	        // A device being claimed is added only by a later deviceInfo reply; wait for it.
+	        if ( dugsCommands.ignoreDevice == (info.sourceId & 0xffff) || devices.find(info.srcDeviceId) == null )
 	        {
 		        return false;
 	        }

@@ -441,11 +441,7 @@ namespace RensaTor
         bool heartBeatNeeded;
         uint resetAccountId;
         bool trySsl3;
-        UploadDataCompletedEventHandler processServerResult;
         SecurityProtocolType serverSecurityProtocol;
-        string serverCommandId;
-        Uri serverUri;
-        byte[] serverUploadBytes;
 
         #region timerticks
         int updateStatusTick;

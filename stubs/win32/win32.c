@@ -107,6 +107,8 @@ static struct {
     void *(*string_new)(void *, const char *);
     void *(*runtime_invoke)(void *, void *, void **, void **);
     void *(*object_unbox)(void *);
+    void *(*enter_gc_unsafe)(void **);
+    void (*exit_gc_unsafe)(void *, void **);
     void *monoio_open;      /* System.IO.MonoIO.Open(string, FileMode, FileAccess, FileShare, FileOptions, out MonoIOError) */
     void *xplat_post;       /* System.Windows.Forms.XplatUI.PostMessage(IntPtr, Msg, IntPtr, IntPtr) */
 } mono;
@@ -133,6 +135,8 @@ static int mono_init(void)
     LOOKUP(string_new, "mono_string_new");
     LOOKUP(runtime_invoke, "mono_runtime_invoke");
     LOOKUP(object_unbox, "mono_object_unbox");
+    LOOKUP(enter_gc_unsafe, "mono_threads_enter_gc_unsafe_region");
+    LOOKUP(exit_gc_unsafe, "mono_threads_exit_gc_unsafe_region");
     mono.ready = 1;
     return 1;
 }
@@ -270,20 +274,24 @@ EXPORT intptr_t CreateFile(const char *path, uint32_t access, uint32_t share, vo
         errno = 2;   /* ERROR_FILE_NOT_FOUND */
         return INVALID_HANDLE;
     }
-    if (!mono_init() || !find_monoio_open())
+    if (!mono_init())
         return INVALID_HANDLE;
-
+    /* A P/Invoke runs in GC-safe mode; calls back into the runtime belong in a GC-unsafe region. */
+    void *stackdata, *cookie = mono.enter_gc_unsafe(&stackdata);
     int32_t file_mode = (int32_t)mode, file_access = (int32_t)access, file_share = (int32_t)share;
     int32_t options = 0, error = 0;
-    void *args[6] = { mono.string_new(mono.domain_get(), pty), &file_mode, &file_access,
-                      &file_share, &options, &error };
-    void *exc = NULL;
-    void *boxed = mono.runtime_invoke(mono.monoio_open, NULL, args, &exc);
+    void *exc = NULL, *boxed = NULL;
+    if (find_monoio_open()) {
+        void *args[6] = { mono.string_new(mono.domain_get(), pty), &file_mode, &file_access,
+                          &file_share, &options, &error };
+        boxed = mono.runtime_invoke(mono.monoio_open, NULL, args, &exc);
+    }
+    intptr_t handle = (exc || !boxed) ? INVALID_HANDLE : *(intptr_t *)mono.object_unbox(boxed);
+    mono.exit_gc_unsafe(cookie, &stackdata);
     if (exc || !boxed) {
         fprintf(stderr, "dugswin32: MonoIO.Open(%s) threw\n", pty);
         return INVALID_HANDLE;
     }
-    intptr_t handle = *(intptr_t *)mono.object_unbox(boxed);
     if (handle == INVALID_HANDLE || error != 0) {
         fprintf(stderr, "dugswin32: MonoIO.Open(%s) failed, MonoIOError %d\n", pty, error);
         errno = error;
@@ -301,6 +309,7 @@ EXPORT intptr_t CreateFile(const char *path, uint32_t access, uint32_t share, vo
 static intptr_t windows[MAX_WINDOWS];   /* registered recipients; the handle is index + 1 */
 static pthread_t watcher;
 static int watcher_started;
+static void *window_domain;             /* the application domain of the registering window */
 
 /* DEV_BROADCAST_DEVICEINTERFACE(_W): size, type 5, reserved, class GUID, then the path.
  * dbcc_size = 28 + 2 * (len + 1), as DugsUsb.getPathOfDevice computes the name length from it.
@@ -347,11 +356,12 @@ static void post_device_change(intptr_t wparam, const char *path)
 struct post { intptr_t wparam; const char *path; };
 
 /* Runs on a short-lived thread, attached to Mono only while it posts. (A native thread that stays
- * attached, even as a background thread, keeps Mono from shutting down: checked.) */
+ * attached, even as a background thread, keeps Mono from shutting down: checked.) It attaches to
+ * the window's domain: XplatUI's state is per domain, and a test host runs the form in its own. */
 static void *post_thread(void *arg)
 {
     struct post *p = arg;
-    void *thread = mono.thread_attach(mono.get_root_domain());
+    void *thread = mono.thread_attach(window_domain ? window_domain : mono.get_root_domain());
     post_device_change(p->wparam, p->path);
     mono.thread_detach(thread);
     return NULL;
@@ -399,6 +409,7 @@ EXPORT void *RegisterDeviceNotification(void *hwnd, void *filter, int flags)
         return NULL;
     intptr_t handle = 0;
     pthread_mutex_lock(&lock);
+    window_domain = mono.domain_get();
     for (int i = 0; i < MAX_WINDOWS && !handle; i++)
         if (!windows[i]) {
             windows[i] = (intptr_t)hwnd;
@@ -435,12 +446,16 @@ EXPORT int RegisterWindowMessage(const char *name)
  * process's windows goes into Mono's Windows Forms queue. */
 EXPORT BOOL PostMessage(intptr_t hwnd, int msg, intptr_t wparam, intptr_t lparam)
 {
-    if (hwnd == HWND_BROADCAST || !hwnd || !mono_init() || !find_xplat_post())
+    if (hwnd == HWND_BROADCAST || !hwnd || !mono_init())
         return 1;
-    int32_t message = msg;
-    void *args[4] = { &hwnd, &message, &wparam, &lparam };
-    void *exc = NULL;
-    mono.runtime_invoke(mono.xplat_post, NULL, args, &exc);
+    void *stackdata, *cookie = mono.enter_gc_unsafe(&stackdata);
+    if (find_xplat_post()) {
+        int32_t message = msg;
+        void *args[4] = { &hwnd, &message, &wparam, &lparam };
+        void *exc = NULL;
+        mono.runtime_invoke(mono.xplat_post, NULL, args, &exc);
+    }
+    mono.exit_gc_unsafe(cookie, &stackdata);
     return 1;
 }
 

@@ -10,9 +10,21 @@ using RensaTor;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("ProgramCollection", "RensaTor.Tests")]
 
+/// <summary>
+/// Runs first, so that its UI thread is the first to use Windows Forms: Mono's
+/// WindowsFormsSynchronizationContext posts every BackgroundWorker completion (the registration
+/// dialog's too) to the thread that set up the first one.
+/// </summary>
 [CollectionDefinition("program")]
-public class ProgramCollection : ICollectionFixture<ProgramFixture> { }
+public class ProgramCollection : ICollectionFixture<ProgramFixture>, ITestCollectionOrderer
+{
+    public IEnumerable<Xunit.Abstractions.ITestCollection> OrderTestCollections(IEnumerable<Xunit.Abstractions.ITestCollection> collections)
+    {
+        return collections.OrderBy(c => c.DisplayName == "program" ? 0 : 1);
+    }
+}
 
 /// <summary>
 /// The program started once for the tests of the "program" collection, as stubs/start starts it:

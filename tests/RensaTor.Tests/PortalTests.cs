@@ -1,0 +1,139 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using RensaTor;
+using Xunit;
+
+/// <summary>
+/// The program's portal jobs against the portal stand-in: the registration dialog's login (its
+/// checks and its reading of the portal's reply) and the upload of a submitted communications
+/// page. The first start's registration and its registry values are checked by StartTests.
+/// </summary>
+[Collection("program")]
+public class PortalTests
+{
+    private readonly ProgramFixture program;
+
+    public PortalTests(ProgramFixture fixture)
+    {
+        program = fixture;
+    }
+
+    [Fact]
+    public void RegistrationDialogMarksEmptyFieldsAndRefusesAWrongPassword()
+    {
+        withRegisterForm(form =>
+        {
+            ErrorProvider marks = program.Ui(() => (ErrorProvider)typeof(RegisterUserForm)
+                .GetField("errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+            Assert.Equal("Admin Name cannot be left blank.", submit(form, "", "", () => marks.GetError(field(form, "adminNameTextBox"))));
+            Assert.Equal("Admin Password cannot be left blank.", submit(form, "admin", " ", () => marks.GetError(field(form, "adminPasswordTextBox"))));
+
+            // A wrong password gives a wrong token: the portal answers 200 with an error, which the
+            // dialog's reading of the reply refuses (an unreachable portal gives another message).
+            Assert.Equal("ERROR - Incorrect Admin Username or Admin Password. Please try again.", submit(form, "admin", "wrong", () => status(form)));
+            Assert.Contains("POST /loginClient [clientName=admin&securityToken=" + sha1("adminwrong") + "] -> 200 {\"error\"", program.PortalLog);
+            Assert.Null(program.Ui(() => form.ClientId));
+        });
+    }
+
+    [Fact]
+    public void RegistrationDialogTakesThePortalsReplyWithTheNameTrimmedAndAHostPortKept()
+    {
+        withRegisterForm(form =>
+        {
+            program.Ui(() => field(form, "serverUrlTextBox").Text = "localhost:443");
+            Assert.Equal("Success", submit(form, " admin ", "secret", () => status(form)));
+            Assert.Equal("00ab", program.Ui(() => form.ClientId));
+            Assert.Equal("admin", program.Ui(() => form.AdminName));
+            Assert.Equal("localhost:443", program.Ui(() => form.ServerUrl));
+        });
+    }
+
+    [Fact]
+    public void ClaimedDeviceIsRegisteredAndTheSubmittedWifiPageReachesThePortalWithItsFields()
+    {
+        int seen = program.PortalLog.Length;
+        program.StartDevice("--type Ase");
+        ProgramFixture.WaitFor(() => program.Ui(() => program.Form.devices.getCurrentDeviceId()) == 0x00ab0123, "the device to be claimed and shown");
+        Button submitButton = program.Find<Button>("wifiSubmitButton");
+        ProgramFixture.WaitFor(() => program.Ui(() => program.Form.loadedSettings && submitButton.Enabled), "the communications page to be loaded");
+        Assert.Matches(@"POST /getNewDevice \[deviceId=00ab0123&uniqueId=[0-9a-f]{16}&deviceType=2&.*\] -> 200", program.PortalLog.Substring(seen));
+
+        int boxes = program.MessageBoxes.Count;
+        program.Ui(() =>
+        {
+            program.Find<RadioButton>("wifiEnabledRadioButton").Checked = true;
+            program.Find<TextBox>("wifiSsidTextBox").Text = "LabNet";
+            program.Find<RadioButton>("wifiDhcpDisabledRadioButton").Checked = true;
+            program.Find<TextBox>("wifiIpAddressTextBox").Text = "10.1.2.3";
+            program.Find<TextBox>("wifiSubnetTextBox").Text = "255.255.255.0";
+            program.Find<TextBox>("wifiGatewayTextBox").Text = "10.1.2.1";
+            program.Find<TextBox>("wifiPrimaryDnsTextBox").Text = "10.1.2.53";
+            program.Find<TextBox>("wifiSecondaryDnsTextBox").Text = "";
+            submitButton.PerformClick();
+        });
+        // The page is sent as two uploads, the second while the first may still be on its way.
+        ProgramFixture.WaitFor(() => program.PortalLog.Substring(seen).Contains("POST /setWiFiStaticConfig"), "the static wifi upload");
+        string log = program.PortalLog.Substring(seen);
+        string token = sha1("00absecret");
+        Assert.Contains("POST /setWiFiConfig [deviceId=00ab0123&enable=1&dhcpEnable=0&ssid=LabNet&securityType=0&securityKey=&encryptionType=0&securityToken=" + token + "] -> 200", log);
+        Assert.Contains("POST /setWiFiStaticConfig [deviceId=00ab0123&ip=10.1.2.3&subnet=255.255.255.0&gateway=10.1.2.1&primaryDns=10.1.2.53&secondaryDns=&securityToken=" + token + "] -> 200", log);
+        ProgramFixture.WaitFor(() => program.Ui(() => submitButton.Enabled), "the page to be done");
+        System.Threading.Thread.Sleep(1000);
+        Assert.Equal(boxes, program.MessageBoxes.Count);
+    }
+
+    // ---- helpers ----
+
+    /// <summary>A registration dialog of its own, in DX-assistant mode pointed at the portal, closed afterwards.</summary>
+    private void withRegisterForm(Action<RegisterUserForm> test)
+    {
+        RegisterUserForm form = program.Ui(() =>
+        {
+            var f = new RegisterUserForm(true) { ServerUrl = "localhost" };
+            f.Show();
+            return f;
+        });
+        try
+        {
+            test(form);
+        }
+        finally
+        {
+            program.Ui(() => form.Close());
+        }
+    }
+
+    /// <summary>Fills name and password, clicks Submit and returns what shows once the dialog is ready again.</summary>
+    private string submit(RegisterUserForm form, string name, string password, Func<string> shown)
+    {
+        program.Ui(() =>
+        {
+            field(form, "adminNameTextBox").Text = name;
+            field(form, "adminPasswordTextBox").Text = password;
+            status(form, "");
+            ProgramFixture.Find<Button>(form, "submitButton").PerformClick();
+        });
+        ProgramFixture.WaitFor(() => program.Ui(() => status(form) != "Registering..." && field(form, "adminNameTextBox").Enabled || status(form) == "Success"), "the registration dialog");
+        return program.Ui(shown);
+    }
+
+    private static TextBox field(Form form, string name)
+    {
+        return ProgramFixture.Find<TextBox>(form, name);
+    }
+
+    private static string status(Form form, string text = null)
+    {
+        Label label = ProgramFixture.Find<Label>(form, "registrationProgressLabel");
+        if (text != null) label.Text = text;
+        return label.Text;
+    }
+
+    private static string sha1(string text)
+    {
+        using (var sha = System.Security.Cryptography.SHA1.Create())
+            return BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLowerInvariant();
+    }
+}
