@@ -184,6 +184,14 @@ public class DugsDeviceDatabase
 
         this.deviceList.Add(device);
         this.raise(this.changed, device, EventArgs.Empty);
+
+        // The list is emptied when the connected unit takes a new id (a new account); the unit
+        // still current is this one under its new id.
+        if (this.currentDevice != null && !this.deviceList.Contains(this.currentDevice)
+            && (this.currentDevice.id & dugsCommand.deviceIdMask) == (device.id & dugsCommand.deviceIdMask))
+        {
+            this.selectConnectedDevice(device.id);
+        }
     }
 
     //-----------------------------------------------------------------------------------------------------------
