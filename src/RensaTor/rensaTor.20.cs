@@ -203,15 +203,6 @@ namespace RensaTor {
         }
 
         /// <summary>
-        /// Whole seconds from the epoch to now, the unit of the date in the file name and of
-        /// lastCalibrateDate_t.
-        /// </summary>
-        private ulong calibrationDateNow_sec()
-        {
-            return (ulong)System.Math.Floor((System.DateTime.UtcNow - unixEpochTime).TotalSeconds);
-        }
-
-        /// <summary>
         /// Writes the calibration package for one device into calibrationTempFolderPath and
         /// returns its name. Ase family: "IDS_secs_upgrade.tgz" holding calPmt.bin. Rase:
         /// "IDS_secs_a0003e800_calPmt.bin" is returned, with the zip of the same name holding
@@ -246,7 +237,7 @@ namespace RensaTor {
             }
             else
             {
-                date_sec = calibrationDateNow_sec();
+                date_sec = dateTime2time_t(System.DateTime.UtcNow);
             }
 
             byte[] block = calibrationParameterBlock(type);
@@ -375,7 +366,7 @@ namespace RensaTor {
             if (unitIndex < unitsToCalibrate.Count)
             {
                 calibrationDevice = unitsToCalibrate[unitIndex].device;
-                calibrationDateTime = unixEpochTime.AddSeconds(calibrationDateNow_sec());
+                calibrationDateTime = unixEpochTime.AddSeconds(dateTime2time_t(System.DateTime.UtcNow));
                 calibrateStatus.Text = string.Format("Setting calibration date of {0:X8}", calibrationDevice.id);
 
                 // calibrateDateSetSuccess and the failure handlers end in these, which move on to

@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -125,7 +124,7 @@ public class DeviceTests
 
         program.Ui(() =>
         {
-            field<OpenFileDialog>("selectUpdateFileDialog").FileName = zip;
+            program.Field<OpenFileDialog>("selectUpdateFileDialog").FileName = zip;
             program.Find<Button>("firmwareUpdateButton").PerformClick();
         });
         ProgramFixture.WaitFor(() => program.DeviceState.Contains("\"complete\": true"), "the upload to complete");
@@ -199,7 +198,7 @@ public class DeviceTests
         {
             Assert.Matches((id == "" ? ":" : ": " + id) + "$", program.Find<Label>("deviceIdPanelIdLabel").Text.Trim());
             Assert.Matches((name == "" ? ":" : ": " + name) + "$", program.Find<Label>("deviceIdPanelNameLabel").Text.Trim());
-            Assert.Same(field<object>(usb ? "commStatusIconUsbEnabledImage" : "commStatusIconUsbDisabledImage"), program.Find<PictureBox>("commStatusUsbPictureBox").Image);
+            Assert.Same(program.Field<object>(usb ? "commStatusIconUsbEnabledImage" : "commStatusIconUsbDisabledImage"), program.Find<PictureBox>("commStatusUsbPictureBox").Image);
             Assert.Equal(usb, program.Find<GroupBox>("meshGroupBox").Visible);
         });
     }
@@ -258,10 +257,5 @@ public class DeviceTests
         string state = program.DeviceState;
         int start = state.IndexOf("\"" + id + "\": {");
         return start < 0 ? "" : state.Substring(start, state.IndexOf('}', start) - start);
-    }
-
-    private T field<T>(string name)
-    {
-        return (T)typeof(rensaTor).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Form);
     }
 }

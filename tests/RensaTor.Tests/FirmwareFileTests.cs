@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
@@ -47,15 +46,10 @@ public class FirmwareFileTests
         }
     }
 
-    T field<T>(string name)
-    {
-        return (T)typeof(rensaTor).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Form);
-    }
-
     /// <summary>The date updateADevice takes from a package's name (upgradeTypeCheck).</summary>
     DateTime dateOf(string fileName)
     {
-        return program.Ui(() => { program.Form.upgradeTypeCheck(fileName); return field<DateTime>("calibrationDateTime"); });
+        return program.Ui(() => { program.Form.upgradeTypeCheck(fileName); return program.Field<DateTime>("calibrationDateTime"); });
     }
 
     [Fact]
@@ -92,8 +86,8 @@ public class FirmwareFileTests
             int pairs = (block[28] << 24) | (block[29] << 16) | (block[30] << 8) | block[31];
             Assert.Equal((8 + 2 * pairs) * 4, block.Length);
             DateTime date = dateOf(name);
-            Assert.Equal(field<DateTime>("resetToFactoryDateTime"), date);
-            Assert.NotEqual(field<DateTime>("unixEpochTime"), date);
+            Assert.Equal(program.Field<DateTime>("resetToFactoryDateTime"), date);
+            Assert.NotEqual(program.Field<DateTime>("unixEpochTime"), date);
         }
 
         // a unit's own calibration is dated now; a type that cannot be calibrated gets no file

@@ -169,6 +169,12 @@ public class ProgramFixture : IDisposable
         return Ui(() => Find<T>(Form, name));
     }
 
+    /// <summary>A private field of the form, for what the program keeps but shows nowhere.</summary>
+    public T Field<T>(string name)
+    {
+        return (T)typeof(rensaTor).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Form);
+    }
+
     public T Ui<T>(Func<T> f)
     {
         return (T)Form.Invoke(f);
