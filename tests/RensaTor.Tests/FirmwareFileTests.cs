@@ -93,7 +93,7 @@ public class FirmwareFileTests
         // a unit's own calibration is dated now; a type that cannot be calibrated gets no file
         var ase = new DugsDevice { id = 0x0f070100, deviceType = Types.dugsDeviceAse };
         string own = program.Ui(() => program.Form.createCalibrationFile(ase, new CalibrationInfo { device = ase }));
-        Assert.InRange(dateOf(own), DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
+        Assert.InRange(dateOf(own), DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddSeconds(1)); // dateTime2time_t rounds to the second
         var hub = new DugsDevice { id = 0x0f070101, deviceType = Types.dugsDeviceHub };
         Assert.Equal("", program.Ui(() => program.Form.createCalibrationFile(hub, null)));
     }

@@ -74,7 +74,7 @@ public class PortalTests
             submitButton.PerformClick();
         });
         // The page is sent as two uploads, the second while the first may still be on its way.
-        ProgramFixture.WaitFor(() => program.PortalLog.Substring(seen).Contains("POST /setWiFiStaticConfig"), "the static wifi upload");
+        ProgramFixture.WaitFor(() => program.PortalLog.Substring(seen).Contains("POST /setWiFiStaticConfig") && program.PortalLog.Substring(seen).Contains("POST /setWiFiConfig"), "both wifi uploads");
         string log = program.PortalLog.Substring(seen);
         string token = sha1("00absecret");
         Assert.Contains("POST /setWiFiConfig [deviceId=00ab0123&enable=1&dhcpEnable=0&ssid=LabNet&securityType=0&securityKey=&encryptionType=0&securityToken=" + token + "] -> 200", log);
