@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using RensaTor;
@@ -72,6 +74,11 @@ public class DeviceTests
         Assert.Contains("\"token\": \"secret\"", host);
         Assert.Equal("Rase-0123", program.Ui(() => program.Form.devices.getCurrentDeviceName()));
         shown("00AB0123", "Rase-0123", true);
+        // the device's time request after connecting is answered with the PC's clock
+        Match time = null;
+        ProgramFixture.WaitFor(() => (time = Regex.Match(program.DeviceState, "\"pcTime\": \"(.+?)\"")).Success, "the device's time request");
+        DateTime pc = DateTime.Parse(time.Groups[1].Value, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
+        Assert.InRange(pc, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddMinutes(1));
 
         program.StopDevice();
         ProgramFixture.WaitFor(() => program.Ui(() => program.Find<Label>("deviceSettings_noDeviceLabel").Visible), "the page of no device");
@@ -80,6 +87,106 @@ public class DeviceTests
         program.StartDevice("--type Rase --owner 00ab");
         connected(0x00ab0123);
         shown("00AB0123", "Rase-0123", true);
+    }
+
+    [Fact]
+    public void DeviceOfAnotherAccountOpensTheLockedDialogWhichSwitchesItToThisAccountOrDropsIt()
+    {
+        string choice = "dxSetupToolSwitchButton";
+        int dialogs = 0;
+        program.Answer = f =>
+        {
+            if (!(f is deviceAlreadyLocked) || f.DialogResult != DialogResult.None) return false;
+            dialogs++;
+            ProgramFixture.Find<Button>(f, choice).PerformClick();
+            return true;
+        };
+        try
+        {
+            program.StartDevice("--type Ase --owner 00cd --id 0456");
+            connected(0x00ab0456);
+            Assert.Contains("\"id\": \"00AB0456\"", program.DeviceState);
+            Assert.Equal(1, dialogs);
+
+            choice = "dxSetupToolRemoveButton";
+            program.StartDevice("--type Ase --owner 00cd --id 0456");
+            ProgramFixture.WaitFor(() => dialogs == 2 && program.Ui(() => program.Find<Label>("deviceIdPanelStatusLabel").Text) == "Device removed", "the device to be dropped");
+            Thread.Sleep(1000);
+            Assert.Contains("\"id\": \"00CD0456\"", program.DeviceState);
+            Assert.True(program.Ui(() => program.Form.devices.getCurrentDeviceId() != 0x00cd0456 && program.Form.devices.find(0x00cd0456) == null));
+        }
+        finally
+        {
+            program.Answer = null;
+        }
+    }
+
+    [Fact]
+    public void MeshChannelChangeAsksFirstAndReachesTheDeviceAndThePortalOnlyWhenAnsweredYes()
+    {
+        program.StartDevice("--type Rase --owner 00ab");
+        connected(0x00ab0123);
+        ComboBox channels = program.Find<ComboBox>("meshChannelComboBox");
+        Button submit = program.Find<Button>("rfSubmitButton");
+        int index = (program.Ui(() => channels.SelectedIndex) + 5) % 15, seen = program.PortalLog.Length;
+        string before = page("0A");
+        bool asked = false;
+        program.Answer = f =>
+        {
+            if (f.Text != "Change Mesh Channel" || asked) return false;
+            asked = true;
+            f.DialogResult = DialogResult.No;
+            return true;
+        };
+        try
+        {
+            program.Ui(() => { channels.SelectedIndex = index; submit.PerformClick(); });
+            Assert.True(asked);
+            Thread.Sleep(1000);
+            Assert.Equal(before, page("0A"));
+            Assert.DoesNotContain("/setRfConfig", program.PortalLog.Substring(seen));
+        }
+        finally
+        {
+            program.Answer = null;
+        }
+
+        program.Ui(() => submit.PerformClick());
+        ProgramFixture.WaitFor(() => page("0A").Contains("\"channel\": " + (index + 11) + ","), "the device to take the channel");
+        Assert.Contains("Change Mesh Channel", program.MessageBoxes);
+        ProgramFixture.WaitFor(() => program.PortalLog.Substring(seen).Contains("POST /setRfConfig"), "the mesh upload");
+        Assert.Contains("POST /setRfConfig [deviceId=00ab0123&channel=" + (index + 11) + "&txPower=", program.PortalLog.Substring(seen));
+    }
+
+    [Fact]
+    public void ProxyPageRefusesAPortOutOfRangeAndSendsAValidPageToTheDeviceAndThePortal()
+    {
+        program.StartDevice("--type Ase --owner 00ab");
+        connected(0x00ab0123);
+        selectTab("proxyTabPage");
+        ProgramFixture.WaitFor(() => program.Ui(() => program.Form.loadedSettings), "the proxy page to load");
+        string before = page("1C");
+        int seen = program.PortalLog.Length;
+        Button submit = program.Find<Button>("proxySubmitButton");
+        program.Ui(() =>
+        {
+            program.Find<RadioButton>("proxyEnabledButton").Checked = true;
+            program.Find<TextBox>("proxyUrlTextBox").Text = "proxy.lab";
+            program.Find<TextBox>("proxyPortTextBox").Text = "65536";
+            program.Find<RadioButton>("authEnabledButton").Checked = true;
+            program.Find<TextBox>("proxyUsernameTextBox").Text = "lab";
+            program.Find<TextBox>("proxyPasswordTextBox").Text = "pw";
+            submit.PerformClick();
+        });
+        Assert.Contains("The port can only be from 0 - 65535.", program.MessageBoxes);
+        Thread.Sleep(1000);
+        Assert.Equal(before, page("1C"));
+
+        program.Ui(() => { program.Find<TextBox>("proxyPortTextBox").Text = "8080"; submit.PerformClick(); });
+        ProgramFixture.WaitFor(() => page("1C").Contains("\"port\": 8080"), "the device to take the page");
+        Assert.Contains("\"enable\": 1, \"url\": \"proxy.lab\", \"port\": 8080, \"auth\": 1, \"username\": \"lab\", \"password\": \"pw\"", Regex.Replace(page("1C"), @"\s*\n\s*", " "));
+        ProgramFixture.WaitFor(() => program.PortalLog.Substring(seen).Contains("POST /setProxyConfig"), "the proxy upload");
+        Assert.Matches(@"POST /setProxyConfig \[deviceId=00ab0123&enable=1&authEnable=1&proxyPort=8080&proxyUrl=proxy.lab&username=lab&password=pw&securityToken=[0-9a-f]{40}\] -> 200", program.PortalLog.Substring(seen));
     }
 
     [Fact]

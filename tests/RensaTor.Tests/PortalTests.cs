@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using RensaTor;
 using Xunit;
 
@@ -84,7 +85,48 @@ public class PortalTests
         Assert.Equal(boxes, program.MessageBoxes.Count);
     }
 
+    [Fact]
+    public void SetupPageLoginRefusesAWrongPasswordAndMovesTheAccountAndTheConnectedDeviceToAnotherUser()
+    {
+        program.StartDevice("--type Ase --owner 00ab");
+        ProgramFixture.WaitFor(() => program.Ui(() => program.Form.devices.getCurrentDeviceId() == 0x00ab0123 && program.Form.loadedSettings), "the device and its page");
+        Assert.Equal("Login failed", login("other", "wrong"));
+        Func<string> saved = () => { using (var key = Registry.CurrentUser.OpenSubKey(ProgramFixture.RegistryKey)) return key.GetValue("customerId") + " " + key.GetValue("UserName"); };
+        Assert.Equal(0xabu, program.Field<uint>("customerId"));
+        Assert.Equal("00ab admin", saved());
+        try
+        {
+            int seen = program.PortalLog.Length;
+            login("other", "pw2");
+            ProgramFixture.WaitFor(() => program.DeviceState.Contains("\"id\": \"00CD0123\"") && program.PortalLog.Substring(seen).Contains("POST /getNewDevice"), "the device to move");
+            Assert.Matches(@"POST /getNewDevice \[deviceId=00cd0123&.*\] -> 200", program.PortalLog.Substring(seen));
+            Assert.Equal(0xcdu, program.Field<uint>("customerId"));
+            Assert.Equal("00cd other", saved());
+        }
+        finally
+        {
+            login("admin", "secret");
+            ProgramFixture.WaitFor(() => program.DeviceState.Contains("\"id\": \"00AB0123\"") && program.Ui(() => program.Find<TabControl>("mainTabControl").SelectedTab.Name) == "settingsPage", "the device to move back");
+        }
+    }
+
     // ---- helpers ----
+
+    /// <summary>Logs in on the setup page and returns the status panel's message once its button is enabled again.</summary>
+    private string login(string name, string password)
+    {
+        Button button = program.Find<Button>("applicationConfigurationButton");
+        program.Ui(() =>
+        {
+            TabControl tabs = program.Find<TabControl>("mainTabControl");
+            tabs.SelectedTab = tabs.TabPages["setupPage"];
+            program.Find<TextBox>("adminUserNameTextBox").Text = name;
+            program.Find<TextBox>("adminPasswordTextBox").Text = password;
+            button.PerformClick();
+        });
+        ProgramFixture.WaitFor(() => program.Ui(() => button.Enabled), "the login");
+        return program.Ui(() => program.Find<Label>("deviceIdPanelStatusLabel").Text);
+    }
 
     /// <summary>A registration dialog of its own, in DX-assistant mode pointed at the portal, closed afterwards.</summary>
     private void withRegisterForm(Action<RegisterUserForm> test)

@@ -43,7 +43,7 @@ public class ProgramFixture : IDisposable
     public const string RegistryKey = "SOFTWARE\\RensaTor";
 #endif
     public rensaTor Form;
-    /// <summary>Captions of the message boxes the program showed, in order.</summary>
+    /// <summary>Captions of the message boxes the program showed (their text where they have none), in order.</summary>
     public readonly List<string> MessageBoxes = new List<string>();
     /// <summary>Handles a dialog the program opened; returns true once it has answered it.</summary>
     public Func<Form, bool> Answer;
@@ -138,7 +138,7 @@ public class ProgramFixture : IDisposable
             if (Answer != null && Answer(f)) continue;
             if (f.GetType().Name == "MessageBoxForm")
             {
-                lock (MessageBoxes) MessageBoxes.Add(f.Text);
+                lock (MessageBoxes) MessageBoxes.Add(f.Text != "" ? f.Text : (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
                 f.DialogResult = DialogResult.Yes;
             }
         }
