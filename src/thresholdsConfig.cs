@@ -81,10 +81,10 @@ public class thresholdsConfig : dugsCommand
          return false;
       }
 
-      alarmWarning = radCntsPerSecThreshold[0];
-      alarmLow = radCntsPerSecThreshold[1];
-      alarmMedium = radCntsPerSecThreshold[3];
-      alarmHigh = radCntsPerSecThreshold[5];
+      alarmWarning = threshold1;
+      alarmLow = threshold2;
+      alarmMedium = threshold4;
+      alarmHigh = threshold6;
 
       radCntsPerSecThreshold[0] = threshold1;
       radCntsPerSecThreshold[1] = threshold2;

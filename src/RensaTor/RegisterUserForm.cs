@@ -183,13 +183,15 @@ namespace RensaTor
             try
             {
                 Console.WriteLine("Trying TLS12");
-                WebClient client = new WebClient();
-                client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                byte[] bytes = Encoding.UTF8.GetBytes(urlData);
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+                using (WebClient client = new WebClient())
+                {
+                    client.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
+                    byte[] bytes = Encoding.UTF8.GetBytes(urlData);
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
-                ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
-                args.Result = client.UploadData(uri, "POST", bytes);
+                    ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
+                    args.Result = client.UploadData(uri, "POST", bytes);
+                }
 
                 //if the code gets here the upload succeeded so don't try the TLS 1.1/1.0 command
                 exceptionHappened = false;
@@ -212,15 +214,17 @@ namespace RensaTor
             {
                 Console.WriteLine("Trying TLS11/TLS10");
 
-                WebClient clientTls = new WebClient();
-                clientTls.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-                byte[] bytes = Encoding.UTF8.GetBytes(urlData);
+                using (WebClient clientTls = new WebClient())
+                {
+                    clientTls.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
+                    byte[] bytes = Encoding.UTF8.GetBytes(urlData);
 
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls;
 
-                ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
+                    ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
 
-                args.Result = clientTls.UploadData(uri, "POST", bytes);
+                    args.Result = clientTls.UploadData(uri, "POST", bytes);
+                }
             }
             catch (Exception e)
             {
@@ -243,7 +247,7 @@ namespace RensaTor
             string hashString = string.Join("", hashValue.Select(x => x.ToString("X2")));
 
             Uri uri = new Uri(string.Format("https://{0}/loginClient", urlInfo.serverUrl));
-            string urlData = string.Format("clientName={0}&securityToken={1}", urlInfo.adminName, hashString.ToLower());
+            string urlData = string.Format("clientName={0}&securityToken={1}", Uri.EscapeDataString(urlInfo.adminName), hashString.ToLower());
             Console.WriteLine("uploadHttpsDataWorks_DoWork");
             sendUrlInfo(uri, urlData, args);
         }

@@ -160,7 +160,8 @@ namespace RensaTor
             b = Encoding.ASCII.GetBytes(ethernetSecondaryDnsTextBox.Text.PadRight(16, '\0'));
             Array.Copy(b, dugsCommands.ethernet.secondaryDns, 16);
             // Handlers are attached before create sends the command, so the reply has a handler
-            // waiting.
+            // waiting. Each submit gets its own three tries.
+            dugsCommands.ethernet.retries = 3;
             dugsCommands.ethernet.dugsCommandReceived += ethernetConfigSuccess;
             dugsCommands.ethernet.dugsCommandFailed += ethernetConfigFailed;
             dugsCommands.ethernet.create(ref dugsUsb);

@@ -142,12 +142,13 @@ namespace RensaTor
         //--- Send the mesh configuration items in the Mesh tab to the device
         private void meshSubmitSettings()
         {
-            // Turned back on when the user cancels the channel change, on success, or on the last
-            // failure.
+            // Turned back on when the user cancels the channel change, on a secondary key that is
+            // not hex, on success, or on the last failure.
             rfSubmitButton.Enabled = false;
 
             // change channel?
             byte channel = (byte)(meshChannelComboBox.SelectedIndex+11);
+            byte previousChannel = dugsCommands.mesh.rfChannel;
             // The warning appears only when the channel differs from the value held in
             // dugsCommands.mesh. Answering No returns before any field of the command is changed.
             if(channel != dugsCommands.mesh.rfChannel)
@@ -162,8 +163,9 @@ namespace RensaTor
                     rfSubmitButton.Enabled = true;
                     return;
                 }
-                // From here until the device acknowledges, dugsCommands.mesh.rfChannel holds the
-                // requested channel rather than the acknowledged one.
+                // From here until the device acknowledges or the last retry fails,
+                // dugsCommands.mesh.rfChannel holds the requested channel rather than the
+                // acknowledged one.
                 dugsCommands.mesh.rfChannel = channel;
             }
 
@@ -181,22 +183,33 @@ namespace RensaTor
                 dugsCommands.mesh.rfEncryptKey[i] = key[i];
 
             // Secondary
-            dugsCommands.mesh.rfBackupEncryptKey[0] = Convert.ToByte(meshSecondaryKey0TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[1] = Convert.ToByte(meshSecondaryKey1TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[2] = Convert.ToByte(meshSecondaryKey2TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[3] = Convert.ToByte(meshSecondaryKey3TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[4] = Convert.ToByte(meshSecondaryKey4TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[5] = Convert.ToByte(meshSecondaryKey5TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[6] = Convert.ToByte(meshSecondaryKey6TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[7] = Convert.ToByte(meshSecondaryKey7TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[8] = Convert.ToByte(meshSecondaryKey8TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[9] = Convert.ToByte(meshSecondaryKey9TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[10] = Convert.ToByte(meshSecondaryKey10TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[11] = Convert.ToByte(meshSecondaryKey11TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[12] = Convert.ToByte(meshSecondaryKey12TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[13] = Convert.ToByte(meshSecondaryKey13TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[14] = Convert.ToByte(meshSecondaryKey14TextBox.Text, 16);
-            dugsCommands.mesh.rfBackupEncryptKey[15] = Convert.ToByte(meshSecondaryKey15TextBox.Text, 16);
+            try
+            {
+                dugsCommands.mesh.rfBackupEncryptKey[0] = Convert.ToByte(meshSecondaryKey0TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[1] = Convert.ToByte(meshSecondaryKey1TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[2] = Convert.ToByte(meshSecondaryKey2TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[3] = Convert.ToByte(meshSecondaryKey3TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[4] = Convert.ToByte(meshSecondaryKey4TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[5] = Convert.ToByte(meshSecondaryKey5TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[6] = Convert.ToByte(meshSecondaryKey6TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[7] = Convert.ToByte(meshSecondaryKey7TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[8] = Convert.ToByte(meshSecondaryKey8TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[9] = Convert.ToByte(meshSecondaryKey9TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[10] = Convert.ToByte(meshSecondaryKey10TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[11] = Convert.ToByte(meshSecondaryKey11TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[12] = Convert.ToByte(meshSecondaryKey12TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[13] = Convert.ToByte(meshSecondaryKey13TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[14] = Convert.ToByte(meshSecondaryKey14TextBox.Text, 16);
+                dugsCommands.mesh.rfBackupEncryptKey[15] = Convert.ToByte(meshSecondaryKey15TextBox.Text, 16);
+            }
+            catch (Exception)
+            {
+                // Empty or non-hex text: nothing is sent, and the channel is the one it was before.
+                MessageBox.Show("The secondary key can only hold hex digits.");
+                dugsCommands.mesh.rfChannel = previousChannel;
+                rfSubmitButton.Enabled = true;
+                return;
+            }
 
             //Power Saving
             dugsCommands.mesh.rfPowerSaveMode = (byte)((meshPowerSaveEnabledRadioButton.Checked) ? 1 : 0);
@@ -204,7 +217,9 @@ namespace RensaTor
             // sleep time is not yet a UI item
             dugsCommands.mesh.rfLongSleep_min = 0;
 
-            // Handlers are attached before create sends the command.
+            // Handlers are attached before create sends the command. Each submit gets its own
+            // three tries.
+            dugsCommands.mesh.retries = 3;
             dugsCommands.mesh.dugsCommandReceived += meshConfigSuccess;
             dugsCommands.mesh.dugsCommandFailed += meshConfigFailed;
             dugsCommands.mesh.create(ref dugsUsb);
@@ -257,6 +272,8 @@ namespace RensaTor
                 rfSubmitButton.Enabled = true;
                 dugsCommands.mesh.dugsCommandReceived -= meshConfigSuccess;
                 dugsCommands.mesh.dugsCommandFailed -= meshConfigFailed;
+                // The device did not take the channel; the one it acknowledged last stands again.
+                dugsCommands.mesh.rfChannel = lastRfChannel;
                 statusPanel_message(statusMessages.configFailedMsg);
             }
             return (true);

@@ -178,6 +178,7 @@ namespace RensaTor
                 b = Encoding.ASCII.GetBytes(wifiSecondaryDnsTextBox.Text.PadRight(16, '\0'));
                 Array.Copy(b, dugsCommands.wifiStatic.secondaryDns, 16);
 
+                dugsCommands.wifi.retries = 3;
                 dugsCommands.wifi.dugsCommandReceived += wifiConfigSuccess;
                 dugsCommands.wifi.dugsCommandFailed += wifiConfigFailed;
                 dugsCommands.wifi.create(ref dugsUsb);

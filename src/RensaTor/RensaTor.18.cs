@@ -384,7 +384,8 @@ namespace RensaTor
             setDateTime(beginTime, historyEarliestEventDateLabel, historyEarliestEventTimeLabel);
 
             statusPanel_message(statusMessages.loadingDataMsg);
-            if (devices.currentDeviceLoadChart(ref historyChart, beginTime, endTime, false) == true)
+            result = devices.currentDeviceLoadChart(ref historyChart, beginTime, endTime, false);
+            if (result == true)
             {
                 statusPanel_statusLabelClear();
             }

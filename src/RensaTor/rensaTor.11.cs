@@ -610,10 +610,10 @@ namespace RensaTor
                     (devices.getCurrentDeviceType() != DugsDevice.DugsDeviceTypes.dugsDeviceFalconAse)
                     && (devices.getCurrentDeviceType() != DugsDevice.DugsDeviceTypes.dugsDeviceFalconHighDoseAse))
                 {
-                    if (deviceConfigurationTabControl.TabPages.IndexOf(proxyTabPage) >= 0)
-                        deviceConfigurationTabControl.TabPages.Remove(proxyTabPage);
                     if (lastSelectedDeviceConfigurationTab == deviceConfigurationTabControl.TabPages.IndexOf(proxyTabPage))
                         lastSelectedDeviceConfigurationTab = 0;
+                    if (deviceConfigurationTabControl.TabPages.IndexOf(proxyTabPage) >= 0)
+                        deviceConfigurationTabControl.TabPages.Remove(proxyTabPage);
                 }
                 
                 // The switch is refused while a load is in flight. It is also refused if the load
@@ -680,7 +680,7 @@ namespace RensaTor
                         // handlers refuse other tabs until it is cleared.
                         loadingSettings = true; ;
                         loadedSettings = false;
-                        dugsCommands.proxy.retries = 3;
+                        dugsCommands.ui.retries = 3;
                         dugsCommands.ui.dugsCommandFailed = uiDeviceLoadConfigFailed;
                         dugsCommands.ui.dugsCommandReceived = uiLoadControls;
                         dugsCommands.ui.request(devices.getCurrentDeviceId(), ref dugsUsb);

@@ -79,6 +79,9 @@ namespace RensaTor {
 
         public bool firmwareUpdateVersionFailed(object o)
         {
+            dugsCommands.versions.dugsCommandReceived -= new dugsCommandReceivedEventHandler(firmwareUpdateVersionReceived);
+            dugsCommands.versions.dugsCommandFailed -= new dugsCommandReceivedEventHandler(firmwareUpdateVersionFailed);
+
             loadingSettings = false;
             loadedSettings = false;
 
@@ -174,10 +177,9 @@ namespace RensaTor {
                 throw new System.IO.IOException(string.Format("Zip entry is outside the update folder: {0}", unZippedFileName));
 
             ZipArchive.ZipFileInfo zipFileInfo = zip.GetFile(unZippedFileName);
-            System.IO.Stream arcFileStream = zipFileInfo.GetStream(System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            System.IO.FileStream newFileStream = System.IO.File.OpenWrite(filePath);
-            arcFileStream.CopyTo(newFileStream);
-            newFileStream.Close();
+            using (System.IO.Stream arcFileStream = zipFileInfo.GetStream(System.IO.FileMode.Open, System.IO.FileAccess.Read))
+            using (System.IO.FileStream newFileStream = System.IO.File.OpenWrite(filePath))
+                arcFileStream.CopyTo(newFileStream);
 
             return unZippedFileName;
         }
@@ -272,11 +274,12 @@ namespace RensaTor {
 
                     if (checkVersion)
                     {
-                        int versionStrIndex = selectUpdateFileDialog.FileName.LastIndexOf('_');
-                        if (versionStrIndex != -1)
+                        // The version is the 4 digits just before the last underscore of the file
+                        // name.
+                        int versionStrIndex = fileName.LastIndexOf('_');
+                        if (versionStrIndex >= 4)
                         {
-                            if ((fileName.Length - versionStrIndex) >= 4)
-                                newVersion = System.Convert.ToUInt64(fileName.Substring(versionStrIndex - 4, 4));
+                            System.UInt64.TryParse(fileName.Substring(versionStrIndex - 4, 4), out newVersion);
                         }
                     }
 
@@ -394,7 +397,7 @@ namespace RensaTor {
             dugsCommands.updateController.fileSize = (uint)srcFile.Length;
 
             dugsCommands.updateController.setFileName(destFilename);
-            // The flag is true only for Rase.
+            // The flag is true only for Rase, here and on each retry.
             dugsCommands.updateController.controllerUpgrade_init(upgradeDeviceType==DugsDevice.DugsDeviceTypes.dugsDeviceRase, ref dugsUsb);
         }
 
@@ -410,7 +413,7 @@ namespace RensaTor {
                 dugsCommands.updateController.dugsCommandReceived = new dugsCommandReceivedEventHandler(firmwareUpdateSendPackets);
                 dugsCommands.updateController.dugsCommandFailed = new dugsCommandReceivedEventHandler(firmwareUpdateInitFailed);
                 dugsCommands.updateController.sourceId = updatingDeviceId;
-                dugsCommands.updateController.controllerUpgrade_init(false, ref dugsUsb);
+                dugsCommands.updateController.controllerUpgrade_init(upgradeDeviceType==DugsDevice.DugsDeviceTypes.dugsDeviceRase, ref dugsUsb);
             }
             return true;
         }
@@ -532,10 +535,16 @@ namespace RensaTor {
         public void updateFirmwareCleanUp()
         {
             // Only zip packages are extracted into tempFolderPath. A tgz is read in place from the
-            // user's file and is left alone.
+            // user's file and is left alone. The folder itself stays for the next zip update.
             if (zip != null && System.IO.Directory.Exists(tempFolderPath))
             {
                     System.IO.Directory.Delete(tempFolderPath, true);
+                    System.IO.Directory.CreateDirectory(tempFolderPath);
+            }
+            if (zip != null)
+            {
+                zip.Dispose();
+                zip = null;
             }
         }
         public bool firmwareUpdatingFailed(object o)

@@ -439,11 +439,13 @@ namespace RensaTor
 			else
 			{
 				double prevRadiation = calibratemRemHrRadioButton.Checked ? (double)(field_mRem[soakIndex - 1]) : (field_mRem[soakIndex - 1]) / uSvHrTomRemHr;
-				calibrationPrompt repeatPrompt = new calibrationPrompt("Start " + (soakDurration_ms / msToMinutes).ToString() + " minutes calibration exposure of " + soakStrength.ToString()+soakUnits,
+				using (calibrationPrompt repeatPrompt = new calibrationPrompt("Start " + (soakDurration_ms / msToMinutes).ToString() + " minutes calibration exposure of " + soakStrength.ToString()+soakUnits,
                                                                         "Repeat " + (soakDurration_ms / msToMinutes).ToString() + " minutes calibration exposure of " + prevRadiation.ToString()+soakUnits,
-                                                                        "Stop");
-                repeatPrompt.ShowDialog();
-				result = repeatPrompt.result;
+                                                                        "Stop"))
+				{
+					repeatPrompt.ShowDialog();
+					result = repeatPrompt.result;
+				}
 			}
 
             if (result == System.Windows.Forms.DialogResult.OK || result == System.Windows.Forms.DialogResult.Yes)

@@ -132,9 +132,9 @@ namespace RensaTor
                 String postData = String.Format(urlTemplate, devices.getCurrentDeviceId(),
                                                              dugsCommands.wifi.enable,
                                                              dugsCommands.wifi.dhcpEnable,
-                                                             dugsCommands.wifi.getSsid().Trim(new char[] { '\0' }),
+                                                             Uri.EscapeDataString(dugsCommands.wifi.getSsid().Trim(new char[] { '\0' })),
                                                              dugsCommands.wifi.wirelessSecurityType,
-                                                             dugsCommands.wifi.getSecurityKey().Trim(new char[] { '\0' }),
+                                                             Uri.EscapeDataString(dugsCommands.wifi.getSecurityKey().Trim(new char[] { '\0' })),
                                                              dugsCommands.wifi.wirelessEncryptionType,
                                                              httpHexToString(sToken, 20));
 

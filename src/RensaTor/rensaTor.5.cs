@@ -349,6 +349,7 @@ namespace RensaTor
                         if (!devices.IsValidEmail(alertEmailTextBox.Text))
                         {
                             MessageBox.Show("Invalid Email");
+                            alertsSubmitButton.Enabled = true;
                             return;
                         }
                     }
@@ -398,89 +399,100 @@ namespace RensaTor
 					 // chosen by the mRem/hr radio button.
 					 f2 = ((mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 100000.0);
 
-                    if (devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceRase
-                         && raseDisplayAlarmLevelTopScreenCheckBox.Checked)
+                    // Empty or non-numeric alert text throws in Convert.ToDouble, and the submit
+                    // stops with nothing sent.
+                    try
                     {
-                        // A dash at any position after the first character stores uint.MaxValue
-                        // for this level. A leading minus sign is at index 0, so it falls through
-                        // to numeric conversion.
-                        if (alarm8TextBox.Text.LastIndexOf("-") > 0)
+                        if (devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceRase
+                             && raseDisplayAlarmLevelTopScreenCheckBox.Checked)
                         {
-                            uiTridium = uint.MaxValue;
-                        }
-                        else
-                        {
-                            uiTridium = (uint)(Convert.ToDouble(alarm8TextBox.Text) * f2);
-                        }
-                        if (alarm9TextBox.Text.LastIndexOf("-") > 0)
-                        {
-                            uiVeryHigh = uint.MaxValue;
-                        }
-                        else
-                        {
-                            uiVeryHigh = (uint)(Convert.ToDouble(alarm9TextBox.Text) * f2);
-                        }
-						dugsCommands.misc.raseAlarmTopScreenEnabled = raseDisplayAlarmLevelTopScreenCheckBox.Checked;
-						if (dugsCommands.thresholds.setRadCountsPerSecondThreshold9Alarms((uint)(Convert.ToDouble(alarm1TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm2TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm3TextBox.Text) * f2),
-							(uint)(Convert.ToDouble(alarm4TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm5TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm6TextBox.Text) * f2),
-							(uint)(Convert.ToDouble(alarm7TextBox.Text) * f2), uiTridium, uiVeryHigh) == false)
-						{
-							MessageBox.Show("Alerts need to be in ascending order");
-							alertsSubmitButton.Enabled = true;
-							return;
-						}
-                    }
-                    else
-                    {
-						 dugsCommands.misc.raseAlarmTopScreenEnabled = false;
-						 if (dugsCommands.thresholds.setRadCountsPerSecondThreshold((uint)(Convert.ToDouble(alarm1TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm2TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm3TextBox.Text) * f2),
-                        (uint)(Convert.ToDouble(alarm4TextBox.Text) * f2)) == false)
-						 {
-                            MessageBox.Show("Alerts need to be in ascending order");
-                            alertsSubmitButton.Enabled = true;
-                            return;
-						 }
-                    }
-
-					dugsCommands.misc.lockConfiguration = deviceConfigurationLockCheckBox.Checked;
-                    if(devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceRase)
-                    {
-						 // Thresholds use the full f2 multiplier, but total-dose levels use
-						 // f2/1000. This matches the divisor that miscLoadControls applies when
-						 // displaying them.
-						 double f2a = f2 / 1000;
-						 dugsCommands.misc.totalDoseAlarmEnabled = totalDoseAlarmCheckbox.Checked;
-						 dugsCommands.misc.cumulativeAlarmLevels[0] = (uint)(Convert.ToDouble(total1TextBox.Text) * f2a);
-						 dugsCommands.misc.cumulativeAlarmLevels[1] = (uint)(Convert.ToDouble(total2TextBox.Text) * f2a);
-						 // The level is unsigned, so the lower test matches only a level of 0, and
-						 // 0 is accepted as "disabled". A nonzero level is rejected only when it
-						 // is above nRemTomRem after dividing by 1000.
-						 if ((dugsCommands.misc.cumulativeAlarmLevels[0] / 1000.0 > nRemTomRem) || dugsCommands.misc.cumulativeAlarmLevels[0] / 1000.0 < 0.001)
-						 {
-							 if( dugsCommands.misc.cumulativeAlarmLevels[0] != 0)
-							 {
-								 MessageBox.Show(string.Format("Total Dose Caution needs to be in range of {0} to {1} {2}\n or 0 to disable.", (mRemHrDeviceRadioButton.Checked) ? 0.001 : 0.01, ((mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 10000000), (mRemHrDeviceRadioButton.Checked) ? "mRem" : "uSv"));
-								 alertsSubmitButton.Enabled = true;
-								 return;
-							 }
-						 }
-						 if ((dugsCommands.misc.cumulativeAlarmLevels[1] / 1000.0 > nRemTomRem) || dugsCommands.misc.cumulativeAlarmLevels[1] / 1000.0 < 0.001)
-						 {
-							 if (dugsCommands.misc.cumulativeAlarmLevels[1] != 0)
+                            // A dash at any position after the first character stores uint.MaxValue
+                            // for this level. A leading minus sign is at index 0, so it falls through
+                            // to numeric conversion.
+                            if (alarm8TextBox.Text.LastIndexOf("-") > 0)
+                            {
+                                uiTridium = uint.MaxValue;
+                            }
+                            else
+                            {
+                                uiTridium = (uint)(Convert.ToDouble(alarm8TextBox.Text) * f2);
+                            }
+                            if (alarm9TextBox.Text.LastIndexOf("-") > 0)
+                            {
+                                uiVeryHigh = uint.MaxValue;
+                            }
+                            else
+                            {
+                                uiVeryHigh = (uint)(Convert.ToDouble(alarm9TextBox.Text) * f2);
+                            }
+							dugsCommands.misc.raseAlarmTopScreenEnabled = raseDisplayAlarmLevelTopScreenCheckBox.Checked;
+							if (dugsCommands.thresholds.setRadCountsPerSecondThreshold9Alarms((uint)(Convert.ToDouble(alarm1TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm2TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm3TextBox.Text) * f2),
+								(uint)(Convert.ToDouble(alarm4TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm5TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm6TextBox.Text) * f2),
+								(uint)(Convert.ToDouble(alarm7TextBox.Text) * f2), uiTridium, uiVeryHigh) == false)
 							{
-								MessageBox.Show(string.Format("Total Dose Alarm needs to be in range of {0} to {1} {2}\n or 0 to disable.", (mRemHrDeviceRadioButton.Checked) ? 0.001 : 0.01, (mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 10000000, (mRemHrDeviceRadioButton.Checked) ? "mRem" : "uSv"));
+								MessageBox.Show("Alerts need to be in ascending order");
 								alertsSubmitButton.Enabled = true;
 								return;
 							}
-						}
-                        // Caution must not exceed Alarm. A Caution of 0 always passes this check.
-                        // A nonzero Caution with an Alarm of 0 fails it.
-                        if (dugsCommands.misc.cumulativeAlarmLevels[0] > dugsCommands.misc.cumulativeAlarmLevels[1])
-                        {
-                            MessageBox.Show("Total Dose Alarms need to be in ascending order");
-                            alertsSubmitButton.Enabled = true;
-                            return;
                         }
+                        else
+                        {
+							 dugsCommands.misc.raseAlarmTopScreenEnabled = false;
+							 if (dugsCommands.thresholds.setRadCountsPerSecondThreshold((uint)(Convert.ToDouble(alarm1TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm2TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm3TextBox.Text) * f2),
+                            (uint)(Convert.ToDouble(alarm4TextBox.Text) * f2)) == false)
+							 {
+                                MessageBox.Show("Alerts need to be in ascending order");
+                                alertsSubmitButton.Enabled = true;
+                                return;
+							 }
+                        }
+
+						dugsCommands.misc.lockConfiguration = deviceConfigurationLockCheckBox.Checked;
+                        if(devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceRase)
+                        {
+							 // Thresholds use the full f2 multiplier, but total-dose levels use
+							 // f2/1000. This matches the divisor that miscLoadControls applies when
+							 // displaying them.
+							 double f2a = f2 / 1000;
+							 dugsCommands.misc.totalDoseAlarmEnabled = totalDoseAlarmCheckbox.Checked;
+							 dugsCommands.misc.cumulativeAlarmLevels[0] = (uint)(Convert.ToDouble(total1TextBox.Text) * f2a);
+							 dugsCommands.misc.cumulativeAlarmLevels[1] = (uint)(Convert.ToDouble(total2TextBox.Text) * f2a);
+							 // The level is unsigned, so the lower test matches only a level of 0, and
+							 // 0 is accepted as "disabled". A nonzero level is rejected only when it
+							 // is above nRemTomRem after dividing by 1000.
+							 if ((dugsCommands.misc.cumulativeAlarmLevels[0] / 1000.0 > nRemTomRem) || dugsCommands.misc.cumulativeAlarmLevels[0] / 1000.0 < 0.001)
+							 {
+								 if( dugsCommands.misc.cumulativeAlarmLevels[0] != 0)
+								 {
+									 MessageBox.Show(string.Format("Total Dose Caution needs to be in range of {0} to {1} {2}\n or 0 to disable.", (mRemHrDeviceRadioButton.Checked) ? 0.001 : 0.01, ((mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 10000000), (mRemHrDeviceRadioButton.Checked) ? "mRem" : "uSv"));
+									 alertsSubmitButton.Enabled = true;
+									 return;
+								 }
+							 }
+							 if ((dugsCommands.misc.cumulativeAlarmLevels[1] / 1000.0 > nRemTomRem) || dugsCommands.misc.cumulativeAlarmLevels[1] / 1000.0 < 0.001)
+							 {
+								 if (dugsCommands.misc.cumulativeAlarmLevels[1] != 0)
+								{
+									MessageBox.Show(string.Format("Total Dose Alarm needs to be in range of {0} to {1} {2}\n or 0 to disable.", (mRemHrDeviceRadioButton.Checked) ? 0.001 : 0.01, (mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 10000000, (mRemHrDeviceRadioButton.Checked) ? "mRem" : "uSv"));
+									alertsSubmitButton.Enabled = true;
+									return;
+								}
+							}
+                            // Caution must not exceed Alarm. A Caution of 0 always passes this check.
+                            // A nonzero Caution with an Alarm of 0 fails it.
+                            if (dugsCommands.misc.cumulativeAlarmLevels[0] > dugsCommands.misc.cumulativeAlarmLevels[1])
+                            {
+                                MessageBox.Show("Total Dose Alarms need to be in ascending order");
+                                alertsSubmitButton.Enabled = true;
+                                return;
+                            }
+                        }
+                    }
+                    catch (FormatException)
+                    {
+                        MessageBox.Show("Alerts need to be numbers.");
+                        alertsSubmitButton.Enabled = true;
+                        return;
                     }
                     if (devices.getCurrentDeviceType() ==  DugsDevice.DugsDeviceTypes.dugsDeviceAse || devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceHighDoseAse
                         || devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceFalconAse || devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceFalconHighDoseAse)
@@ -802,7 +814,7 @@ namespace RensaTor
                         devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceAM801 ||
                         devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceAM806)
                 {
-					 dugsCommands.ui.dugsCommandReceived = deviceConfigSuccess;
+					 dugsCommands.ui.dugsCommandReceived = uiConfigSuccess;
                 }
                 else
                 {

@@ -500,7 +500,7 @@ namespace RensaTor
                 {
                     proxyUsernameTextBox.Text = "";
                 }
-                if (proxy.username[0] != 0)
+                if (proxy.password[0] != 0)
                 {
                     proxyPasswordTextBox.Text = Encoding.ASCII.GetString(proxy.password);
                 }
@@ -664,16 +664,16 @@ namespace RensaTor
                 byte[] result = createShaSecurityToken(customerId);
                 // The x8 specifier pads an integer id to eight lowercase hex digits, e.g. 0x1A2B
                 // becomes "00001a2b". The text fields are trimmed of the NUL padding taken from
-                // the device buffers.
+                // the device buffers and form-encoded.
                 string format = "deviceId={0:x8}&enable={1}&authEnable={2}&proxyPort={3}&proxyUrl={4}&username={5}&password={6}&securityToken={7:x40}";
                 string message;
                 object[] args = {devices.getCurrentDeviceId(),
                                       dugsCommands.proxy.enable,
                                       dugsCommands.proxy.authEnable,
                                       dugsCommands.proxy.proxyPort,
-                                      proxyUrlTextBox.Text.Trim(new char[] { '\0' }),
-                                      proxyUsernameTextBox.Text.Trim(new char[] { '\0' }),
-                                      proxyPasswordTextBox.Text.Trim(new char[] { '\0' }),
+                                      Uri.EscapeDataString(proxyUrlTextBox.Text.Trim(new char[] { '\0' })),
+                                      Uri.EscapeDataString(proxyUsernameTextBox.Text.Trim(new char[] { '\0' })),
+                                      Uri.EscapeDataString(proxyPasswordTextBox.Text.Trim(new char[] { '\0' })),
                                       httpHexToString(result, 20)};
 
                 message = String.Format(format, args);

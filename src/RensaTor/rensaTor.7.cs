@@ -309,6 +309,7 @@ public partial class rensaTor : Form
                 catch (Exception) {
                     // error trying to read the file, remove the text and just use default
                     backgroundImageTextBox.Text = "";
+                    if (rk != null) rk.Close();
                     rk = null;
                     homeGroupBox.BackgroundImage = global::RensaTor.Properties.Resources.noAdminBackground;
                 }
@@ -424,7 +425,7 @@ public partial class rensaTor : Form
         string securityToken = string.Join("", adminNamePwd.Select( x => x.ToString("X2")).ToArray());
 
         Uri serverUri = new Uri(string.Format("https://{0}/loginClient", loginData.serverUrl));
-        string urlData = string.Format("clientName={0}&securityToken={1}", loginData.adminName, securityToken.ToLower());
+        string urlData = string.Format("clientName={0}&securityToken={1}", Uri.EscapeDataString(loginData.adminName), securityToken.ToLower());
 
         sendUrlInfo(serverUri, urlData, args);
     }
@@ -658,7 +659,13 @@ public partial class rensaTor : Form
     void emailSubmitButton_Click(object sender, EventArgs e) 
     {
         if (!string.IsNullOrWhiteSpace(smtpPortTextBox.Text.Trim())){
-            emailServerPort = Convert.ToInt16(smtpPortTextBox.Text.Trim());
+            // The port is kept as an Int16, as in the registry; other text changes nothing.
+            Int16 port;
+            if (!Int16.TryParse(smtpPortTextBox.Text.Trim(), System.Globalization.NumberStyles.None, null, out port)) {
+                MessageBox.Show("The port can only be from 0 - 32767.");
+                return;
+            }
+            emailServerPort = port;
         }
         else {
             emailServerPort = 0;

@@ -39,7 +39,8 @@ namespace RensaTor
 
 		private void upgradeCleanup()
 		{
-			statusPanel_message(updatingDevice ? statusMessages.updateSuccessMsg : statusMessages.updateFailedMsg);
+			// Each updated device is unchecked, so one still checked failed or was not found.
+			statusPanel_message(updatingDevice && devicesToUpgradeCheckedListBox.CheckedItems.Count == 0 ? statusMessages.updateSuccessMsg : statusMessages.updateFailedMsg);
 			updatingDevice = false;
 			upgradeLabel.Text = "";
 			checkDelayedStart = false;

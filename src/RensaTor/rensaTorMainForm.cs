@@ -325,6 +325,7 @@ namespace RensaTor
             if (--dugsCommands.ui.retries > 0)
             {
                 dugsCommands.ui.dugsCommandFailed += new dugsCommandReceivedEventHandler(fetchUiNameRetry);
+                dugsCommands.ui.dugsCommandReceived -= new dugsCommandReceivedEventHandler(fetchUiName); // still on from the first request
                 dugsCommands.ui.dugsCommandReceived += new dugsCommandReceivedEventHandler(fetchUiName);
                 dugsCommands.ui.request(ui.sourceId, ref dugsUsb);
             }
@@ -410,7 +411,7 @@ namespace RensaTor
 
 	        byte[] uploadBytes = Encoding.UTF8.GetBytes(urlData);
 	        Uri uri = new Uri(string.Format(uriCommand, serverUrl));
-	        serverSecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Ssl3;
+	        serverSecurityProtocol = SecurityProtocolType.Tls12;
 	        if ( sendPacketToServer(uri, uploadBytes, Tuple.Create(result, id)) == false )
 	        {
 		        unableToCommunicateWithServer(id);

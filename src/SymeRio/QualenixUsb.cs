@@ -178,7 +178,7 @@ namespace SymeRio
 
             HIDImports.SetupDiDestroyDeviceInfoList(DeviceInfoSet);
 
-            if (numQualenixUsbDevices == 1)
+            if (numQualenixUsbDevices == 1 && QualenixUsbFound != null)
             {
                 // Runs after the info list is destroyed, so the device is opened outside the
                 // enumeration.
@@ -208,6 +208,11 @@ namespace SymeRio
 
         private void OpenQualenixUsbDeviceHandle(String devicePath)
         {
+            // An open device keeps its handle, its stream and its one read loop.
+            if (deviceConnected)
+            {
+                return;
+            }
             var secAttr = new HIDImports.SECURITY_ATTRIBUTES
             {
                 lpSecurityDescriptor = IntPtr.Zero,

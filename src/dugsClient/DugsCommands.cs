@@ -111,10 +111,6 @@ namespace dugsClient
 
             if (command != null)
             {
-                // got to a good comman
-                command.timeout_ms = 0;
-                command.dugsCommandFailed = null;
-
                 //get source and destination address
                 command.getAddress(buffer);
                 //check whether the sending device should be ignored
@@ -128,6 +124,13 @@ namespace dugsClient
                      || (ignoreDevice == (command.sourceId & dugsCommand.deviceIdMask)
                          && commandByte == commandEncrypted.commandEncEnable)))
                 {
+                    // got to a good comman: only a reply or an acknowledgement ends the wait for it
+                    if ((commandByte & dugsCommand.acknowledgementBit) == dugsCommand.acknowledgementBit)
+                    {
+                        command.timeout_ms = 0;
+                        command.dugsCommandFailed = null;
+                    }
+
                     // Event packets are parsed and passed on only when a handler is set. Without
                     // one they are dropped and never acknowledged.
                     if (command.commandId == de.commandId || command.commandId == deviceEventN.eventNCommandId)

@@ -10,7 +10,8 @@ exit. It keeps its own state (id, type, config pages, data log, uploaded files),
 logs every packet on stdout and can write its state as JSON (--state-file).
 
 Run:  python3 stubs/device-simulator/dugs_device.py [--type Ase] [--owner 0] [--id 0123]
-          [--protocol 6] [--event-interval 5] [--upload-dir DIR] [--state-file FILE] [--file FILE]
+          [--protocol 6] [--event-interval 5] [--ignore-upload-inits N] [--refuse-upload-inits N]
+          [--upload-dir DIR] [--state-file FILE] [--file FILE]
 Log (stdout, one line per packet):
       HH:MM:SS.mmm RX|TX <command hex> <name> src=<8 hex> dst=<8 hex> len=<bytes> <payload hex>
       HH:MM:SS.mmm -- <what the device did>
@@ -364,7 +365,14 @@ class Device:
 
     def controller_update(self, pkt, src):
         sub = pkt[11]
-        if sub == 0 and len(pkt) >= 98:
+        if sub == 0 and self.args.ignore_upload_inits > 0:    # busy: no answer
+            self.args.ignore_upload_inits -= 1
+            info("upload init left unanswered")
+        elif sub == 0 and self.args.refuse_upload_inits > 0:  # refused: NAK
+            self.args.refuse_upload_inits -= 1
+            info("upload init refused, NAK")
+            self.send(0x92, struct.pack(">BI", 21, 0), src)
+        elif sub == 0 and len(pkt) >= 98:
             name = pkt[12:93].split(b"\0")[0].decode("ascii", "replace")
             parts = [p for p in name.replace("\\", "/").split("/") if p not in ("", ".", "..")]
             path = os.path.join(self.args.upload_dir, *(parts or ["unnamed"]))
@@ -524,6 +532,8 @@ def main():
     p.add_argument("--cps", type=float, default=10, help="mean counts per second of a reading; default 10")
     p.add_argument("--lat", type=int, default=0, help="latitude field of readings")
     p.add_argument("--lon", type=int, default=0, help="longitude field of readings")
+    p.add_argument("--ignore-upload-inits", type=int, default=0, help="leave the first N upload inits unanswered")
+    p.add_argument("--refuse-upload-inits", type=int, default=0, help="answer the first N upload inits with a NAK")
     p.add_argument("--upload-dir", default=None, help="where uploaded files go (default a new temp folder)")
     p.add_argument("--state-file", default=None, help="write the device state as JSON here after each change")
     p.add_argument("--file", default=os.environ.get("DUGS_SIMULATOR_FILE") or DEFAULT_KNOWN_FILE,

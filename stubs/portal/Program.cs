@@ -119,15 +119,16 @@ static async Task<string> ReadBody(HttpContext ctx)
     return await reader.ReadToEndAsync();
 }
 
-// Splits on '&' and on the first '='; nothing is URL-decoded. A later key replaces an earlier one.
+// A form body (application/x-www-form-urlencoded): split on '&' and on the first '=', each part
+// URL-decoded. A later key replaces an earlier one.
 static Dictionary<string, string> ParseForm(string body)
 {
     var form = new Dictionary<string, string>();
     foreach (string pair in body.Split('&', StringSplitOptions.RemoveEmptyEntries))
     {
         int eq = pair.IndexOf('=');
-        if (eq < 0) form[pair] = "";
-        else form[pair[..eq]] = pair[(eq + 1)..];
+        if (eq < 0) form[WebUtility.UrlDecode(pair)] = "";
+        else form[WebUtility.UrlDecode(pair[..eq])] = WebUtility.UrlDecode(pair[(eq + 1)..]);
     }
     return form;
 }

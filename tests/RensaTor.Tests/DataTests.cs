@@ -118,6 +118,9 @@ public class DataTests
         devices.setName(rase.id, "Gate O'Brien");
         add(devices, rase.id, Types.dugsDeviceAse); // already listed: ignored
         Assert.Equal(2, devices.deviceList.Count);
+        // a device silent for over 30 s, such as 2 min 5 s, turns inactive
+        rase.lastUpdatePc_dateTime = DateTime.UtcNow.AddSeconds(-125);
+        Assert.True(rase.updateStatus(DateTime.UtcNow));
         Assert.False(rase.deviceImage.image.Bounds.IntersectsWith(ase.deviceImage.image.Bounds));
         var stored = new DataTable();
         new clientDatabase(0x0f01).loadData("SELECT deviceId, deviceType FROM tbl_device ORDER BY deviceId", ref stored);
@@ -270,6 +273,9 @@ public class DataTests
     {
         var db = new clientDatabase(0x0f06);
         uint id = 0x0f060001;
+        // seven sensors, the most an event carries: the seventh is read, and its alarm counts
+        deviceEventN seven = eventN(id, T0, new uint[] { 1, 2, 3, 4, 5, 6, 7 }, new uint[] { 1, 2, 3, 4, 5, 6, 70 }, new byte[] { 0, 0, 0, 0, 0, 0, 3 });
+        Assert.Equal(new object[] { 7ul, 70ul, (byte)3 }, new object[] { seven.sensorValues[6], seven.dose_nRemsPerHr[6], seven.highestAlarmLevel });
         eventN(id, T0, new uint[] { 1, 2, 3, 4, 5, 6 }, new uint[] { 10, 20, 30, 40, 50, 600000 }, new byte[] { 0, 0, 0, 1, 2, 5 }).saveToDatabase(db);
         Assert.Equal(6, db.numSensors);
         var reopened = new clientDatabase(0x0f06);

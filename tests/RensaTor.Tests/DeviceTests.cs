@@ -37,6 +37,9 @@ public class DeviceTests
             var usb = new DugsUsb();
             var received = new BlockingCollection<byte[]>();
             usb.dugsUsbDataReceived += (s, e) => received.Add(e.receivedBuffer.Take(e.receivedBuffer[0]).ToArray());
+            // a search with no callback only looks
+            usb.FindQualenixDevice(null);
+            Assert.False(usb.deviceConnected);
             usb.Connect();
             try
             {
@@ -175,7 +178,7 @@ public class DeviceTests
             program.Find<TextBox>("proxyPortTextBox").Text = "65536";
             program.Find<RadioButton>("authEnabledButton").Checked = true;
             program.Find<TextBox>("proxyUsernameTextBox").Text = "lab";
-            program.Find<TextBox>("proxyPasswordTextBox").Text = "pw";
+            program.Find<TextBox>("proxyPasswordTextBox").Text = "p&w=1";
             submit.PerformClick();
         });
         Assert.Contains("The port can only be from 0 - 65535.", program.MessageBoxes);
@@ -184,9 +187,10 @@ public class DeviceTests
 
         program.Ui(() => { program.Find<TextBox>("proxyPortTextBox").Text = "8080"; submit.PerformClick(); });
         ProgramFixture.WaitFor(() => page("1C").Contains("\"port\": 8080"), "the device to take the page");
-        Assert.Contains("\"enable\": 1, \"url\": \"proxy.lab\", \"port\": 8080, \"auth\": 1, \"username\": \"lab\", \"password\": \"pw\"", Regex.Replace(page("1C"), @"\s*\n\s*", " "));
+        Assert.Contains("\"enable\": 1, \"url\": \"proxy.lab\", \"port\": 8080, \"auth\": 1, \"username\": \"lab\", \"password\": \"p&w=1\"", Regex.Replace(page("1C"), @"\s*\n\s*", " "));
         ProgramFixture.WaitFor(() => program.PortalLog.Substring(seen).Contains("POST /setProxyConfig"), "the proxy upload");
-        Assert.Matches(@"POST /setProxyConfig \[deviceId=00ab0123&enable=1&authEnable=1&proxyPort=8080&proxyUrl=proxy.lab&username=lab&password=pw&securityToken=[0-9a-f]{40}\] -> 200", program.PortalLog.Substring(seen));
+        // the password is form-encoded, so the portal stores it whole
+        Assert.Matches(@"POST /setProxyConfig \[deviceId=00ab0123&enable=1&authEnable=1&proxyPort=8080&proxyUrl=proxy.lab&username=lab&password=p%26w%3D1&securityToken=[0-9a-f]{40}\] -> 200 .*""password"":""p&w=1""", program.PortalLog.Substring(seen));
     }
 
     [Fact]
@@ -217,10 +221,6 @@ public class DeviceTests
     [Fact]
     public void FirmwareTabShowsTheVersionsAndUploadsEachFileOfAZipFrameByFrame()
     {
-        program.StartDevice("--type Rase --owner 00ab");
-        connected(0x00ab0123);
-        Assert.Equal("Version: 1.3.0    Calibration Date: Factory Calibration", firmwareTab());
-
         var random = new Random(6);
         var files = new[] { "app.bin", "boot.bin" }.ToDictionary(n => n, n => { var b = new byte[n == "app.bin" ? 100 : 150]; random.NextBytes(b); return b; });
         string zip = Path.Combine(ProgramFixture.Temp, "fw_update.zip");
@@ -228,18 +228,32 @@ public class DeviceTests
             foreach (var f in files) { z.PutNextEntry(new ZipEntry(f.Key)); z.Write(f.Value, 0, f.Value.Length); }
         string uploads = Path.Combine(ProgramFixture.Temp, "uploads");
         foreach (string name in files.Keys) File.Delete(Path.Combine(uploads, name));
-
-        program.Ui(() =>
+        Button update = program.Find<Button>("firmwareUpdateButton");
+        Action start = () => program.Ui(() =>
         {
             program.Field<OpenFileDialog>("selectUpdateFileDialog").FileName = zip;
-            program.Find<Button>("firmwareUpdateButton").PerformClick();
+            update.PerformClick();
         });
-        ProgramFixture.WaitFor(() => program.DeviceState.Contains("\"complete\": true"), "the upload to complete");
+
+        // a device that refuses the update: it fails, and the Update folder stays for the next one
+        program.StartDevice("--type Rase --owner 00ab --refuse-upload-inits 99");
+        connected(0x00ab0123);
+        firmwareTab();
+        start();
+        ProgramFixture.WaitFor(() => program.Ui(() => program.Find<Label>("deviceIdPanelStatusLabel").Text) == "Update failed" && program.Ui(() => update.Enabled), "the update to fail");
+        Assert.True(Directory.Exists(Path.Combine(ProgramFixture.UseDataFolder(), "Update")));
+
+        // a Rase device that leaves its first two inits unanswered is asked again after 5 s each time
+        program.StartDevice("--type Rase --owner 00ab --ignore-upload-inits 2");
+        connected(0x00ab0123);
+        Assert.Equal("Version: 1.3.0    Calibration Date: Factory Calibration", firmwareTab());
+        start();
+        ProgramFixture.WaitFor(() => program.DeviceState.Contains("\"complete\": true"), "the upload to complete", 20000);
         foreach (var f in files)
             Assert.Equal(f.Value, File.ReadAllBytes(Path.Combine(uploads, f.Key)));
         // 64-byte frames: both files in 2 + 3 frames
         Assert.Equal(new[] { "\"frames\": 2", "\"frames\": 3" }, Regex.Matches(program.DeviceState, "\"frames\": \\d+").Cast<Match>().Select(m => m.Value));
-        ProgramFixture.WaitFor(() => program.Ui(() => program.Find<Button>("firmwareUpdateButton").Enabled), "the update to end");
+        ProgramFixture.WaitFor(() => program.Ui(() => update.Enabled), "the update to end");
     }
 
     [Fact]

@@ -65,7 +65,7 @@ public class PortalTests
         program.Ui(() =>
         {
             program.Find<RadioButton>("wifiEnabledRadioButton").Checked = true;
-            program.Find<TextBox>("wifiSsidTextBox").Text = "LabNet";
+            program.Find<TextBox>("wifiSsidTextBox").Text = "Lab Net&1";
             program.Find<RadioButton>("wifiDhcpDisabledRadioButton").Checked = true;
             program.Find<TextBox>("wifiIpAddressTextBox").Text = "10.1.2.3";
             program.Find<TextBox>("wifiSubnetTextBox").Text = "255.255.255.0";
@@ -78,7 +78,9 @@ public class PortalTests
         ProgramFixture.WaitFor(() => program.PortalLog.Substring(seen).Contains("POST /setWiFiStaticConfig") && program.PortalLog.Substring(seen).Contains("POST /setWiFiConfig"), "both wifi uploads");
         string log = program.PortalLog.Substring(seen);
         string token = sha1("00absecret");
-        Assert.Contains("POST /setWiFiConfig [deviceId=00ab0123&enable=1&dhcpEnable=0&ssid=LabNet&securityType=0&securityKey=&encryptionType=0&securityToken=" + token + "] -> 200", log);
+        // the name is form-encoded, so the portal stores it whole
+        Assert.Contains("POST /setWiFiConfig [deviceId=00ab0123&enable=1&dhcpEnable=0&ssid=Lab%20Net%261&securityType=0&securityKey=&encryptionType=0&securityToken=" + token + "] -> 200", log);
+        Assert.Contains("\"ssid\":\"Lab Net&1\"", log);
         Assert.Contains("POST /setWiFiStaticConfig [deviceId=00ab0123&ip=10.1.2.3&subnet=255.255.255.0&gateway=10.1.2.1&primaryDns=10.1.2.53&secondaryDns=&securityToken=" + token + "] -> 200", log);
         ProgramFixture.WaitFor(() => program.Ui(() => submitButton.Enabled), "the page to be done");
         System.Threading.Thread.Sleep(1000);

@@ -51,6 +51,15 @@ public class ProtocolTests
         proxyBack.parse(proxy.package);
         Assert.Equal((ushort)8080, proxyBack.proxyPort);
 
+        // the nine-alarm setter gives the four older alarm fields the values the page decodes to
+        var thresholds = new thresholdsConfig();
+        Assert.True(thresholds.setRadCountsPerSecondThreshold9Alarms(10, 20, 30, 40, 50, 60, 70, 80, 90));
+        thresholds.create(ref usb);
+        var thresholdsBack = new thresholdsConfig();
+        thresholdsBack.parse(thresholds.package);
+        Assert.Equal(new[] { 10u, 20u, 40u, 60u }, new[] { thresholds.alarmWarning, thresholds.alarmLow, thresholds.alarmMedium, thresholds.alarmHigh });
+        Assert.Equal(new[] { 10u, 20u, 40u, 60u }, new[] { thresholdsBack.alarmWarning, thresholdsBack.alarmLow, thresholdsBack.alarmMedium, thresholdsBack.alarmHigh });
+
         var mesh = new meshConfig { rfChannel = 11, rfLongSleep_min = 300 };
         mesh.create(ref usb);
         var meshBack = new meshConfig();
