@@ -59,6 +59,7 @@ public class PortalTests
         ProgramFixture.WaitFor(() => program.Ui(() => program.Form.devices.getCurrentDeviceId()) == 0x00ab0123, "the device to be claimed and shown");
         Button submitButton = program.Find<Button>("wifiSubmitButton");
         ProgramFixture.WaitFor(() => program.Ui(() => program.Form.loadedSettings && submitButton.Enabled), "the communications page to be loaded");
+        program.WaitForQuietDevice();
         Assert.Matches(@"POST /getNewDevice \[deviceId=00ab0123&uniqueId=[0-9a-f]{16}&deviceType=2&.*\] -> 200", program.PortalLog.Substring(seen));
 
         int boxes = program.MessageBoxes.Count;

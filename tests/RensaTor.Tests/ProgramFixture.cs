@@ -233,6 +233,23 @@ public class ProgramFixture : IDisposable
 
     public string DeviceState { get { return readShared(DeviceStateFile); } }
 
+    /// <summary>
+    /// Waits until the program has sent the device nothing for a second: a claim may run its page
+    /// loads more than once (each deviceInfo reply before the login starts one), and a reply of a
+    /// later load would overwrite a page submitted in between.
+    /// </summary>
+    public void WaitForQuietDevice()
+    {
+        Func<int> heard = () => readShared(Path.Combine(Temp, "device.log")).Split('\n').Count(l => l.Contains(" RX "));
+        int before;
+        do
+        {
+            before = heard();
+            Thread.Sleep(1000);
+        }
+        while (heard() != before);
+    }
+
     private static string readShared(string path)
     {
         if (!File.Exists(path)) return "";
