@@ -2,7 +2,7 @@ namespace RensaTor
 {
     public partial class rensaTor : System.Windows.Forms.Form
     {
-        private void InitializeComponentPart2()
+        private void InitializeHistoryAndAlarms()
         {
             System.Windows.Forms.DataVisualization.Charting.ChartArea chartArea2 = new System.Windows.Forms.DataVisualization.Charting.ChartArea();
             System.Windows.Forms.DataVisualization.Charting.Legend legend1 = new System.Windows.Forms.DataVisualization.Charting.Legend();

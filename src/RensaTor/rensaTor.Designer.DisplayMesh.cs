@@ -11,7 +11,7 @@ namespace RensaTor
         /// <summary>
         /// Some sizes and positions read layout fields, so set those before calling.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeDisplayAndMesh()
         {
             this.uSvHrDeviceRadioButton.Size = new System.Drawing.Size(67, 21);
             this.uSvHrDeviceRadioButton.TabIndex = 0;

@@ -23,7 +23,7 @@ namespace RensaTor
     /// Some sizes and positions reuse class constants, so changing those constants also moves these
     /// controls.
     /// </summary>
-    private void InitializeComponentPart4() {
+    private void InitializeNetworkAndSetup() {
             // 
             // wifiSecTypeComboBox
             // 

@@ -21,7 +21,7 @@ namespace RensaTor
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor. this is the rest of the form ... didn't need to rearrange the form ... just view object browser later
         /// </summary> 
-        private void InitializeComponentPart7()
+        private void InitializeCalibrateAndStatus()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(rensaTor));
 

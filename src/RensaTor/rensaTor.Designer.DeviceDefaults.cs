@@ -5,7 +5,7 @@ namespace RensaTor
 {
     partial class rensaTor
     {
-        private void InitializeComponentPart5()
+        private void InitializeDeviceDefaults()
         {
             //
             // customerIdLabel

@@ -957,12 +957,12 @@ namespace RensaTor
             // 
             this.historyPage.BackColor = Color.Silver;
             this.historyPage.BorderStyle = BorderStyle.FixedSingle;
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
-            this.InitializeComponentPart6();
-            this.InitializeComponentPart7();
+            this.InitializeHistoryAndAlarms();
+            this.InitializeDisplayAndMesh();
+            this.InitializeNetworkAndSetup();
+            this.InitializeDeviceDefaults();
+            this.InitializeAboutDownloadPortalUpgrade();
+            this.InitializeCalibrateAndStatus();
         }
     }
 }
