@@ -31,7 +31,7 @@ namespace RensaTor
         public bool useSsl;
 
         public const int defaultEmailServerPort = 587;
-        public short emailServerPort = 587;
+        public short emailServerPort = defaultEmailServerPort;
         public string emailServerAddress = "";
         public const string defaultUrl = "";
 
@@ -146,8 +146,6 @@ namespace RensaTor
         private void ClientSetupOK_Click(object sender, EventArgs e)
         {
             this.clientIdNum = 0;
-            short emailServerPort = this.emailServerPort;
-            CultureInfo userCulture = System.Globalization.CultureInfo.InvariantCulture;
             // The OK button carries DialogResult.OK, which would close the dialog. Resetting it to
             // None here keeps the dialog open when validation fails; only the paths that set OK
             // close it.
@@ -173,19 +171,18 @@ namespace RensaTor
             {
                 // The box is reset to "0000" before the range message is shown.
                 clientSetupCustomerIdTextBox.Text = "0000";
-                string tempString = string.Format("Customer Id needs to be in range of {0:X} to {1:X}", 0x0001, 0xffff);
-                MessageBox.Show(tempString);
+                MessageBox.Show(string.Format("Customer Id needs to be in range of {0:X} to {1:X}", 0x0001, 0xffff));
                 return;
             }
             else if (newDeviceDialog == false)
             {
                 // The ID must equal the one expected, unless none is expected yet. SMTP fields are
                 // not read in this mode.
-                if (lookingForId == (uint)clientIdNum || lookingForId == 0)
+                if (lookingForId == clientIdNum || lookingForId == 0)
                 {
                     if (lookingForId == 0)
                     {
-                        lookingForId = (uint)clientIdNum;
+                        lookingForId = clientIdNum;
                     }
                     adminKey = clientSetupAdminPasswordTextBox.Text.Trim();
                     adminName = clientSetupAdminUserNameTextBox.Text.Trim();

@@ -25,15 +25,14 @@ namespace RensaTor
 
         private void dxSetupToolRemoveButton_Click(object sender, EventArgs e)
         {
-            // These literals mirror the constants above, so change both together. Cancel reports
-            // removeDevice.
-            this.userChoice = 3;
+            // Cancel reports removeDevice.
+            this.userChoice = removeDevice;
             base.DialogResult = DialogResult.Cancel;
         }
 
         private void dxSetupToolSwitchButton_Click(object sender, EventArgs e)
         {
-            this.userChoice = 1;
+            this.userChoice = switchDeviceToCurrentAccount;
             // Switch and relogin both return OK, so the caller must read userChoice to tell them
             // apart.
             base.DialogResult = DialogResult.OK;
@@ -42,7 +41,7 @@ namespace RensaTor
 
         private void dxSetupToolReLogin_Click(object sender, EventArgs e)
         {
-            this.userChoice = 2;
+            this.userChoice = relogin;
             base.DialogResult = DialogResult.OK;
         }
         protected override void Dispose(bool disposing)
