@@ -265,7 +265,7 @@ namespace RensaTor
             // calibrationPt1StatusLabel
             // 
             this.calibrationPt1StatusLabel.AutoSize = true;
-            this.calibrationPt1StatusLabel.Location = new System.Drawing.Point(235, wifiSecurityGroupBoxEnabled);
+            this.calibrationPt1StatusLabel.Location = new System.Drawing.Point(235, 72);
             this.calibrationPt1StatusLabel.Name = "calibrationPt1StatusLabel";
             this.calibrationPt1StatusLabel.Size = new System.Drawing.Size(44, 17);
             this.calibrationPt1StatusLabel.TabIndex = 93;
@@ -482,7 +482,7 @@ namespace RensaTor
             0});
             this.numericUpDownCalculateCalibration.Name = "numericUpDownCalculateCalibration";
             this.numericUpDownCalculateCalibration.Size = new System.Drawing.Size(45, 24);
-            this.numericUpDownCalculateCalibration.TabIndex = minWaitForData_sec;
+            this.numericUpDownCalculateCalibration.TabIndex = 60;
             this.numericUpDownCalculateCalibration.Value = new decimal(new int[] {
             2,
             0,
@@ -625,7 +625,7 @@ namespace RensaTor
             196608});
             this.calibrationPt3NumericUpDown.Name = "calibrationPt3NumericUpDown";
             this.calibrationPt3NumericUpDown.Size = new System.Drawing.Size(78, 24);
-            this.calibrationPt3NumericUpDown.TabIndex = wifiSecurityGroupBoxEnabled;
+            this.calibrationPt3NumericUpDown.TabIndex = 72;
             this.calibrationPt3NumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.calibrationPt3NumericUpDown.Value = new decimal(new int[] {
             5,
@@ -739,7 +739,7 @@ namespace RensaTor
             this.labelCalulateCalibrateUpgrade.AutoSize = true;
             this.labelCalulateCalibrateUpgrade.Location = new System.Drawing.Point(22, 401);
             this.labelCalulateCalibrateUpgrade.Name = "labelCalulateCalibrateUpgrade";
-            this.labelCalulateCalibrateUpgrade.Size = new System.Drawing.Size(wifiSecurityGroupBoxEnabled, 17);
+            this.labelCalulateCalibrateUpgrade.Size = new System.Drawing.Size(72, 17);
             this.labelCalulateCalibrateUpgrade.TabIndex = 58;
             this.labelCalulateCalibrateUpgrade.Text = "Updating...";
             // 
@@ -1048,7 +1048,7 @@ namespace RensaTor
             this.alarmConfirmButton.Location = new System.Drawing.Point(496, 616);
             this.alarmConfirmButton.Name = "alarmConfirmButton";
             this.alarmConfirmButton.Size = new System.Drawing.Size(84, 21);
-            this.alarmConfirmButton.TabIndex = meshEncryptionGroupBoxDisabled;
+            this.alarmConfirmButton.TabIndex = 46;
             this.alarmConfirmButton.Text = "Acknowledge";
             this.alarmConfirmButton.UseVisualStyleBackColor = true;
             this.alarmConfirmButton.Visible = false;

@@ -563,7 +563,7 @@ namespace RensaTor
             //
             this.label33.AutoSize = true;
             this.label33.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label33.Location = new System.Drawing.Point(25, wifiSecurityGroupBoxDisabled);
+            this.label33.Location = new System.Drawing.Point(25, 48);
             this.label33.Name = "label33";
             this.label33.Size = new System.Drawing.Size(96, 19);
             this.label33.TabIndex = 28;
@@ -656,7 +656,7 @@ namespace RensaTor
             this.groupBox13.Controls.Add(this.defaultWifiEncryptionTypeComboBox);
             this.groupBox13.Location = new System.Drawing.Point(6, 91);
             this.groupBox13.Name = "groupBox13";
-            this.groupBox13.Size = new System.Drawing.Size(236, wifiSecurityGroupBoxDisabled);
+            this.groupBox13.Size = new System.Drawing.Size(236, 48);
             this.groupBox13.TabIndex = 30;
             this.groupBox13.TabStop = false;
             this.groupBox13.Text = "Encryption";
@@ -667,7 +667,7 @@ namespace RensaTor
             this.label23.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label23.Location = new System.Drawing.Point(6, 18);
             this.label23.Name = "label23";
-            this.label23.Size = new System.Drawing.Size(meshEncryptionGroupBoxDisabled, 19);
+            this.label23.Size = new System.Drawing.Size(46, 19);
             this.label23.TabIndex = 28;
             this.label23.Text = "Type:";
             //
@@ -722,7 +722,7 @@ namespace RensaTor
             // defaultWifiSecKeyTextBox
             //
             this.defaultWifiSecKeyTextBox.BackColor = System.Drawing.Color.Gainsboro;
-            this.defaultWifiSecKeyTextBox.Location = new System.Drawing.Point(59, wifiSecurityGroupBoxDisabled);
+            this.defaultWifiSecKeyTextBox.Location = new System.Drawing.Point(59, 48);
             this.defaultWifiSecKeyTextBox.MaxLength = 64;
             this.defaultWifiSecKeyTextBox.Name = "defaultWifiSecKeyTextBox";
             this.defaultWifiSecKeyTextBox.Size = new System.Drawing.Size(171, 24);
@@ -735,7 +735,7 @@ namespace RensaTor
             this.label24.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label24.Location = new System.Drawing.Point(6, 18);
             this.label24.Name = "label24";
-            this.label24.Size = new System.Drawing.Size(meshEncryptionGroupBoxDisabled, 19);
+            this.label24.Size = new System.Drawing.Size(46, 19);
             this.label24.TabIndex = 25;
             this.label24.Text = "Type:";
             //
@@ -1119,7 +1119,7 @@ namespace RensaTor
             "15 min",
             "30 min",
             "60 min"});
-            this.defaultBackGroundFilterDelayComboBox.Location = new System.Drawing.Point(serverGroupBoxDisabled, 155);
+            this.defaultBackGroundFilterDelayComboBox.Location = new System.Drawing.Point(165, 155);
             this.defaultBackGroundFilterDelayComboBox.Name = "defaultBackGroundFilterDelayComboBox";
             this.defaultBackGroundFilterDelayComboBox.Size = new System.Drawing.Size(121, 23);
             this.defaultBackGroundFilterDelayComboBox.TabIndex = 53;
@@ -1139,7 +1139,7 @@ namespace RensaTor
             this.defaultRelayFailedCheckBox.AutoSize = true;
             this.defaultRelayFailedCheckBox.Location = new System.Drawing.Point(185, 136);
             this.defaultRelayFailedCheckBox.Name = "defaultRelayFailedCheckBox";
-            this.defaultRelayFailedCheckBox.Size = new System.Drawing.Size(minWaitForData_sec, 21);
+            this.defaultRelayFailedCheckBox.Size = new System.Drawing.Size(60, 21);
             this.defaultRelayFailedCheckBox.TabIndex = 44;
             this.defaultRelayFailedCheckBox.Text = "Failed";
             this.defaultRelayFailedCheckBox.UseVisualStyleBackColor = true;
@@ -1193,7 +1193,7 @@ namespace RensaTor
             //
             this.mRemHrDefaultsRadioButton.AutoSize = true;
             this.mRemHrDefaultsRadioButton.Checked = true;
-            this.mRemHrDefaultsRadioButton.Location = new System.Drawing.Point(versionNeedForNewRelaySetup, 10);
+            this.mRemHrDefaultsRadioButton.Location = new System.Drawing.Point(190, 10);
             this.mRemHrDefaultsRadioButton.Name = "mRemHrDefaultsRadioButton";
             this.mRemHrDefaultsRadioButton.Size = new System.Drawing.Size(83, 21);
             this.mRemHrDefaultsRadioButton.TabIndex = 38;

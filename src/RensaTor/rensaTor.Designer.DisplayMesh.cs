@@ -8,9 +8,6 @@ namespace RensaTor
     {
         #region Function Definitions
 
-        /// <summary>
-        /// Some sizes and positions read layout fields, so set those before calling.
-        /// </summary>
         private void InitializeDisplayAndMesh()
         {
             this.uSvHrDeviceRadioButton.Size = new System.Drawing.Size(67, 21);
@@ -98,7 +95,7 @@ namespace RensaTor
             //
             this.alarm1Label.AutoSize = true;
             this.alarm1Label.Font = new System.Drawing.Font("Calibri", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.alarm1Label.Location = new System.Drawing.Point(32, wifiSecurityGroupBoxEnabled);
+            this.alarm1Label.Location = new System.Drawing.Point(32, 72);
             this.alarm1Label.Name = "alarm1Label";
             this.alarm1Label.Size = new System.Drawing.Size(63, 14);
             this.alarm1Label.TabIndex = 8;
@@ -404,7 +401,7 @@ namespace RensaTor
             this.doseRateLcdCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
             this.doseRateLcdCheckBox.Location = new System.Drawing.Point(94, 167);
             this.doseRateLcdCheckBox.Name = "doseRateLcdCheckBox";
-            this.doseRateLcdCheckBox.Size = new System.Drawing.Size(miniVersionNeedForLockConfiguration, 21);
+            this.doseRateLcdCheckBox.Size = new System.Drawing.Size(86, 21);
             this.doseRateLcdCheckBox.TabIndex = 8;
             this.doseRateLcdCheckBox.TabStop = false;
             this.doseRateLcdCheckBox.Text = "Dose Rate";
@@ -490,7 +487,7 @@ namespace RensaTor
             this.radiationUnitsLabel.Font = new System.Drawing.Font("Calibri", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.radiationUnitsLabel.Location = new System.Drawing.Point(75, 84);
             this.radiationUnitsLabel.Name = "radiationUnitsLabel";
-            this.radiationUnitsLabel.Size = new System.Drawing.Size(miniVersionNeedForLockConfiguration, 14);
+            this.radiationUnitsLabel.Size = new System.Drawing.Size(86, 14);
             this.radiationUnitsLabel.TabIndex = 2;
             this.radiationUnitsLabel.Text = "Radiation Units:";
             //
@@ -793,7 +790,7 @@ namespace RensaTor
             // meshSecondaryKey5TextBox
             //
             this.meshSecondaryKey5TextBox.BackColor = System.Drawing.Color.Gainsboro;
-            this.meshSecondaryKey5TextBox.Location = new System.Drawing.Point(wifiSecurityGroupBoxEnabled, 129);
+            this.meshSecondaryKey5TextBox.Location = new System.Drawing.Point(72, 129);
             this.meshSecondaryKey5TextBox.MaxLength = 1;
             this.meshSecondaryKey5TextBox.Name = "meshSecondaryKey5TextBox";
             this.meshSecondaryKey5TextBox.Size = new System.Drawing.Size(14, 24);
@@ -815,7 +812,7 @@ namespace RensaTor
             // meshSecondaryKey3TextBox
             //
             this.meshSecondaryKey3TextBox.BackColor = System.Drawing.Color.Gainsboro;
-            this.meshSecondaryKey3TextBox.Location = new System.Drawing.Point(meshEncryptionGroupBoxDisabled, 129);
+            this.meshSecondaryKey3TextBox.Location = new System.Drawing.Point(46, 129);
             this.meshSecondaryKey3TextBox.MaxLength = 1;
             this.meshSecondaryKey3TextBox.Name = "meshSecondaryKey3TextBox";
             this.meshSecondaryKey3TextBox.Size = new System.Drawing.Size(14, 24);
@@ -969,7 +966,7 @@ namespace RensaTor
             // meshPrimaryKey5TextBox
             //
             this.meshPrimaryKey5TextBox.BackColor = System.Drawing.Color.Gainsboro;
-            this.meshPrimaryKey5TextBox.Location = new System.Drawing.Point(wifiSecurityGroupBoxEnabled, 70);
+            this.meshPrimaryKey5TextBox.Location = new System.Drawing.Point(72, 70);
             this.meshPrimaryKey5TextBox.MaxLength = 1;
             this.meshPrimaryKey5TextBox.Name = "meshPrimaryKey5TextBox";
             this.meshPrimaryKey5TextBox.Size = new System.Drawing.Size(14, 24);
@@ -991,7 +988,7 @@ namespace RensaTor
             // meshPrimaryKey3TextBox
             //
             this.meshPrimaryKey3TextBox.BackColor = System.Drawing.Color.Gainsboro;
-            this.meshPrimaryKey3TextBox.Location = new System.Drawing.Point(meshEncryptionGroupBoxDisabled, 70);
+            this.meshPrimaryKey3TextBox.Location = new System.Drawing.Point(46, 70);
             this.meshPrimaryKey3TextBox.MaxLength = 1;
             this.meshPrimaryKey3TextBox.Name = "meshPrimaryKey3TextBox";
             this.meshPrimaryKey3TextBox.Size = new System.Drawing.Size(14, 24);
@@ -1046,7 +1043,7 @@ namespace RensaTor
             //
             this.meshPrimaryKeyLabel.AutoSize = true;
             this.meshPrimaryKeyLabel.Font = new System.Drawing.Font("Calibri", 12F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.meshPrimaryKeyLabel.Location = new System.Drawing.Point(4, wifiSecurityGroupBoxDisabled);
+            this.meshPrimaryKeyLabel.Location = new System.Drawing.Point(4, 48);
             this.meshPrimaryKeyLabel.Name = "meshPrimaryKeyLabel";
             this.meshPrimaryKeyLabel.Size = new System.Drawing.Size(96, 19);
             this.meshPrimaryKeyLabel.TabIndex = 2;
@@ -1162,7 +1159,7 @@ namespace RensaTor
             this.wifiEncryptionGroupBox.Controls.Add(this.wifiEncryptionTypeComboBox);
             this.wifiEncryptionGroupBox.Location = new System.Drawing.Point(6, 92);
             this.wifiEncryptionGroupBox.Name = "wifiEncryptionGroupBox";
-            this.wifiEncryptionGroupBox.Size = new System.Drawing.Size(236, wifiSecurityGroupBoxDisabled);
+            this.wifiEncryptionGroupBox.Size = new System.Drawing.Size(236, 48);
             this.wifiEncryptionGroupBox.TabIndex = 5;
             this.wifiEncryptionGroupBox.TabStop = false;
             this.wifiEncryptionGroupBox.Text = "Encryption";

@@ -716,16 +716,16 @@ namespace RensaTor
             // 
             // mainTabControl
             // 
-            this.mainTabControl.Controls.Add((Control)this.homePage);
-            this.mainTabControl.Controls.Add((Control)this.graphPage);
-            this.mainTabControl.Controls.Add((Control)this.historyPage);
-            this.mainTabControl.Controls.Add((Control)this.settingsPage);
-            this.mainTabControl.Controls.Add((Control)this.setupPage);
-            this.mainTabControl.Controls.Add((Control)this.AboutPage);
-            this.mainTabControl.Controls.Add((Control)this.downloadDataTabPage);
-            this.mainTabControl.Controls.Add((Control)this.portalTab);
-            this.mainTabControl.Controls.Add((Control)this.upgradeTabPage);
-            this.mainTabControl.Controls.Add((Control)this.tabPageCalculateCalibration);
+            this.mainTabControl.Controls.Add(this.homePage);
+            this.mainTabControl.Controls.Add(this.graphPage);
+            this.mainTabControl.Controls.Add(this.historyPage);
+            this.mainTabControl.Controls.Add(this.settingsPage);
+            this.mainTabControl.Controls.Add(this.setupPage);
+            this.mainTabControl.Controls.Add(this.AboutPage);
+            this.mainTabControl.Controls.Add(this.downloadDataTabPage);
+            this.mainTabControl.Controls.Add(this.portalTab);
+            this.mainTabControl.Controls.Add(this.upgradeTabPage);
+            this.mainTabControl.Controls.Add(this.tabPageCalculateCalibration);
             this.mainTabControl.Dock = DockStyle.Fill;
             this.mainTabControl.Font = new Font("Calibri", 10f, FontStyle.Bold | FontStyle.Italic);
             this.mainTabControl.Location = new Point(0, 0);

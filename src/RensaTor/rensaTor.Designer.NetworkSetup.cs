@@ -19,10 +19,6 @@ namespace RensaTor
     public partial class rensaTor: Form
     {
 
-    /// <summary>
-    /// Some sizes and positions reuse class constants, so changing those constants also moves these
-    /// controls.
-    /// </summary>
     private void InitializeNetworkAndSetup() {
             // 
             // wifiSecTypeComboBox
@@ -127,7 +123,7 @@ namespace RensaTor
             this.wifiSecondaryDnsLabel.Font = new Font("Calibri", 9F, FontStyle.Bold);
             this.wifiSecondaryDnsLabel.Location = new Point(32, 158);
             this.wifiSecondaryDnsLabel.Name = "wifiSecondaryDnsLabel";
-            this.wifiSecondaryDnsLabel.Size = new Size(miniVersionNeedForLockConfiguration, 14);
+            this.wifiSecondaryDnsLabel.Size = new Size(86, 14);
             this.wifiSecondaryDnsLabel.TabIndex = 10;
             this.wifiSecondaryDnsLabel.Text = "Secondary DNS:";
             // 
@@ -145,7 +141,7 @@ namespace RensaTor
             // 
             this.wifiPrimaryDnsLabel.AutoSize = true;
             this.wifiPrimaryDnsLabel.Font = new Font("Calibri", 9F, FontStyle.Bold);
-            this.wifiPrimaryDnsLabel.Location = new Point(44, blockSize_bits);
+            this.wifiPrimaryDnsLabel.Location = new Point(44, 128);
             this.wifiPrimaryDnsLabel.Name = "wifiPrimaryDnsLabel";
             this.wifiPrimaryDnsLabel.Size = new Size(74, 14);
             this.wifiPrimaryDnsLabel.TabIndex = 8;
@@ -332,7 +328,7 @@ namespace RensaTor
             this.ethernetSecondaryDnsLabel.Font = new Font("Calibri", 9F, FontStyle.Bold);
             this.ethernetSecondaryDnsLabel.Location = new Point(36, 158);
             this.ethernetSecondaryDnsLabel.Name = "ethernetSecondaryDnsLabel";
-            this.ethernetSecondaryDnsLabel.Size = new Size(miniVersionNeedForLockConfiguration, 14);
+            this.ethernetSecondaryDnsLabel.Size = new Size(86, 14);
             this.ethernetSecondaryDnsLabel.TabIndex = 10;
             this.ethernetSecondaryDnsLabel.Text = "Secondary DNS:";
             // 
@@ -350,7 +346,7 @@ namespace RensaTor
             // 
             this.ethernetPrimaryDnsLabel.AutoSize = true;
             this.ethernetPrimaryDnsLabel.Font = new Font("Calibri", 9F, FontStyle.Bold);
-            this.ethernetPrimaryDnsLabel.Location = new Point(wifiSecurityGroupBoxDisabled, blockSize_bits);
+            this.ethernetPrimaryDnsLabel.Location = new Point(48, 128);
             this.ethernetPrimaryDnsLabel.Name = "ethernetPrimaryDnsLabel";
             this.ethernetPrimaryDnsLabel.Size = new Size(74, 14);
             this.ethernetPrimaryDnsLabel.TabIndex = 8;
@@ -390,7 +386,7 @@ namespace RensaTor
             // 
             this.ethernetSubnetLabel.AutoSize = true;
             this.ethernetSubnetLabel.Font = new Font("Calibri", 9F, FontStyle.Bold);
-            this.ethernetSubnetLabel.Location = new Point(wifiSecurityGroupBoxDisabled, 68);
+            this.ethernetSubnetLabel.Location = new Point(48, 68);
             this.ethernetSubnetLabel.Name = "ethernetSubnetLabel";
             this.ethernetSubnetLabel.Size = new Size(74, 14);
             this.ethernetSubnetLabel.TabIndex = 4;
@@ -630,7 +626,7 @@ namespace RensaTor
       this.proxyPasswordLabel.Text = "Proxy Password:";
       this.proxyPasswordLabel.Visible = false;
       this.proxyUsernameLabel.AutoSize = true;
-      this.proxyUsernameLabel.Location = new Point(25, serverGroupBoxDisabled);
+      this.proxyUsernameLabel.Location = new Point(25, 165);
       this.proxyUsernameLabel.Name = "proxyUsernameLabel";
       this.proxyUsernameLabel.Size = new Size(106, 17);
       this.proxyUsernameLabel.TabIndex = 12;
@@ -701,7 +697,7 @@ namespace RensaTor
       this.proxyEnabledButton.UseVisualStyleBackColor = true;
       this.proxyEnabledButton.CheckedChanged += new EventHandler(this.proxyEnabledButton_CheckedChanged);
       this.authenticationLabel.AutoSize = true;
-      this.authenticationLabel.Location = new Point(25, minWaitForData_sec);
+      this.authenticationLabel.Location = new Point(25, 60);
       this.authenticationLabel.Name = "authenticationLabel";
       this.authenticationLabel.Size = new Size(96, 17);
       this.authenticationLabel.TabIndex = 7;
@@ -804,7 +800,7 @@ namespace RensaTor
       this.label14.Location = new Point(15, 173);
       this.label14.Name = "label14";
       this.label14.Size = new Size(211, 17);
-      this.label14.TabIndex = wifiSecurityGroupBoxEnabled;
+      this.label14.TabIndex = 72;
       this.label14.Text = "Interval between e-mails (minutes):";
       this.smtpSslEnabledCheckBox.AutoSize = true;
       this.smtpSslEnabledCheckBox.Location = new Point(18, 145);
@@ -828,13 +824,13 @@ namespace RensaTor
       this.smtpPasswordTextBox.BackColor = Color.Gainsboro;
       this.smtpPasswordTextBox.Location = new Point(230, 114);
       this.smtpPasswordTextBox.Name = "smtpPasswordTextBox";
-      this.smtpPasswordTextBox.Size = new Size(versionNeedForNewRelaySetup, 24);
+      this.smtpPasswordTextBox.Size = new Size(190, 24);
       this.smtpPasswordTextBox.TabIndex = 68;
       this.smtpPasswordTextBox.UseSystemPasswordChar = true;
       this.smtpUsernameTextBox.BackColor = Color.Gainsboro;
       this.smtpUsernameTextBox.Location = new Point(230, 83);
       this.smtpUsernameTextBox.Name = "smtpUsernameTextBox";
-      this.smtpUsernameTextBox.Size = new Size(versionNeedForNewRelaySetup, 24);
+      this.smtpUsernameTextBox.Size = new Size(190, 24);
       this.smtpUsernameTextBox.TabIndex = 67;
       this.smtpPortTextBox.BackColor = Color.Gainsboro;
       this.smtpPortTextBox.Location = new Point(230, 52);
