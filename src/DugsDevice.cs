@@ -224,30 +224,30 @@ public class DugsDevice
         add
         {
             EventHandler handler = this.positionChangedDelegate;
-            EventHandler handler3;
+            EventHandler original;
             // Lock-free add. If another thread replaced the delegate between the read and the
             // swap, CompareExchange returns the newer value and the combine is retried against it.
             do
             {
-                handler3 = handler;
-                EventHandler handler4 = (EventHandler)Delegate.Combine(handler3, value);
-                handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.positionChangedDelegate, handler4, handler3);
+                original = handler;
+                EventHandler updated = (EventHandler)Delegate.Combine(original, value);
+                handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.positionChangedDelegate, updated, original);
             }
-            while (handler != handler3);
+            while (handler != original);
         }
 
         remove
         {
             EventHandler handler = this.positionChangedDelegate;
-            EventHandler handler3;
+            EventHandler original;
             // Same retry loop as add, so a concurrent add or remove is never lost.
             do
             {
-                handler3 = handler;
-                EventHandler handler4 = (EventHandler)Delegate.Remove(handler3, value);
-                handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.positionChangedDelegate, handler4, handler3);
+                original = handler;
+                EventHandler updated = (EventHandler)Delegate.Remove(original, value);
+                handler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.positionChangedDelegate, updated, original);
             }
-            while (handler != handler3);
+            while (handler != original);
         }
     }
 
@@ -295,11 +295,11 @@ public class DugsDevice
     public void setToInactive()
     {
         this.status = -1;
-        this.deviceListItem.SubItems[0].ForeColor = Color.Black;
-        this.deviceListItem.SubItems[1].ForeColor = Color.Black;
-        this.deviceListItem.SubItems[2].ForeColor = Color.Black;
+        this.deviceListItem.SubItems[nameItem].ForeColor = Color.Black;
+        this.deviceListItem.SubItems[doseItem].ForeColor = Color.Black;
+        this.deviceListItem.SubItems[totalItem].ForeColor = Color.Black;
         this.deviceImage.setStatus(-1);
-        this.commStatus = 0;
+        this.commStatus = (byte)CommStatus.deviceInactive;
         this.datalogging = false;
         // Requires deviceListItem and deviceImage to be set. Status -1 marks inactive, distinct
         // from the initial -2 of a device never heard from.
@@ -424,7 +424,7 @@ public class DugsDevice
     //-----------------------------------------------------------------------------------------------------------
     public string getDose()
     {
-        return this.deviceListItem.SubItems[1].Text;
+        return this.deviceListItem.SubItems[doseItem].Text;
     }
 
     //-----------------------------------------------------------------------------------------------------------
@@ -491,43 +491,43 @@ public class DugsDevice
         {
             // Portal monitors show their mode instead of a dose. mode must be 0..3 to index
             // portalModeString.
-            this.deviceListItem.SubItems[1].Text = portalModeString[this.mode];
-            this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[1].Text);
+            this.deviceListItem.SubItems[doseItem].Text = portalModeString[this.mode];
+            this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[doseItem].Text);
         }
         else if (this.deviceType != DugsDeviceTypes.dugsDeviceHub)
         {
-            this.deviceListItem.SubItems[1].Text = this.convertDose(doseRateFormat);
+            this.deviceListItem.SubItems[doseItem].Text = this.convertDose(doseRateFormat);
 
             if (this.deviceType == DugsDeviceTypes.dugsDeviceRase)
             {
-                this.deviceListItem.SubItems[2].Text = this.cumulativeDoseReadingString(doseRateFormat);
+                this.deviceListItem.SubItems[totalItem].Text = this.cumulativeDoseReadingString(doseRateFormat);
 
                 // The "Total:" line is added to the map label only once a cumulative dose has been
                 // reported.
                 if (this.cumulativeDose > 0)
                 {
-                    this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[1].Text + Environment.NewLine + "Total:" + deviceListItem.SubItems[2].Text);
+                    this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[doseItem].Text + Environment.NewLine + "Total:" + deviceListItem.SubItems[totalItem].Text);
                 }
                 else
                 {
-                    this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[1].Text);
+                    this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[doseItem].Text);
                 }
             }
             else
             {
-                this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[1].Text);
+                this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[doseItem].Text);
             }
 
             // Red when either the rate alarm or the cumulative alarm is active, black otherwise.
             Color dataColor = this.status > 0 || this.cumulativeStatus > 0 ? Color.Red : Color.Black;
 
-            this.deviceListItem.SubItems[0].ForeColor = dataColor;
-            this.deviceListItem.SubItems[1].ForeColor = dataColor;
-            this.deviceListItem.SubItems[2].ForeColor = dataColor;
+            this.deviceListItem.SubItems[nameItem].ForeColor = dataColor;
+            this.deviceListItem.SubItems[doseItem].ForeColor = dataColor;
+            this.deviceListItem.SubItems[totalItem].ForeColor = dataColor;
         }
         else
         {
-            this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[1].Text);
+            this.deviceImage.setLabelInfo(this.useSerialNumberAsDeviceName ? this.serialNumber : this.name, this.deviceListItem.SubItems[doseItem].Text);
         }
     }
 
@@ -577,7 +577,7 @@ public class DugsDevice
             this.name = newName;
             this.deviceListItem.Tag = this.id;
 
-            this.deviceListItem.SubItems[0].Text = deviceText;
+            this.deviceListItem.SubItems[nameItem].Text = deviceText;
             this.diagListItem.SubItems[0].Text = deviceText;
         }
     }
@@ -590,11 +590,11 @@ public class DugsDevice
 
         if (this.showDoseLabel())
         {
-            this.deviceImage.setLabelInfo(deviceText, this.deviceListItem.SubItems[1].Text + " " + doseLabel);
+            this.deviceImage.setLabelInfo(deviceText, this.deviceListItem.SubItems[doseItem].Text + " " + doseLabel);
         }
         else
         {
-            this.deviceImage.setLabelInfo(deviceText, this.deviceListItem.SubItems[1].Text);
+            this.deviceImage.setLabelInfo(deviceText, this.deviceListItem.SubItems[doseItem].Text);
         }
     }
 
@@ -611,11 +611,11 @@ public class DugsDevice
         if (db.executeQuery(command) == true)
         {
             this.deviceListItem.Tag = this.id;
-            this.deviceListItem.SubItems[0].Text = deviceText;
+            this.deviceListItem.SubItems[nameItem].Text = deviceText;
             this.diagListItem.SubItems[0].Text = deviceText;
         }
 
-        this.deviceImage.setLabelInfo(deviceText, this.deviceListItem.SubItems[1].Text);
+        this.deviceImage.setLabelInfo(deviceText, this.deviceListItem.SubItems[doseItem].Text);
     }
 
     //-----------------------------------------------------------------------------------------------------------

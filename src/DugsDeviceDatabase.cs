@@ -151,8 +151,7 @@ public class DugsDeviceDatabase
         this.serialAsName = serialAsName;
 
         DataTable dt = new DataTable();
-        SQLiteParameter idParameter = new SQLiteParameter("@id", string.Format("{0:x8}", info.srcDeviceId));
-        this.db.loadData("SELECT * FROM tbl_device WHERE deviceId = @id", ref dt, idParameter);
+        this.db.loadData("SELECT * FROM tbl_device WHERE deviceId = @id", ref dt, new SQLiteParameter("@id", string.Format("{0:x8}", info.srcDeviceId)));
 
         DugsDevice device;
         if (dt.Rows.Count > 0)
