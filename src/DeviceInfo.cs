@@ -9,7 +9,7 @@ public class DeviceInfo : dugsCommand
 {
     private const byte deviceInfoCommandId = 0;
 
-    private const int srcDeviceIdOffset = 11;
+    private const int srcDeviceIdOffset = dataOffset;
     private const int srcDeviceIdSize = 4;
     private const int deviceTypeOffset = 15;
     private const int uniqueIdOffset = 16;
@@ -48,7 +48,7 @@ public class DeviceInfo : dugsCommand
     public override void create(ref SymeRio.DugsUsb dugsUsb, byte flags)
     {
         //create command
-        createCommand(ref package, sourceId, (byte)(commandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(commandId | flags), protocolVersion);
 
         setBigEndianUint32(package, srcDeviceIdOffset, srcDeviceIdSize, srcDeviceId);
         package[deviceTypeOffset] = (byte)deviceType;

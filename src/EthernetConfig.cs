@@ -9,7 +9,7 @@ public class EthernetConfig : dugsCommand
     private const byte ethernetCommandId = 6;
 
     public const int ipAddressSize = 16;
-    private const int enableOffset = 11;
+    private const int enableOffset = dataOffset;
     private const int dhcpEnableOffset = 12;
     private const int ipOffset = 13;
     private const int subnetOffset = ipOffset + ipAddressSize;
@@ -49,7 +49,7 @@ public class EthernetConfig : dugsCommand
     public override void create(ref SymeRio.DugsUsb dugsUsb, byte flags)
     {
         //create command
-        createCommand(ref package, sourceId, (byte)(commandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(commandId | flags), protocolVersion);
 
         package[enableOffset] = enable;
         package[dhcpEnableOffset] = dhcpEnable;

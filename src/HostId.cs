@@ -14,7 +14,7 @@ public class HostId : dugsCommand
    const string defaultUrl = "d1.brarania.net";
 
    //offsets into package
-   const int hostIdOffset       = 11;
+   const int hostIdOffset       = dataOffset;
    const int hostIdSize         = 4;
 
    const int urlOffset          = hostIdOffset + hostIdSize;

@@ -110,7 +110,7 @@ public class controllerUpdate : dugsCommand
     {
         createCommand(ref package, sourceId, commandId, dugsCommand.protocolVersion);
         Array.Copy(currentFileName, 0, package, operandOffset, operandSize);
-        package[subCommandOffset] = (byte) subCommandInitiate;
+        package[subCommandOffset] = subCommandInitiate;
         package[operationOffset] = operationUpload;
         setBigEndianUint32(package, fileLengthOffset, fileLengthSize, fileSize);
         // The short timeout is 5 s, the default 20 s.
@@ -191,7 +191,7 @@ public class controllerUpdate : dugsCommand
             // packetSize is.
             setBigEndianUint32(package, crcPacketLargeOffset, crcSize, crc);
             dugsUsb.send(package, transferFileFrameLargePackageSize);
-            lastFramePacketSize = (Int32) transferFileFrameLargePackageSize;
+            lastFramePacketSize = transferFileFrameLargePackageSize;
         }
     }
 

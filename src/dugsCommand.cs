@@ -126,7 +126,7 @@ public class dugsCommand
         while (size > 0)
         {
             size -= 1;
-            buf[offset + size] = (byte)(value & (UInt64) 0xff);
+            buf[offset + size] = (byte)(value & 0xff);
             value >>= 8;
         }
     }

@@ -38,7 +38,7 @@ public class miscConfig : dugsCommand
    const byte miscCommandId = 0x1A;
 
    //value8 fields ****************************
-   const int value8Offset       = 11;
+   const int value8Offset       = dataOffset;
    const int value8Size         = 1;
    public const int numValue8   = 16;
 
@@ -142,8 +142,7 @@ public class miscConfig : dugsCommand
       Array.Clear(value8, 0, numValue8);
       Array.Clear(value32, 0, numValue32);
 
-      // The 4 here must match numCumulativeAlarms.
-      Array.Clear(cumulativeAlarmLevels, 0, 4);
+      Array.Clear(cumulativeAlarmLevels, 0, numCumulativeAlarms);
    }
 
    /// <summary>

@@ -15,7 +15,7 @@ public class requestDataLog : dugsCommand
     public requestDataLog()
     {
         this.commandId = requestDataLogCommandId;
-        this.requestDataCommand = 0;
+        this.requestDataCommand = allEventData;
         this.eventType = 0;
         this.timeStamp = 0;
         this.latitude = 0;
@@ -71,9 +71,9 @@ public class requestDataLog : dugsCommand
     }
     public override void create(ref DugsUsb dugsUsb, byte flags)
     {
-        createCommand(ref package, sourceId, (byte)(commandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(commandId | flags), protocolVersion);
         // Request
-        package[requestCommandOffset] = (byte)requestDataCommand;
+        package[requestCommandOffset] = requestDataCommand;
 
         // Fill in End Time
         setBigEndianUint32(package, endTimeOffset, endTimeSize, newest);
@@ -214,7 +214,7 @@ public class requestDataLog : dugsCommand
     public UInt32 rawSensorValue = 0;
     public UInt32 finalSensorValue = 0;
 
-    public byte[] package = new byte[35];
+    public byte[] package = new byte[packetSize];
 
     /// private constants
     const byte requestDataLogCommandId = 0x1E;
@@ -235,7 +235,7 @@ public class requestDataLog : dugsCommand
     const int dataLogTimeoutDefault_ms = 300000;
 
     // For Data Log Request command
-    const int requestCommandOffset = 11;
+    const int requestCommandOffset = dataOffset;
     const int requestCommandSize = 1;
 
     const int endTimeOffset = requestCommandOffset + requestCommandSize;
@@ -248,7 +248,7 @@ public class requestDataLog : dugsCommand
     const int txPacketSize = startTimeOffset + startTimeSize;
 
     // Data Log Time Stamp offset and size
-    const int timeStampOffset = 11;
+    const int timeStampOffset = dataOffset;
     const int timeStampSize = 4;
 
     // Data Log latitude offset and size

@@ -10,7 +10,7 @@ public class SystemControlCommand : dugsCommand
     public const byte systemControlCommandId = 80;
 
     //package fields **************************************
-    const int resetOffset = 11;
+    const int resetOffset = dataOffset;
     const int resetSize = 1;
     public const byte noResetRequested = 0;
     public const byte resetRequested = 1;

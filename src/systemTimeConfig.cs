@@ -9,7 +9,7 @@ public class systemTimeConfig : dugsCommand
    const byte systemTimeCommandId      = 0x14;
 
    //package fields **************************************
-   const int secondOffset              = 11;
+   const int secondOffset              = dataOffset;
    const int secondSize                = 1;
 
    const int minuteOffset              = secondOffset + secondSize;

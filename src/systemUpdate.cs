@@ -10,7 +10,7 @@ public class systemUpdate : dugsCommand
    //package fields **************************************
    const byte systemUpdateCommandId = 0x10;
 
-   const int subCommandOffset  = 11;
+   const int subCommandOffset  = dataOffset;
    const int subCommandSize    = 1;
 
    const int operandOffset     = subCommandOffset + subCommandSize;

@@ -9,7 +9,7 @@ public class thresholdsConfig : dugsCommand
    const int thresholdCommandId = 0x04;
 
    //package fields **************************************
-   const int sensorAlarmOffset = 11;
+   const int sensorAlarmOffset = dataOffset;
    public const int numThresholds = 9;
 
    const int alarmThresholdSize = 4;
@@ -135,7 +135,7 @@ public class thresholdsConfig : dugsCommand
       //set the singular fields
       statusPeriod_sec             = (ushort) fetchBigEndianUint32(packet, statusPeriodOffset, statusPeriodSize);
       temperatureThreshold         = (sbyte)  packet[temperatureThresholdOffset];
-      batteryLevelPercentThreshold = (byte)packet[batteryLevelPercentThresholdOffset];
+      batteryLevelPercentThreshold = packet[batteryLevelPercentThresholdOffset];
 
       //set the expanded alarm field
       for (int i = 0; i < numThresholds; i++)

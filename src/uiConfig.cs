@@ -27,7 +27,7 @@ public class uiConfig : dugsCommand
     /// Fields are contiguous: the name takes bytes 11 to 31, then one byte each up to 40, and
     /// packetSize is the last offset plus one. Resizing a field means shifting every later offset.
     /// </summary>
-    private const int uiDeviceNameOffset = 11;
+    private const int uiDeviceNameOffset = dataOffset;
     public  const int uiDeviceNameSize = 21;
     private const int uiScreenNumberOffset = 32;
     private const int uiScreenNumberSize = 1;
@@ -120,7 +120,7 @@ public class uiConfig : dugsCommand
             }
 
             // Zeroes the three bytes left over by the shift.
-            for (uint i = 18; i < 21; ++i)
+            for (uint i = 18; i < uiDeviceNameSize; ++i)
             {
                 uiDeviceName[i] = 0;
             }
@@ -145,7 +145,7 @@ public class uiConfig : dugsCommand
     public override void create(ref SymeRio.DugsUsb dugsUsb, byte flags)
     {
         //create command
-        createCommand(ref package, sourceId, (byte)(uiCommandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(uiCommandId | flags), protocolVersion);
 
         //copy device name to packet
         Array.Copy(uiDeviceName, 0, package, uiDeviceNameOffset, uiDeviceNameSize);

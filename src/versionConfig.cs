@@ -7,7 +7,7 @@ using System;
 public class versionConfig : dugsCommand
 {
     private const byte versionCommandId = 24;
-    private const int aseParserOffset = 11;
+    private const int aseParserOffset = dataOffset;
     private const int versionSize = 5;
     private const int sensorOffset = 16;
     private const int fileSystemOffset = 21;
@@ -56,7 +56,7 @@ public class versionConfig : dugsCommand
     /// </summary>
     public override void create(ref SymeRio.DugsUsb dugsUsb, byte flags)
     {
-        createCommand(ref package, sourceId, (byte)(versionCommandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(versionCommandId | flags), protocolVersion);
         //fill device config specific data
         Array.Copy(aseParserVersion, 0, package, aseParserOffset, versionSize);
         Array.Copy(sensorVersion, 0, package, sensorOffset, versionSize);

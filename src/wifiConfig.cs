@@ -14,7 +14,7 @@ public class wifiConfig : dugsCommand
 
     private const int ase256KeyLength = 32;
 
-    private const int enableOffset = 11;
+    private const int enableOffset = dataOffset;
     private const int enableSize = 1;
     private const int ssidOffset = 12;
     private const int ssidSize = 30;
@@ -94,7 +94,7 @@ public class wifiConfig : dugsCommand
     public override void create (ref SymeRio.DugsUsb dugsUsb, byte flags) 
 	{
         //create command
-        createCommand(ref package, sourceId, (byte)(wifiCommandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(wifiCommandId | flags), protocolVersion);
 
         package[enableOffset] = enable;
         package[dhcpEnableOffset] = dhcpEnable;

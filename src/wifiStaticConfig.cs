@@ -9,7 +9,7 @@ public class wifiStaticConfig : dugsCommand
     private const byte wifiStaticCommandId = 22;
 
     public const int ipAddressSize = 16;
-    private const int deviceIpOffset = 11;
+    private const int deviceIpOffset = dataOffset;
     private const int deviceIpSize = ipAddressSize;
     private const int subnetOffset = 27;
     private const int subnetSize = ipAddressSize;
@@ -87,7 +87,7 @@ public class wifiStaticConfig : dugsCommand
     {
 
         //create command
-        createCommand(ref package, sourceId, (byte)(commandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(commandId | flags), protocolVersion);
 
         // Each field is copied whole, 16 bytes including zero padding.
         Array.Copy(deviceIp, 0, package, deviceIpOffset, deviceIpSize);

@@ -37,7 +37,7 @@ namespace SymeRio
         /// <summary>
         /// Lowercase, because Connect(Message) lowers the arrival path before matching.
         /// </summary>
-        private readonly string[] usbVidPidStrings =  new string[3] { "hid#vid_265b&pid_0001", "hid#vid_265b&pid_0002", "hid#vid_265b&pid_0003" };
+        private readonly string[] usbVidPidStrings =  new string[numQualenixUsbDevices] { "hid#vid_265b&pid_0001", "hid#vid_265b&pid_0002", "hid#vid_265b&pid_0003" };
      
         public event usbDugsDeviceInsertedEventHandler dugsUsbInserted;
         public event usbDugsDeviceRemovedEventHandler dugsUsbRemoved;
@@ -287,7 +287,7 @@ namespace SymeRio
             if (hdr.dbch_devicetype == DeviceBroadcastHeader.DBT_DEVTYP_DEVICEINTERFACE)
             {
                 // Example: dbch_size 128 gives (128 - 28) / 2 = 50 UTF-16 characters of path.
-                var nameSize = Convert.ToInt32((hdr.dbch_size - 28) / 2); // subtract off the size       consist of the length of dbcc_size (long 4bytes)+ dbcc_devicetype(int 4bytes) + dbcc_reserved(int 4bytes) + dbcc_name(GUID 16bytes);
+                var nameSize = (hdr.dbch_size - 28) / 2; // subtract off the size       consist of the length of dbcc_size (long 4bytes)+ dbcc_devicetype(int 4bytes) + dbcc_reserved(int 4bytes) + dbcc_name(GUID 16bytes);
                 vol.dbcc_name = new char[nameSize + 1];
                 Marshal.PtrToStructure(m.LParam, vol); //Marshall the data from Ptr m.LParam to the DeviceBroadcastInterface_1 structure "vol"
                 devicePath = new string(vol.dbcc_name, 0, nameSize);
@@ -300,9 +300,7 @@ namespace SymeRio
         public void Disconnect(System.Windows.Forms.Message m)
         {
             var devicePath = getPathOfDevice(m); //this refers to the connected device
-            // This local string shadows the deviceConnected field.
-            var deviceConnected = mDevicePath; //mDevicePath refers to the current selected device, not necissarily the on that is connected
-            if (string.Compare(devicePath, deviceConnected, true) == 0)
+            if (string.Compare(devicePath, mDevicePath, true) == 0) //mDevicePath refers to the current selected device, not necissarily the on that is connected
             {
                 Disconnect();
             }
@@ -408,7 +406,7 @@ namespace SymeRio
                     // Report ID 0, then the length/continuation byte, then up to 63 payload bytes.
                     // This is the layout OnReadData decodes.
                     buf[0] = 0x0;
-                    buf[1] = (byte)usbReportCountLength;
+                    buf[1] = usbReportCountLength;
                     Array.Copy(command, buffIndex, buf, 2, usbLength);
                     buffIndex += 63;
                     bufLen -= 63;

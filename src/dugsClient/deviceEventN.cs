@@ -128,8 +128,7 @@ namespace dugsClient
             // If no timestamp is received, use the current unix time
             if (timeStamp == 0)
             {
-                TimeSpan t = DateTime.UtcNow - unixEpochTime;
-                timeStamp = Convert.ToUInt32(t.TotalSeconds);
+                timeStamp = Convert.ToUInt32((DateTime.UtcNow - unixEpochTime).TotalSeconds);
             }
 
             latitude = fetchBigEndianUint32(packet, latitudeOffset, latitudeSize);
