@@ -421,25 +421,25 @@ namespace RensaTor
         /// </summary>
         public void setThresholdValues()
         {
-            Double cpsToRemval = 1;
+            Double unitDivisor = 1;
             if (mRemHrDeviceRadioButton.Checked)
             {
-                cpsToRemval = nRemTomRem;
+                unitDivisor = nRemTomRem;
             }
             else
             {
-                cpsToRemval = 1.0E5;
+                unitDivisor = 1.0E5;
             }
 
             if ((devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceRase) && (raseDisplayAlarmLevelTopScreenCheckBox.Checked))
             {
-                alarm1TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[0] / cpsToRemval);
-                alarm2TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[1] / cpsToRemval);
-                alarm3TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[2] / cpsToRemval);
-                alarm4TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[3] / cpsToRemval);
-                alarm5TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[4] / cpsToRemval);
-                alarm6TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[5] / cpsToRemval);
-                alarm7TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[6] / cpsToRemval);
+                alarm1TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[0] / unitDivisor);
+                alarm2TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[1] / unitDivisor);
+                alarm3TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[2] / unitDivisor);
+                alarm4TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[3] / unitDivisor);
+                alarm5TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[4] / unitDivisor);
+                alarm6TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[5] / unitDivisor);
+                alarm7TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[6] / unitDivisor);
 
                 // UInt32.MaxValue in slots 8 and 9 is treated as a marker and shown as "--".
                 // Dividing it would print a number instead, e.g. 4294967295 / 1.0E5 = 42949.67295.
@@ -449,7 +449,7 @@ namespace RensaTor
                 }
                 else
                 {
-                    alarm8TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[7] / cpsToRemval);
+                    alarm8TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[7] / unitDivisor);
                 }
 
                 if (lastLoadedThresholds.radCntsPerSecThreshold[8] == UInt32.MaxValue)
@@ -458,15 +458,15 @@ namespace RensaTor
                 }
                 else
                 {
-                    alarm9TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[8] / cpsToRemval);
+                    alarm9TextBox.Text = String.Format("{0}", lastLoadedThresholds.radCntsPerSecThreshold[8] / unitDivisor);
                 }
             }
             else
             {
-                alarm1TextBox.Text = String.Format("{0}", lastLoadedThresholds.alarmWarning / cpsToRemval);
-                alarm2TextBox.Text = String.Format("{0}", lastLoadedThresholds.alarmLow / cpsToRemval);
-                alarm3TextBox.Text = String.Format("{0}", lastLoadedThresholds.alarmMedium / cpsToRemval);
-                alarm4TextBox.Text = String.Format("{0}", lastLoadedThresholds.alarmHigh / cpsToRemval);
+                alarm1TextBox.Text = String.Format("{0}", lastLoadedThresholds.alarmWarning / unitDivisor);
+                alarm2TextBox.Text = String.Format("{0}", lastLoadedThresholds.alarmLow / unitDivisor);
+                alarm3TextBox.Text = String.Format("{0}", lastLoadedThresholds.alarmMedium / unitDivisor);
+                alarm4TextBox.Text = String.Format("{0}", lastLoadedThresholds.alarmHigh / unitDivisor);
             }
         }
         /// <summary>

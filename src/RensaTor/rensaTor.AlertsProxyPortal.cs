@@ -727,7 +727,7 @@ namespace RensaTor
             portalDateTimeLabel.Text = time.ToLocalTime().ToString(@"HH:mm:ss") + "\n" + time.ToLocalTime().ToString(@"d MMM yyyy");
 
             // Fill in the battery to end the cycle portion
-            portalBatteryValueLabel.Text = String.Format(@"Battery: {0:0.0}V", (float)dugsEventN.batteryLevel_percent / mRemHrTouSvHr);
+            portalBatteryValueLabel.Text = String.Format(@"Battery: {0:0.0}V", dugsEventN.batteryLevel_percent / 10.0);
             // Above 20 the battery panel is green, and at 20 or below it is red.
             portalBatteryValuePanel.BackColor = dugsEventN.batteryLevel_percent > 20 ? Color.Green : Color.Red;
             System.Console.WriteLine("Portal Battery = {0}\n", dugsEventN.batteryLevel_percent);
@@ -797,8 +797,7 @@ namespace RensaTor
                 brilanoRegKey.SetValue(brilanoRegSubKeyServerUrl, serverUrl);
                 if (saveCustomerId)
                 {
-                    byte[] regSecurityToken = null;
-                    regSecurityToken = encryptSecurityToken(securityToken);
+                    byte[] regSecurityToken = encryptSecurityToken(securityToken);
                     brilanoRegKey.SetValue(brilanoRegSubKeySecurityToken, regSecurityToken);
 
                     brilanoRegKey.SetValue(brilanoRegSubKeyEmailServer, emailServerAddress);

@@ -22,11 +22,11 @@ namespace RensaTor
 		}
 		else
 		{
-			miscConfig dFull = (miscConfig)o;
+			miscConfig misc = (miscConfig)o;
 			// Detaching the handlers stops a later misc reply from running this loader again.
 			dugsCommands.misc.dugsCommandReceived = null;
 			dugsCommands.misc.dugsCommandFailed = null;
-			setFilterDurrationComboBox(deviceBackGroundFilterDelayComboBox, dFull.nonAlarmFilterTime_sec);
+			setFilterDurrationComboBox(deviceBackGroundFilterDelayComboBox, misc.nonAlarmFilterTime_sec);
 			serialNumberTextBox.Text = string.Format("{0}", dugsCommands.misc.serialNumber);
 
 			devices.setCurrentDeviceSerialNumber(dugsCommands.misc.serialNumber);
@@ -87,18 +87,18 @@ namespace RensaTor
 					// port 1 Med, 0x04 to port 2 High, 0x08 to port 3 Very High and 0x01 to port 4
 					// Failure. The legacy bits are then cleared so the next submit sends only the
 					// grid.
-					if ((dFull.relaysEnabled & 0x0F) != 0)
+					if ((misc.relaysEnabled & 0x0F) != 0)
 					{
 						//Load up old Setting from old Firmware into new Grid
 						relaySelectAllCheckBox.Checked = false;
 
-						relayPort1MedCheckBox.Checked = (dFull.relaysEnabled & 0x02) == 0x02;
+						relayPort1MedCheckBox.Checked = (misc.relaysEnabled & 0x02) == 0x02;
 							
-						relayPort2HighCheckBox.Checked = (dFull.relaysEnabled & 0x04) == 0x04;
+						relayPort2HighCheckBox.Checked = (misc.relaysEnabled & 0x04) == 0x04;
 
-						relayPort3VeryHighCheckBox.Checked = (dFull.relaysEnabled & 0x08) == 0x08;
+						relayPort3VeryHighCheckBox.Checked = (misc.relaysEnabled & 0x08) == 0x08;
 
-						relayPort4FailureCheckBox.Checked = (dFull.relaysEnabled & 0x01) == 0x01;
+						relayPort4FailureCheckBox.Checked = (misc.relaysEnabled & 0x01) == 0x01;
 
 						//Clear Old Settings
 						dugsCommands.misc.setRelaysEnabled(false, false, false, false);
@@ -108,34 +108,34 @@ namespace RensaTor
 						// Grid layout: each alarm row takes four bits, and bit n of the row is
 						// relay port n+1. Low is bits 0-3, Med 4-7, High 8-11, Very High 12-15 and
 						// Failure 16-19. For example, 0x00021 means port 1 Low plus port 2 Med.
-						relayPort1LowCheckBox.Checked = (dFull.relayPortGrid & 0x0001u) == 0x0001u;
-						relayPort2LowCheckBox.Checked = (dFull.relayPortGrid & 0x0002u) == 0x0002u;
-						relayPort3LowCheckBox.Checked = (dFull.relayPortGrid & 0x0004u) == 0x0004u;
-						relayPort4LowCheckBox.Checked = (dFull.relayPortGrid & 0x0008u) == 0x0008u;
+						relayPort1LowCheckBox.Checked = (misc.relayPortGrid & 0x0001u) == 0x0001u;
+						relayPort2LowCheckBox.Checked = (misc.relayPortGrid & 0x0002u) == 0x0002u;
+						relayPort3LowCheckBox.Checked = (misc.relayPortGrid & 0x0004u) == 0x0004u;
+						relayPort4LowCheckBox.Checked = (misc.relayPortGrid & 0x0008u) == 0x0008u;
 
-						relayPort1MedCheckBox.Checked = (dFull.relayPortGrid & 0x0010u) == 0x0010u;
-						relayPort2MedCheckBox.Checked = (dFull.relayPortGrid & 0x0020u) == 0x0020u;
-						relayPort3MedCheckBox.Checked = (dFull.relayPortGrid & 0x0040u) == 0x0040u;
-						relayPort4MedCheckBox.Checked = (dFull.relayPortGrid & 0x0080u) == 0x0080u;
+						relayPort1MedCheckBox.Checked = (misc.relayPortGrid & 0x0010u) == 0x0010u;
+						relayPort2MedCheckBox.Checked = (misc.relayPortGrid & 0x0020u) == 0x0020u;
+						relayPort3MedCheckBox.Checked = (misc.relayPortGrid & 0x0040u) == 0x0040u;
+						relayPort4MedCheckBox.Checked = (misc.relayPortGrid & 0x0080u) == 0x0080u;
 
-						relayPort1HighCheckBox.Checked = (dFull.relayPortGrid & 0x0100u) == 0x0100u;
-						relayPort2HighCheckBox.Checked = (dFull.relayPortGrid & 0x0200u) == 0x0200u;
-						relayPort3HighCheckBox.Checked = (dFull.relayPortGrid & 0x0400u) == 0x0400u;
-						relayPort4HighCheckBox.Checked = (dFull.relayPortGrid & 0x0800u) == 0x0800u;
+						relayPort1HighCheckBox.Checked = (misc.relayPortGrid & 0x0100u) == 0x0100u;
+						relayPort2HighCheckBox.Checked = (misc.relayPortGrid & 0x0200u) == 0x0200u;
+						relayPort3HighCheckBox.Checked = (misc.relayPortGrid & 0x0400u) == 0x0400u;
+						relayPort4HighCheckBox.Checked = (misc.relayPortGrid & 0x0800u) == 0x0800u;
 
-						relayPort1VeryHighCheckBox.Checked = (dFull.relayPortGrid & 0x1000u) == 0x1000u;
-						relayPort2VeryHighCheckBox.Checked = (dFull.relayPortGrid & 0x2000u) == 0x2000u;
-						relayPort3VeryHighCheckBox.Checked = (dFull.relayPortGrid & 0x4000u) == 0x4000u;
-						relayPort4VeryHighCheckBox.Checked = (dFull.relayPortGrid & 0x8000u) == 0x8000u;
+						relayPort1VeryHighCheckBox.Checked = (misc.relayPortGrid & 0x1000u) == 0x1000u;
+						relayPort2VeryHighCheckBox.Checked = (misc.relayPortGrid & 0x2000u) == 0x2000u;
+						relayPort3VeryHighCheckBox.Checked = (misc.relayPortGrid & 0x4000u) == 0x4000u;
+						relayPort4VeryHighCheckBox.Checked = (misc.relayPortGrid & 0x8000u) == 0x8000u;
 
-						relayPort1FailureCheckBox.Checked = (dFull.relayPortGrid & 0x10000u) == 0x10000u;
-						relayPort2FailureCheckBox.Checked = (dFull.relayPortGrid & 0x20000u) == 0x20000u;
-						relayPort3FailureCheckBox.Checked = (dFull.relayPortGrid & 0x40000u) == 0x40000u;
-						relayPort4FailureCheckBox.Checked = (dFull.relayPortGrid & 0x80000u) == 0x80000u;
+						relayPort1FailureCheckBox.Checked = (misc.relayPortGrid & 0x10000u) == 0x10000u;
+						relayPort2FailureCheckBox.Checked = (misc.relayPortGrid & 0x20000u) == 0x20000u;
+						relayPort3FailureCheckBox.Checked = (misc.relayPortGrid & 0x40000u) == 0x40000u;
+						relayPort4FailureCheckBox.Checked = (misc.relayPortGrid & 0x80000u) == 0x80000u;
 
 						// Select All is judged on the low 16 bits only, so the Failure row does
 						// not affect it.
-						relaySelectAllCheckBox.Checked = (dFull.relayPortGrid & 0xFFFFu) == 0xFFFFu;
+						relaySelectAllCheckBox.Checked = (misc.relayPortGrid & 0xFFFFu) == 0xFFFFu;
 					}
 
 					relayPort1LowCheckBox.Show();
@@ -183,10 +183,10 @@ namespace RensaTor
 					deviceRelayMediumCheckBox.Enabled = true;
 					deviceRelayHighCheckBox.Enabled = true;
 
-					deviceRelayFailedCheckBox.Checked = (dFull.relaysEnabled & 0x01) == 0x01;
-					deviceRelayLowCheckBox.Checked = (dFull.relaysEnabled & 0x02) == 0x02;
-					deviceRelayMediumCheckBox.Checked = (dFull.relaysEnabled & 0x04) == 0x04;
-					deviceRelayHighCheckBox.Checked = (dFull.relaysEnabled & 0x08) == 0x08;
+					deviceRelayFailedCheckBox.Checked = (misc.relaysEnabled & 0x01) == 0x01;
+					deviceRelayLowCheckBox.Checked = (misc.relaysEnabled & 0x02) == 0x02;
+					deviceRelayMediumCheckBox.Checked = (misc.relaysEnabled & 0x04) == 0x04;
+					deviceRelayHighCheckBox.Checked = (misc.relaysEnabled & 0x08) == 0x08;
 
 					deviceRelayFailedCheckBox.Show();
 					deviceRelayLowCheckBox.Show();
@@ -236,28 +236,28 @@ namespace RensaTor
 				totalDoseAlarmCheckBox_CheckedChanged(this, null);
 
 				totalDoseAlarmCheckbox.Text = "Total Dose Alarm (" + ((mRemHrDeviceRadioButton.Checked) ? "mRem)" : "uSv)");
-				// Divisor for the total-dose boxes. In uSv mode f2 is 100000.0 / 1000 = 100, so a
+				// Divisor for the total-dose boxes. In uSv mode totalDoseDivisor is 100000.0 / 1000 = 100, so a
 				// stored level of 5000 is shown as 50.
-				double f2 = mRemHrDeviceRadioButton.Checked ? nRemTomRem : 100000.0;
-				f2 = f2 / 1000;
+				double totalDoseDivisor = mRemHrDeviceRadioButton.Checked ? nRemTomRem : 100000.0;
+				totalDoseDivisor = totalDoseDivisor / 1000;
 
 				// Out-of-range stored levels are replaced before display: anything whose /1000
 				// value exceeds nRemTomRem becomes 1000000000. The negative branch cannot match an
 				// unsigned value.
 				for(int i = 0; i < 2; ++i)
 				{
-					if (dFull.cumulativeAlarmLevels[i] / 1000.0 > nRemTomRem)
+					if (misc.cumulativeAlarmLevels[i] / 1000.0 > nRemTomRem)
 					{
-						dFull.cumulativeAlarmLevels[i] = 1000000000;
+						misc.cumulativeAlarmLevels[i] = 1000000000;
 					}
-					else if (dFull.cumulativeAlarmLevels[i] / 1000.0 < 0)
+					else if (misc.cumulativeAlarmLevels[i] / 1000.0 < 0)
 					{
-						dFull.cumulativeAlarmLevels[i] = 0;
+						misc.cumulativeAlarmLevels[i] = 0;
 					}
 				}
 				
-				total1TextBox.Text = string.Format("{0}", (dFull.cumulativeAlarmLevels[0] / f2));
-				total2TextBox.Text = string.Format("{0}", (dFull.cumulativeAlarmLevels[1] / f2));
+				total1TextBox.Text = string.Format("{0}", (misc.cumulativeAlarmLevels[0] / totalDoseDivisor));
+				total2TextBox.Text = string.Format("{0}", (misc.cumulativeAlarmLevels[1] / totalDoseDivisor));
 			}
 			else
 			{
@@ -270,7 +270,7 @@ namespace RensaTor
 			}
 
 			// display the configuration
-			deviceConfigDstCheckBox.Checked = dFull.daylightSavingsEnabled;
+			deviceConfigDstCheckBox.Checked = misc.daylightSavingsEnabled;
 			setComboBoxFromTimeZone(timeZoneComboBox, uiTimeZone);
 
 			successfulLoadControls();
@@ -280,9 +280,9 @@ namespace RensaTor
 
         public void uiSubmit()
         {
-            uint uiTridium;
+            uint parsedValue;
             uint uiVeryHigh;
-            double f2;
+            double thresholdMultiplier;
             // The button stays disabled while a send is in flight. Every validation exit that
             // returns early re-enables it, and so do the final success and failure handlers.
             alertsSubmitButton.Enabled = false;
@@ -294,11 +294,11 @@ namespace RensaTor
             {
                 // Empty, non-numeric, negative or too-large text throws, and the submit stops with
                 // nothing sent.
-                uiTridium = Convert.ToUInt32(serialNumberTextBox.Text);
+                parsedValue = Convert.ToUInt32(serialNumberTextBox.Text);
             }
             catch (Exception)
             {
-                uiTridium = 0;
+                parsedValue = 0;
                 MessageBox.Show("Not a valid serial number.");
                 alertsSubmitButton.Enabled = true;
                 return;
@@ -307,7 +307,7 @@ namespace RensaTor
             // Cleared for every device type. Only the ASE family sets it back, from the radio
             // button, further down.
             dugsCommands.misc.confirmAudioEnabled = false;
-            dugsCommands.misc.serialNumber = uiTridium;
+            dugsCommands.misc.serialNumber = parsedValue;
             devices.setCurrentDeviceSerialNumber(dugsCommands.misc.serialNumber);
 
             // Quote characters in the device name block the whole submit before anything is
@@ -322,11 +322,9 @@ namespace RensaTor
                 }
             }
 
-            byte[] ar = new byte[21];
-            // The padded string is encoded directly, so the buffer allocated above is replaced.
             // Names shorter than 21 characters are padded with NULs. Only the first 21 bytes are
             // copied, so a longer name is cut. ASCII encoding turns non-ASCII characters into '?'.
-            ar = System.Text.Encoding.ASCII.GetBytes(deviceNameConfigTextBox.Text.PadRight(21, '\0'));
+            byte[] ar = System.Text.Encoding.ASCII.GetBytes(deviceNameConfigTextBox.Text.PadRight(21, '\0'));
             Array.Copy(ar, 0, dugsCommands.ui.uiDeviceName, 0, 21);
 
             // turn off bits
@@ -397,7 +395,7 @@ namespace RensaTor
 
 					 // Multiplier from displayed units to the device's threshold units. It is
 					 // chosen by the mRem/hr radio button.
-					 f2 = ((mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 100000.0);
+					 thresholdMultiplier = ((mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 100000.0);
 
                     // Empty or non-numeric alert text throws in Convert.ToDouble, and the submit
                     // stops with nothing sent.
@@ -411,11 +409,11 @@ namespace RensaTor
                             // to numeric conversion.
                             if (alarm8TextBox.Text.LastIndexOf("-") > 0)
                             {
-                                uiTridium = uint.MaxValue;
+                                parsedValue = uint.MaxValue;
                             }
                             else
                             {
-                                uiTridium = (uint)(Convert.ToDouble(alarm8TextBox.Text) * f2);
+                                parsedValue = (uint)(Convert.ToDouble(alarm8TextBox.Text) * thresholdMultiplier);
                             }
                             if (alarm9TextBox.Text.LastIndexOf("-") > 0)
                             {
@@ -423,12 +421,12 @@ namespace RensaTor
                             }
                             else
                             {
-                                uiVeryHigh = (uint)(Convert.ToDouble(alarm9TextBox.Text) * f2);
+                                uiVeryHigh = (uint)(Convert.ToDouble(alarm9TextBox.Text) * thresholdMultiplier);
                             }
 							dugsCommands.misc.raseAlarmTopScreenEnabled = raseDisplayAlarmLevelTopScreenCheckBox.Checked;
-							if (dugsCommands.thresholds.setRadCountsPerSecondThreshold9Alarms((uint)(Convert.ToDouble(alarm1TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm2TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm3TextBox.Text) * f2),
-								(uint)(Convert.ToDouble(alarm4TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm5TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm6TextBox.Text) * f2),
-								(uint)(Convert.ToDouble(alarm7TextBox.Text) * f2), uiTridium, uiVeryHigh) == false)
+							if (dugsCommands.thresholds.setRadCountsPerSecondThreshold9Alarms((uint)(Convert.ToDouble(alarm1TextBox.Text) * thresholdMultiplier), (uint)(Convert.ToDouble(alarm2TextBox.Text) * thresholdMultiplier), (uint)(Convert.ToDouble(alarm3TextBox.Text) * thresholdMultiplier),
+								(uint)(Convert.ToDouble(alarm4TextBox.Text) * thresholdMultiplier), (uint)(Convert.ToDouble(alarm5TextBox.Text) * thresholdMultiplier), (uint)(Convert.ToDouble(alarm6TextBox.Text) * thresholdMultiplier),
+								(uint)(Convert.ToDouble(alarm7TextBox.Text) * thresholdMultiplier), parsedValue, uiVeryHigh) == false)
 							{
 								MessageBox.Show("Alerts need to be in ascending order");
 								alertsSubmitButton.Enabled = true;
@@ -438,8 +436,8 @@ namespace RensaTor
                         else
                         {
 							 dugsCommands.misc.raseAlarmTopScreenEnabled = false;
-							 if (dugsCommands.thresholds.setRadCountsPerSecondThreshold((uint)(Convert.ToDouble(alarm1TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm2TextBox.Text) * f2), (uint)(Convert.ToDouble(alarm3TextBox.Text) * f2),
-                            (uint)(Convert.ToDouble(alarm4TextBox.Text) * f2)) == false)
+							 if (dugsCommands.thresholds.setRadCountsPerSecondThreshold((uint)(Convert.ToDouble(alarm1TextBox.Text) * thresholdMultiplier), (uint)(Convert.ToDouble(alarm2TextBox.Text) * thresholdMultiplier), (uint)(Convert.ToDouble(alarm3TextBox.Text) * thresholdMultiplier),
+                            (uint)(Convert.ToDouble(alarm4TextBox.Text) * thresholdMultiplier)) == false)
 							 {
                                 MessageBox.Show("Alerts need to be in ascending order");
                                 alertsSubmitButton.Enabled = true;
@@ -450,13 +448,13 @@ namespace RensaTor
 						dugsCommands.misc.lockConfiguration = deviceConfigurationLockCheckBox.Checked;
                         if(devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceRase)
                         {
-							 // Thresholds use the full f2 multiplier, but total-dose levels use
-							 // f2/1000. This matches the divisor that miscLoadControls applies when
+							 // Thresholds use the full thresholdMultiplier, but total-dose levels use
+							 // thresholdMultiplier/1000. This matches the divisor that miscLoadControls applies when
 							 // displaying them.
-							 double f2a = f2 / 1000;
+							 double totalDoseMultiplier = thresholdMultiplier / 1000;
 							 dugsCommands.misc.totalDoseAlarmEnabled = totalDoseAlarmCheckbox.Checked;
-							 dugsCommands.misc.cumulativeAlarmLevels[0] = (uint)(Convert.ToDouble(total1TextBox.Text) * f2a);
-							 dugsCommands.misc.cumulativeAlarmLevels[1] = (uint)(Convert.ToDouble(total2TextBox.Text) * f2a);
+							 dugsCommands.misc.cumulativeAlarmLevels[0] = (uint)(Convert.ToDouble(total1TextBox.Text) * totalDoseMultiplier);
+							 dugsCommands.misc.cumulativeAlarmLevels[1] = (uint)(Convert.ToDouble(total2TextBox.Text) * totalDoseMultiplier);
 							 // The level is unsigned, so the lower test matches only a level of 0, and
 							 // 0 is accepted as "disabled". A nonzero level is rejected only when it
 							 // is above nRemTomRem after dividing by 1000.

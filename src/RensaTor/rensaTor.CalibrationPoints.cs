@@ -13,9 +13,9 @@ namespace RensaTor
 		// or has the most calibration points selected
 		bool getCalibrationPoints()
 		{
-			int validPointsCnt = 0;
-			int invalidPointsCnt = 0;
-			int maxPointsCnt = 0;
+			int lowRangePointsCnt = 0;
+			int upperRangePointsCnt = 0;
+			int midRangePointsCnt = 0;
 			// The extended counters are reset here because the loop below only increments them.
 			extendedLowRange = extendedHighRange = extendedPolynomialRange = 0;
 			calulateLimits();
@@ -50,15 +50,15 @@ namespace RensaTor
 				// above high count in no band but can still set maxSoakStrength_mRem.
 				if (field_mRem[index] < calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_low])
 				{
-					++validPointsCnt;
+					++lowRangePointsCnt;
 				}
 				else if (field_mRem[index] <= calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_medium])
 				{
-					++maxPointsCnt;
+					++midRangePointsCnt;
 				}
 				else if (field_mRem[index] <= calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_high])
 				{
-					++invalidPointsCnt;
+					++upperRangePointsCnt;
 				}
 
 				if (deviceTypeToCalibrate == CalibrateDevice.radDXER)
@@ -78,7 +78,7 @@ namespace RensaTor
 				}
 			}
 			string messageString = "";
-			if (validPointsCnt < 3)
+			if (lowRangePointsCnt < 3)
 			{
 				// Counting is done in mRem/Hr. The limit is converted only for the message.
 				double testValue1 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_low];
@@ -90,7 +90,7 @@ namespace RensaTor
 				messageString += "Please select more calibration points, need " + System.Environment.NewLine + "    "
 					+ 3 + " points < " + testValue1 + soakUnits;
 			}
-			if (maxPointsCnt < 3)
+			if (midRangePointsCnt < 3)
 			{
 				double testValue2 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_medium];
 				double testValue1 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_low];
@@ -106,7 +106,7 @@ namespace RensaTor
 				messageString += System.Environment.NewLine + "    " + 3 + " points >= "
 					+ testValue1 + soakUnits + " and <= " + testValue2 + soakUnits;
 			}
-			if (invalidPointsCnt < 3)
+			if (upperRangePointsCnt < 3)
 			{
 				double testValue3 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_high];
 				double testValue2 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_medium];
@@ -189,7 +189,7 @@ namespace RensaTor
             {
 				// Whole minutes from the control are multiplied by msToMinutes. The
 				// decimal-to-UInt32 cast drops any fraction of a minute.
-				soakDurration_ms = (uint)((UInt32)numericUpDownCalculateCalibration.Value) * msToMinutes;
+				soakDurration_ms = (UInt32)numericUpDownCalculateCalibration.Value * msToMinutes;
 				// soakUnits must be set before getCalibrationPoints, because its messages append
 				// it.
 				soakUnits = calibratemRemHrRadioButton.Checked ? " mRem/Hr" : " uSv/Hr";

@@ -418,7 +418,7 @@ namespace RensaTor
 		private void startSoak()
 		{
             // field_mRem is always stored in mRem. It is divided back to uSv/hr only for display.
-            soakStrength = calibratemRemHrRadioButton.Checked ? (double)(field_mRem[soakIndex]) : (field_mRem[soakIndex]) / uSvHrTomRemHr;
+            soakStrength = calibratemRemHrRadioButton.Checked ? field_mRem[soakIndex] : (field_mRem[soakIndex]) / uSvHrTomRemHr;
 
 			// Setting No before closing stops a restart or exit confirmation that is still open
 			// from acting on the new exposure.
@@ -438,7 +438,7 @@ namespace RensaTor
             }
 			else
 			{
-				double prevRadiation = calibratemRemHrRadioButton.Checked ? (double)(field_mRem[soakIndex - 1]) : (field_mRem[soakIndex - 1]) / uSvHrTomRemHr;
+				double prevRadiation = calibratemRemHrRadioButton.Checked ? field_mRem[soakIndex - 1] : (field_mRem[soakIndex - 1]) / uSvHrTomRemHr;
 				using (calibrationPrompt repeatPrompt = new calibrationPrompt("Start " + (soakDurration_ms / msToMinutes).ToString() + " minutes calibration exposure of " + soakStrength.ToString()+soakUnits,
                                                                         "Repeat " + (soakDurration_ms / msToMinutes).ToString() + " minutes calibration exposure of " + prevRadiation.ToString()+soakUnits,
                                                                         "Stop"))

@@ -62,7 +62,7 @@ namespace RensaTor
 					if(foundDevice != null)
 					{
 						upgradeDeviceLastReading = foundDevice.lastUpdatePc_dateTime;
-						upgradeDeviceLastReading = upgradeDeviceLastReading.AddSeconds((double)60);
+						upgradeDeviceLastReading = upgradeDeviceLastReading.AddSeconds(60);
 					}
 					delayedStart = System.DateTime.Now.AddMinutes(3);
 					checkDelayedStart = true;
