@@ -172,22 +172,22 @@ namespace RensaTor
                 }
                 // uiScreenNumber is a bit mask: 0x01 clock, 0x02 dose rate, 0x04 graph, 0x08
                 // calibration. For example, 0x05 checks clock and graph only.
-                if ((config.uiScreenNumber & 0x01) > 0)
+                if ((config.uiScreenNumber & uiConfig.screenFlag_time) > 0)
                     clockLcdCheckBox.Checked = true;
                 else
                     clockLcdCheckBox.Checked = false;
 
-                if ((config.uiScreenNumber & 0x02) > 0)
+                if ((config.uiScreenNumber & uiConfig.screenFlag_dose) > 0)
                     doseRateLcdCheckBox.Checked = true;
                 else
                     doseRateLcdCheckBox.Checked = false;
 
-                if ((config.uiScreenNumber & 0x04) > 0)
+                if ((config.uiScreenNumber & uiConfig.screenFlag_graph) > 0)
                     graphLcdCheckBox.Checked = true;
                 else
                     graphLcdCheckBox.Checked = false;
 
-                if ((config.uiScreenNumber & 0x08) > 0)
+                if ((config.uiScreenNumber & uiConfig.screenFlag_calibration) > 0)
                     calibrationLcdCheckBox.Checked = true;
                 else
                     calibrationLcdCheckBox.Checked = false;
@@ -248,7 +248,7 @@ namespace RensaTor
                     // always hidden here.
                     radiationAlarmsPropertiesConfigGroupBox.Visible = devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceHub ? false : true;
 
-                    dugsCommands.misc.retries = 3;
+                    dugsCommands.misc.retries = dugsCommand.defaultRetries;
                     dugsCommands.misc.dugsCommandReceived = miscLoadControls;
                     dugsCommands.misc.dugsCommandFailed = miscDeviceLoadConfigFailed;
                     dugsCommands.misc.request(devices.getCurrentDeviceId(), ref dugsUsb);
@@ -287,7 +287,7 @@ namespace RensaTor
                     uSvHrDeviceRadioButton.Hide();
                     deviceBackGroundFilterDelayComboBox.Hide();
                     label9.Hide();
-                    dugsCommands.misc.retries = 3;
+                    dugsCommands.misc.retries = dugsCommand.defaultRetries;
                     dugsCommands.misc.dugsCommandReceived = miscLoadControls;
                     dugsCommands.misc.dugsCommandFailed = miscDeviceLoadConfigFailed;
                     dugsCommands.misc.request(devices.getCurrentDeviceId(), ref dugsUsb);
@@ -315,7 +315,7 @@ namespace RensaTor
                         (devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceFalconAse) || (devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceFalconHighDoseAse)||
                         (devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceRase))
                     {
-                        dugsCommands.versions.retries = 3;
+                        dugsCommands.versions.retries = dugsCommand.defaultRetries;
                         // += is used here, so each handler pair must be removed in both version
                         // callbacks; otherwise a later request would fire the handlers twice.
                         dugsCommands.versions.dugsCommandReceived += thresholdNeedsFirmwareUpdateVersionReceived;
@@ -339,7 +339,7 @@ namespace RensaTor
         /// </summary>
         public void fetchThresholds()
         {
-            dugsCommands.thresholds.retries = 3;
+            dugsCommands.thresholds.retries = dugsCommand.defaultRetries;
             dugsCommands.thresholds.dugsCommandReceived = thresholdsLoadControls;
             dugsCommands.thresholds.dugsCommandFailed = thresholdDeviceLoadConfigFailed;
             dugsCommands.thresholds.request(devices.getCurrentDeviceId(),ref dugsUsb);
@@ -428,7 +428,7 @@ namespace RensaTor
             }
             else
             {
-                unitDivisor = 1.0E5;
+                unitDivisor = DugsDevice.nRemHrTouSvHr;
             }
 
             if ((devices.getCurrentDeviceType() == DugsDevice.DugsDeviceTypes.dugsDeviceRase) && (raseDisplayAlarmLevelTopScreenCheckBox.Checked))
@@ -495,7 +495,7 @@ namespace RensaTor
                 setThresholdValues();
 
 
-                dugsCommands.misc.retries = 3;
+                dugsCommands.misc.retries = dugsCommand.defaultRetries;
                 dugsCommands.misc.dugsCommandReceived = miscLoadControls;
                 dugsCommands.misc.dugsCommandFailed = miscDeviceLoadConfigFailed;
                 dugsCommands.misc.request(devices.getCurrentDeviceId(), ref dugsUsb);

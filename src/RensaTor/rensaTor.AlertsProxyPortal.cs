@@ -308,7 +308,7 @@ namespace RensaTor
                     }
                     else
                     {
-                        textBox.Text = String.Format("{0}", Convert.ToDouble(alarmLevelValues[nAlarm - 1]) / 100000.0);
+                        textBox.Text = String.Format("{0}", Convert.ToDouble(alarmLevelValues[nAlarm - 1]) / DugsDevice.nRemHrTouSvHr);
                     }
                 }
             }
@@ -472,9 +472,9 @@ namespace RensaTor
                     // byte more than the 50, 16 and 20 characters the submit handler accepts.
                     proxy.authEnable = 0;
                     proxy.proxyPort = 0;
-                    Array.Clear(proxy.proxyUrl, 0, 51);
-                    Array.Clear(proxy.username, 0, 17);
-                    Array.Clear(proxy.password, 0, 21);
+                    Array.Clear(proxy.proxyUrl, 0, ProxyConfig.proxyUrlLength);
+                    Array.Clear(proxy.username, 0, ProxyConfig.proxyUsernameLength);
+                    Array.Clear(proxy.password, 0, ProxyConfig.proxyPasswordLength);
                 }
 
                 proxyEnabledButton.Enabled = true;
@@ -716,12 +716,12 @@ namespace RensaTor
 
             // fill in the message
             portalMessageLabel.Text = dugsEventN.highestAlarmLevel > 0 ? "Alarm" :
-                                        (dugsEventN.eventType & 32) == 32 ? "Background Init" :
-                                        (dugsEventN.eventType & 64) == 64 ? "Too Fast" : "Ready";
+                                        (dugsEventN.eventType & backgroundEvent) == backgroundEvent ? "Background Init" :
+                                        (dugsEventN.eventType & tooFastEvent) == tooFastEvent ? "Too Fast" : "Ready";
             // The text puts an alarm first, then bit 32 "Background Init", then bit 64 "Too Fast".
             // The colour differs: bit 32 shows yellow even while an alarm is active.
-            portalMessagePanel.BackColor = (dugsEventN.eventType & 32) == 32 ? Color.Yellow :
-                                            (dugsEventN.highestAlarmLevel > 0) || (dugsEventN.eventType & 32) == 32 ? Color.Red : Color.Green;
+            portalMessagePanel.BackColor = (dugsEventN.eventType & backgroundEvent) == backgroundEvent ? Color.Yellow :
+                                            (dugsEventN.highestAlarmLevel > 0) || (dugsEventN.eventType & backgroundEvent) == backgroundEvent ? Color.Red : Color.Green;
 
             // fill in the Time
             portalDateTimeLabel.Text = time.ToLocalTime().ToString(@"HH:mm:ss") + "\n" + time.ToLocalTime().ToString(@"d MMM yyyy");
@@ -729,11 +729,11 @@ namespace RensaTor
             // Fill in the battery to end the cycle portion
             portalBatteryValueLabel.Text = String.Format(@"Battery: {0:0.0}V", dugsEventN.batteryLevel_percent / 10.0);
             // Above 20 the battery panel is green, and at 20 or below it is red.
-            portalBatteryValuePanel.BackColor = dugsEventN.batteryLevel_percent > 20 ? Color.Green : Color.Red;
+            portalBatteryValuePanel.BackColor = dugsEventN.batteryLevel_percent > batteryLowThreshold_percent ? Color.Green : Color.Red;
             System.Console.WriteLine("Portal Battery = {0}\n", dugsEventN.batteryLevel_percent);
 
             // Now the detector portion
-            for (int index = 1; index <= 6; index++)
+            for (int index = 1; index <= maxNumPortals; index++)
             {
                 // A slot is only shown when it lies within numSensors and its value is non-zero.
                 // Otherwise its value, label and picture are all hidden. Controls are found by the
@@ -770,7 +770,7 @@ namespace RensaTor
                 }
             }
             // Every picture's background is reset to green, hidden ones included.
-            for (int index = 1; index <= 6; index++)
+            for (int index = 1; index <= maxNumPortals; index++)
             {
                 portalTab.Controls["portalD" + index.ToString() + "PictureBox"].BackColor = Color.Green;
             }

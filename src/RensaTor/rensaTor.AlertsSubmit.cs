@@ -52,7 +52,7 @@ namespace RensaTor
 
 				// thresholdVersion 190 and later shows the relay grid. Older versions show the
 				// four legacy relay boxes instead.
-				if (thresholdVersion >= 190)
+				if (thresholdVersion >= versionNeedForNewRelaySetup)
 				{
 					relaySelectAllCheckBox.Enabled = true;
 
@@ -92,13 +92,13 @@ namespace RensaTor
 						//Load up old Setting from old Firmware into new Grid
 						relaySelectAllCheckBox.Checked = false;
 
-						relayPort1MedCheckBox.Checked = (misc.relaysEnabled & 0x02) == 0x02;
+						relayPort1MedCheckBox.Checked = (misc.relaysEnabled & miscConfig.relayLow) == miscConfig.relayLow;
 							
-						relayPort2HighCheckBox.Checked = (misc.relaysEnabled & 0x04) == 0x04;
+						relayPort2HighCheckBox.Checked = (misc.relaysEnabled & miscConfig.relayMedium) == miscConfig.relayMedium;
 
-						relayPort3VeryHighCheckBox.Checked = (misc.relaysEnabled & 0x08) == 0x08;
+						relayPort3VeryHighCheckBox.Checked = (misc.relaysEnabled & miscConfig.relayHigh) == miscConfig.relayHigh;
 
-						relayPort4FailureCheckBox.Checked = (misc.relaysEnabled & 0x01) == 0x01;
+						relayPort4FailureCheckBox.Checked = (misc.relaysEnabled & miscConfig.relayFailed) == miscConfig.relayFailed;
 
 						//Clear Old Settings
 						dugsCommands.misc.setRelaysEnabled(false, false, false, false);
@@ -135,7 +135,7 @@ namespace RensaTor
 
 						// Select All is judged on the low 16 bits only, so the Failure row does
 						// not affect it.
-						relaySelectAllCheckBox.Checked = (misc.relayPortGrid & 0xFFFFu) == 0xFFFFu;
+						relaySelectAllCheckBox.Checked = (misc.relayPortGrid & miscConfig.relayGridAllOn) == miscConfig.relayGridAllOn;
 					}
 
 					relayPort1LowCheckBox.Show();
@@ -183,10 +183,10 @@ namespace RensaTor
 					deviceRelayMediumCheckBox.Enabled = true;
 					deviceRelayHighCheckBox.Enabled = true;
 
-					deviceRelayFailedCheckBox.Checked = (misc.relaysEnabled & 0x01) == 0x01;
-					deviceRelayLowCheckBox.Checked = (misc.relaysEnabled & 0x02) == 0x02;
-					deviceRelayMediumCheckBox.Checked = (misc.relaysEnabled & 0x04) == 0x04;
-					deviceRelayHighCheckBox.Checked = (misc.relaysEnabled & 0x08) == 0x08;
+					deviceRelayFailedCheckBox.Checked = (misc.relaysEnabled & miscConfig.relayFailed) == miscConfig.relayFailed;
+					deviceRelayLowCheckBox.Checked = (misc.relaysEnabled & miscConfig.relayLow) == miscConfig.relayLow;
+					deviceRelayMediumCheckBox.Checked = (misc.relaysEnabled & miscConfig.relayMedium) == miscConfig.relayMedium;
+					deviceRelayHighCheckBox.Checked = (misc.relaysEnabled & miscConfig.relayHigh) == miscConfig.relayHigh;
 
 					deviceRelayFailedCheckBox.Show();
 					deviceRelayLowCheckBox.Show();
@@ -217,7 +217,7 @@ namespace RensaTor
 
 				// The configuration lock is offered only from thresholdVersion 86, and is hidden
 				// and cleared below that.
-				if (thresholdVersion >= 86)
+				if (thresholdVersion >= miniVersionNeedForLockConfiguration)
 				{
 					deviceConfigurationLockCheckBox.Visible = true;
 					deviceConfigurationLockCheckBox.Checked = dugsCommands.misc.lockConfiguration;
@@ -238,15 +238,15 @@ namespace RensaTor
 				totalDoseAlarmCheckbox.Text = "Total Dose Alarm (" + ((mRemHrDeviceRadioButton.Checked) ? "mRem)" : "uSv)");
 				// Divisor for the total-dose boxes. In uSv mode totalDoseDivisor is 100000.0 / 1000 = 100, so a
 				// stored level of 5000 is shown as 50.
-				double totalDoseDivisor = mRemHrDeviceRadioButton.Checked ? nRemTomRem : 100000.0;
+				double totalDoseDivisor = mRemHrDeviceRadioButton.Checked ? nRemTomRem : DugsDevice.nRemHrTouSvHr;
 				totalDoseDivisor = totalDoseDivisor / 1000;
 
 				// Out-of-range stored levels are replaced before display: anything whose /1000
-				// value exceeds nRemTomRem becomes 1000000000. The negative branch cannot match an
+				// value exceeds mRemCumulativeMax becomes 1000000000. The negative branch cannot match an
 				// unsigned value.
 				for(int i = 0; i < 2; ++i)
 				{
-					if (misc.cumulativeAlarmLevels[i] / 1000.0 > nRemTomRem)
+					if (misc.cumulativeAlarmLevels[i] / 1000.0 > DugsDevice.mRemCumulativeMax)
 					{
 						misc.cumulativeAlarmLevels[i] = 1000000000;
 					}
@@ -324,8 +324,8 @@ namespace RensaTor
 
             // Names shorter than 21 characters are padded with NULs. Only the first 21 bytes are
             // copied, so a longer name is cut. ASCII encoding turns non-ASCII characters into '?'.
-            byte[] ar = System.Text.Encoding.ASCII.GetBytes(deviceNameConfigTextBox.Text.PadRight(21, '\0'));
-            Array.Copy(ar, 0, dugsCommands.ui.uiDeviceName, 0, 21);
+            byte[] ar = System.Text.Encoding.ASCII.GetBytes(deviceNameConfigTextBox.Text.PadRight(uiConfig.uiDeviceNameSize, '\0'));
+            Array.Copy(ar, 0, dugsCommands.ui.uiDeviceName, 0, uiConfig.uiDeviceNameSize);
 
             // turn off bits
             switch (devices.getCurrentDeviceType())
@@ -359,24 +359,24 @@ namespace RensaTor
                     break;
                 default:
                     if (clockLcdCheckBox.Checked == true)
-                        dugsCommands.ui.uiScreenNumber |= 0x01;
+                        dugsCommands.ui.uiScreenNumber |= uiConfig.screenFlag_time;
                     else
-                        dugsCommands.ui.uiScreenNumber &= unchecked((byte)(~0x01));
+                        dugsCommands.ui.uiScreenNumber &= unchecked((byte)(~uiConfig.screenFlag_time));
 
                     if (doseRateLcdCheckBox.Checked == true)
-                        dugsCommands.ui.uiScreenNumber |= 0x02;
+                        dugsCommands.ui.uiScreenNumber |= uiConfig.screenFlag_dose;
                     else
-                        dugsCommands.ui.uiScreenNumber &= unchecked((byte)(~0x02));
+                        dugsCommands.ui.uiScreenNumber &= unchecked((byte)(~uiConfig.screenFlag_dose));
 
                     if (graphLcdCheckBox.Checked == true)
-                        dugsCommands.ui.uiScreenNumber |= 0x04;
+                        dugsCommands.ui.uiScreenNumber |= uiConfig.screenFlag_graph;
                     else
-                        dugsCommands.ui.uiScreenNumber &= unchecked((byte)(~0x04));
+                        dugsCommands.ui.uiScreenNumber &= unchecked((byte)(~uiConfig.screenFlag_graph));
 
                     if (calibrationLcdCheckBox.Checked == true)
-                        dugsCommands.ui.uiScreenNumber |= 0x08;
+                        dugsCommands.ui.uiScreenNumber |= uiConfig.screenFlag_calibration;
                     else
-                        dugsCommands.ui.uiScreenNumber &= unchecked((byte)(~0x08));
+                        dugsCommands.ui.uiScreenNumber &= unchecked((byte)(~uiConfig.screenFlag_calibration));
 
                     dugsCommands.ui.uiDisplayUnits = (byte)radiationUnitsComboBox.SelectedIndex;
 
@@ -395,7 +395,7 @@ namespace RensaTor
 
 					 // Multiplier from displayed units to the device's threshold units. It is
 					 // chosen by the mRem/hr radio button.
-					 thresholdMultiplier = ((mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 100000.0);
+					 thresholdMultiplier = ((mRemHrDeviceRadioButton.Checked) ? nRemTomRem : DugsDevice.nRemHrTouSvHr);
 
                     // Empty or non-numeric alert text throws in Convert.ToDouble, and the submit
                     // stops with nothing sent.
@@ -457,21 +457,21 @@ namespace RensaTor
 							 dugsCommands.misc.cumulativeAlarmLevels[1] = (uint)(Convert.ToDouble(total2TextBox.Text) * totalDoseMultiplier);
 							 // The level is unsigned, so the lower test matches only a level of 0, and
 							 // 0 is accepted as "disabled". A nonzero level is rejected only when it
-							 // is above nRemTomRem after dividing by 1000.
-							 if ((dugsCommands.misc.cumulativeAlarmLevels[0] / 1000.0 > nRemTomRem) || dugsCommands.misc.cumulativeAlarmLevels[0] / 1000.0 < 0.001)
+							 // is above mRemCumulativeMax after dividing by 1000.
+							 if ((dugsCommands.misc.cumulativeAlarmLevels[0] / 1000.0 > DugsDevice.mRemCumulativeMax) || dugsCommands.misc.cumulativeAlarmLevels[0] / 1000.0 < DugsDevice.mRemCumulativeMin)
 							 {
 								 if( dugsCommands.misc.cumulativeAlarmLevels[0] != 0)
 								 {
-									 MessageBox.Show(string.Format("Total Dose Caution needs to be in range of {0} to {1} {2}\n or 0 to disable.", (mRemHrDeviceRadioButton.Checked) ? 0.001 : 0.01, ((mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 10000000), (mRemHrDeviceRadioButton.Checked) ? "mRem" : "uSv"));
+									 MessageBox.Show(string.Format("Total Dose Caution needs to be in range of {0} to {1} {2}\n or 0 to disable.", (mRemHrDeviceRadioButton.Checked) ? DugsDevice.mRemCumulativeMin : 0.01, ((mRemHrDeviceRadioButton.Checked) ? DugsDevice.mRemCumulativeMax : 10000000), (mRemHrDeviceRadioButton.Checked) ? "mRem" : "uSv"));
 									 alertsSubmitButton.Enabled = true;
 									 return;
 								 }
 							 }
-							 if ((dugsCommands.misc.cumulativeAlarmLevels[1] / 1000.0 > nRemTomRem) || dugsCommands.misc.cumulativeAlarmLevels[1] / 1000.0 < 0.001)
+							 if ((dugsCommands.misc.cumulativeAlarmLevels[1] / 1000.0 > DugsDevice.mRemCumulativeMax) || dugsCommands.misc.cumulativeAlarmLevels[1] / 1000.0 < DugsDevice.mRemCumulativeMin)
 							 {
 								 if (dugsCommands.misc.cumulativeAlarmLevels[1] != 0)
 								{
-									MessageBox.Show(string.Format("Total Dose Alarm needs to be in range of {0} to {1} {2}\n or 0 to disable.", (mRemHrDeviceRadioButton.Checked) ? 0.001 : 0.01, (mRemHrDeviceRadioButton.Checked) ? nRemTomRem : 10000000, (mRemHrDeviceRadioButton.Checked) ? "mRem" : "uSv"));
+									MessageBox.Show(string.Format("Total Dose Alarm needs to be in range of {0} to {1} {2}\n or 0 to disable.", (mRemHrDeviceRadioButton.Checked) ? DugsDevice.mRemCumulativeMin : 0.01, (mRemHrDeviceRadioButton.Checked) ? DugsDevice.mRemCumulativeMax : 10000000, (mRemHrDeviceRadioButton.Checked) ? "mRem" : "uSv"));
 									alertsSubmitButton.Enabled = true;
 									return;
 								}
@@ -497,7 +497,7 @@ namespace RensaTor
                     {
                         dugsCommands.misc.confirmAudioEnabled = enableConfirmAlarmRadioButton.Checked;
 
-		        					if (thresholdVersion >= 190)
+		        					if (thresholdVersion >= versionNeedForNewRelaySetup)
 					        		{
                             uint selectRelaysByte_uInt32;
 
@@ -514,7 +514,7 @@ namespace RensaTor
 				        			     // With Select All checked, 0xFFFF sets every Low to Very
 				        			     // High bit but none of the Failure bits, whatever the
 				        			     // Failure boxes show.
-				        			     selectRelaysByte_uInt32 = 0xFFFFu;
+				        			     selectRelaysByte_uInt32 = miscConfig.relayGridAllOn;
 				        		     }
 				        		     else
 				        		     {
@@ -655,7 +655,7 @@ namespace RensaTor
             }
             // Each failure handler decrements retries before testing it, so a value of 3 gives
             // three attempts in total. The counts run 3, then 2, then 1, and it stops at 0.
-            dugsCommands.ui.retries = 3;
+            dugsCommands.ui.retries = dugsCommand.defaultRetries;
             dugsCommands.ui.dugsCommandFailed = uiSendDeviceConfigFailed;
             dugsCommands.ui.create(ref dugsUsb, 0);
         }
@@ -668,7 +668,7 @@ namespace RensaTor
 			dugsCommands.ui.dugsCommandFailed -= uiSendDeviceConfigFailed;
 			dugsCommands.misc.dugsCommandReceived = deviceConfigSuccess;
 			dugsCommands.misc.dugsCommandFailed = uiSendMiscConfigFailed;
-			dugsCommands.misc.retries = 3;
+			dugsCommands.misc.retries = dugsCommand.defaultRetries;
 			dugsCommands.misc.create(ref dugsUsb, 0);
 			return true;
 		}
@@ -677,7 +677,7 @@ namespace RensaTor
         {
             dugsCommands.thresholds.dugsCommandReceived = uiSendMisc;
             dugsCommands.thresholds.dugsCommandFailed = uiSendThresholdConfigFailed;
-            dugsCommands.thresholds.retries = 3;
+            dugsCommands.thresholds.retries = dugsCommand.defaultRetries;
             dugsCommands.thresholds.create(ref dugsUsb, 0);
             return true;
         }
@@ -689,7 +689,7 @@ namespace RensaTor
             dugsCommands.thresholds.dugsCommandReceived = null;
             dugsCommands.misc.dugsCommandReceived = deviceConfigSuccess;
             dugsCommands.misc.dugsCommandFailed = uiSendMiscConfigFailed;
-            dugsCommands.misc.retries = 3;
+            dugsCommands.misc.retries = dugsCommand.defaultRetries;
             dugsCommands.misc.create(ref dugsUsb, 0);
             return true;
         }

@@ -109,9 +109,9 @@ public partial class rensaTor : Form
                 
                 emailServerAddress = (string)subKey.GetValue(brilanoRegSubKeyEmailServer, "");
                 
-                value = subKey.GetValue(brilanoRegSubKeyEmailPort, 587).ToString();
+                value = subKey.GetValue(brilanoRegSubKeyEmailPort, appSetup.defaultEmailServerPort).ToString();
                 if (string.IsNullOrWhiteSpace(value) || !Int16.TryParse(value, System.Globalization.NumberStyles.None, null, out emailServerPort)){
-                    emailServerPort = 587;
+                    emailServerPort = appSetup.defaultEmailServerPort;
                 }
                 
                 smtpUsername = (string)subKey.GetValue(brilanoRegSubKeySmtpUsername, "");
@@ -132,9 +132,9 @@ public partial class rensaTor : Form
                     smtpPassword = "";
                 }
                 
-                value = subKey.GetValue(brilanoRegSubKeyEmailInterval, 30).ToString();
+                value = subKey.GetValue(brilanoRegSubKeyEmailInterval, defaultEmailInterval_minutes).ToString();
                 if (string.IsNullOrWhiteSpace(value) || !int.TryParse(value, System.Globalization.NumberStyles.None, null, out emailInterval_minutes)){
-                    emailInterval_minutes = 30;
+                    emailInterval_minutes = defaultEmailInterval_minutes;
                 }
 
                 bool boolValue = false;
@@ -370,7 +370,7 @@ public partial class rensaTor : Form
         statusPanel_message( statusMessages.sendConfigMsg );
         dugsCommands.parseEnabled(false);
         dugsCommands.info.sourceId = devices.getCurrentDeviceId();
-        dugsCommands.info.srcDeviceId = (customerId << 16) | ((oldSrcId) & 0x0000ffff);
+        dugsCommands.info.srcDeviceId = (customerId << dugsCommand.panIdShift) | ((oldSrcId) & dugsCommand.deviceIdMask);
         dugsCommands.info.dugsCommandReceived -= infoSuccess;
         dugsCommands.info.dugsCommandReceived += customerIdChanged;
         dugsCommands.info.dugsCommandFailed += hostSetConfigFailed;

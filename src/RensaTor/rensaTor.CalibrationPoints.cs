@@ -78,7 +78,7 @@ namespace RensaTor
 				}
 			}
 			string messageString = "";
-			if (lowRangePointsCnt < 3)
+			if (lowRangePointsCnt < numPointsRequired)
 			{
 				// Counting is done in mRem/Hr. The limit is converted only for the message.
 				double testValue1 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_low];
@@ -88,9 +88,9 @@ namespace RensaTor
 				}
 
 				messageString += "Please select more calibration points, need " + System.Environment.NewLine + "    "
-					+ 3 + " points < " + testValue1 + soakUnits;
+					+ numPointsRequired + " points < " + testValue1 + soakUnits;
 			}
-			if (midRangePointsCnt < 3)
+			if (midRangePointsCnt < numPointsRequired)
 			{
 				double testValue2 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_medium];
 				double testValue1 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_low];
@@ -103,10 +103,10 @@ namespace RensaTor
 				if (messageString.Equals(""))
 					messageString += "Please select more calibration points, need ";
 
-				messageString += System.Environment.NewLine + "    " + 3 + " points >= "
+				messageString += System.Environment.NewLine + "    " + numPointsRequired + " points >= "
 					+ testValue1 + soakUnits + " and <= " + testValue2 + soakUnits;
 			}
-			if (upperRangePointsCnt < 3)
+			if (upperRangePointsCnt < numPointsRequired)
 			{
 				double testValue3 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_high];
 				double testValue2 = calibrationRanges[(int)deviceTypeToCalibrate, (int)calibrationRanges_t.calibrationRanges_medium];
@@ -121,11 +121,11 @@ namespace RensaTor
 					messageString += "Please select more calibration points, need ";
 				}
 
-				messageString += System.Environment.NewLine + "    " + 3 + " points > "
+				messageString += System.Environment.NewLine + "    " + numPointsRequired + " points > "
 					+ testValue2 + soakUnits + " and <= " + testValue3 + soakUnits;
 			}
 			// radDXER -  Low range 100-200 mRem
-			if (deviceTypeToCalibrate == CalibrateDevice.radDXER && extendedLowRange < 2)
+			if (deviceTypeToCalibrate == CalibrateDevice.radDXER && extendedLowRange < extendedRangePointsRequired)
 			{
 				// The extended radDXER ranges are optional. They are checked only once at least
 				// one point falls in either one, and then each needs two.
@@ -139,12 +139,12 @@ namespace RensaTor
 					{
 						messageString += " and ";
 					}
-					messageString += "need " + 2 + " points > " + radDXERLowRangeLow + soakUnits
+					messageString += "need " + extendedRangePointsRequired + " points > " + radDXERLowRangeLow + soakUnits
 						+ " and < " + radDXERLowRangeHigh + soakUnits;
 				}
 			}
 			// radDXER -  High range 500-50000 mRem
-			if (deviceTypeToCalibrate == CalibrateDevice.radDXER && extendedHighRange < 2)
+			if (deviceTypeToCalibrate == CalibrateDevice.radDXER && extendedHighRange < extendedRangePointsRequired)
 			{
 				if (!(extendedLowRange == 0 && extendedHighRange == 0))
 				{
@@ -156,7 +156,7 @@ namespace RensaTor
 					{
 						messageString += " and ";
 					}
-					messageString += "need " + 2 + " points > " + radDXERHighRangeLow + soakUnits
+					messageString += "need " + extendedRangePointsRequired + " points > " + radDXERHighRangeLow + soakUnits
 						+ " and < " + radDXERHighRangeHigh + soakUnits;
 				}
 			}
@@ -239,7 +239,7 @@ namespace RensaTor
                     cleanupWifi = true;
                     // Each device starts with three tries, shared by the read and the enable that
                     // follows it.
-                    dugsCommands.wifi.retries = 3;
+                    dugsCommands.wifi.retries = dugsCommand.defaultRetries;
                     dugsCommands.wifi.dugsCommandFailed =
                         new dugsCommandReceivedEventHandler(calibrateCleanupWifiConfigLoadFailed);
                     dugsCommands.wifi.dugsCommandReceived =
@@ -383,7 +383,7 @@ namespace RensaTor
                 if (true == uut.getWifiSettings)
                 {
                     getWifiConfig = true;
-                    dugsCommands.wifi.retries = 3;
+                    dugsCommands.wifi.retries = dugsCommand.defaultRetries;
                     dugsCommands.wifi.dugsCommandFailed =
                         new dugsCommandReceivedEventHandler(calibrateWifiConfigLoadFailed);
                     dugsCommands.wifi.dugsCommandReceived =
@@ -533,7 +533,7 @@ namespace RensaTor
 
 			// The intervals shown match the counting in getCalibrationPoints: [min, low), [low,
 			// medium], (medium, high].
-			calibrationPointInfoLabel.Text = "Need " + 3 + " points in each range "
+			calibrationPointInfoLabel.Text = "Need " + numPointsRequired + " points in each range "
 				+ "[" + minPointInRange.ToString() + ", " + testValue1 + ")" + soakUnits + ", "
 				+ "[" + testValue1 + ", " + testValue2 + "]" + soakUnits + ", "
 				+ "(" + testValue2 + ", " + testValue3 + "]" + soakUnits;
@@ -542,8 +542,8 @@ namespace RensaTor
             if (deviceTypeToCalibrate == CalibrateDevice.radDXER)
             {
                 calibrationPointInfoLabel.Text = calibrationPointInfoLabel.Text + System.Environment.NewLine
-					+ " and " + 2 + " points > " + radDXERLowRangeLow + soakUnits
-					+ " and  < " + radDXERLowRangeHigh + soakUnits + " and " + 2
+					+ " and " + extendedRangePointsRequired + " points > " + radDXERLowRangeLow + soakUnits
+					+ " and  < " + radDXERLowRangeHigh + soakUnits + " and " + extendedRangePointsRequired
 					+ " points > " + radDXERHighRangeLow + soakUnits + " and  < " + radDXERHighRangeHigh
 					+ soakUnits + ".";
             }

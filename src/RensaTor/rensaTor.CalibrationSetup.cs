@@ -116,7 +116,7 @@ namespace RensaTor
 								// One blank sub-item plus six more gives eight sub-items, one per
 								// column.
 								info.unit.SubItems.Add("");
-								for (int subItem = 1; subItem < 7; subItem++)
+								for (int subItem = 1; subItem < CalibrationInfo.numFieldsPerSoak; subItem++)
 								{
 									info.unit.SubItems.Add("");
 								}
@@ -146,7 +146,7 @@ namespace RensaTor
 			{
 				// Columns are Device, a blank column, then six data columns, so with 8 columns
 				// colIndex is 1 and colIndex+1..+6 land on the six data sub-items.
-				int colIndex = listViewCalculateCalibration.Columns.Count - 7;
+				int colIndex = listViewCalculateCalibration.Columns.Count - CalibrationInfo.numFieldsPerSoak;
 				CalibrationInfo info = unitsToCalibrate.Find(item => (uint)item.unit.Tag == id);
 				if (info != null && colIndex >= 0)
 				{
@@ -161,22 +161,22 @@ namespace RensaTor
                         nRemSensorValue = sensor3Value;
                     }
 
-                    // 0xffffffff is the overload marker, so it is shown as text and never summed.
-                    li.SubItems[colIndex + 4].Text = (sensorValue == 0xffffffff) ? "overload" : sensorValue.ToString();
+                    // The overload marker is shown as text and never summed.
+                    li.SubItems[colIndex + CalibrationInfo.cpsIndex].Text = (sensorValue == DugsDevice.overload) ? "overload" : sensorValue.ToString();
 
                     // nRem / nRemTomRem gives mRem/hr, and mRemHrTouSvHr converts that to uSv/hr
                     // for display.
                     double rate = (double)(nRemSensorValue)/nRemTomRem;
                     if (calibrateUSvHrRadioButton.Checked)
                         rate = ((double)(nRemSensorValue) * mRemHrTouSvHr)/ nRemTomRem;
-                    li.SubItems[colIndex + 3].Text = (nRemSensorValue == 0xffffffff) ? "overload" : rate.ToString("F3");
+                    li.SubItems[colIndex + CalibrationInfo.mRemIndex].Text = (nRemSensorValue == DugsDevice.overload) ? "overload" : rate.ToString("F3");
 
                     // A sample counts only when the count is non-zero and not overloaded. The dose
                     // is summed under its own counter, so an overloaded dose can leave
                     // numnRemSamples below numSamples.
-                    if (sensorValue > 0 && sensorValue !=0xffffffff)
+                    if (sensorValue > 0 && sensorValue !=DugsDevice.overload)
 					{
-                        if (nRemSensorValue != 0xffffffff)
+                        if (nRemSensorValue != DugsDevice.overload)
                         {
                             info.totalnRem[soakIndex] += nRemSensorValue;
                             info.numnRemSamples[soakIndex]++;
@@ -186,13 +186,13 @@ namespace RensaTor
 						info.numSamples[soakIndex]++;
 
 						//numSamples
-						li.SubItems[colIndex + 6].Text = info.numSamples[soakIndex].ToString();
+						li.SubItems[colIndex + CalibrationInfo.numSamplesIndex].Text = info.numSamples[soakIndex].ToString();
 
 						//Ave CPS
 						if (info.numSamples[soakIndex] > 0)
-                            li.SubItems[colIndex + 2].Text = ((double)info.totalCps[soakIndex] / info.numSamples[soakIndex]).ToString("N1");
+                            li.SubItems[colIndex + CalibrationInfo.cpsAvgIndex].Text = ((double)info.totalCps[soakIndex] / info.numSamples[soakIndex]).ToString("N1");
 						else
-                            li.SubItems[colIndex + 2].Text = " ";
+                            li.SubItems[colIndex + CalibrationInfo.cpsAvgIndex].Text = " ";
                         
 						//Ave uSv
 						if (info.numnRemSamples[soakIndex] > 0)
@@ -201,17 +201,17 @@ namespace RensaTor
                             double displayRate = rate;
                             if (calibrateUSvHrRadioButton.Checked)
                                 displayRate = rate*mRemHrTouSvHr;
-                            li.SubItems[colIndex + 1].Text = displayRate.ToString("F3");
+                            li.SubItems[colIndex + CalibrationInfo.mRemAveIndex].Text = displayRate.ToString("F3");
 
                             // The difference is taken in mRem against the point's dose. For
                             // example, an average of 110 mRem at a 100 mRem point shows 10.0.
                             rate =(rate - field_mRem[soakIndex]) / field_mRem[soakIndex] * 100.0;
-                            li.SubItems[colIndex + 5].Text = rate.ToString("N1");
+                            li.SubItems[colIndex + CalibrationInfo.percentError].Text = rate.ToString("N1");
                         }
 						else
 						{
-                            li.SubItems[colIndex + 1].Text = " ";
-                            li.SubItems[colIndex + 5].Text = " ";
+                            li.SubItems[colIndex + CalibrationInfo.mRemAveIndex].Text = " ";
+                            li.SubItems[colIndex + CalibrationInfo.percentError].Text = " ";
                         }
 					}
 
@@ -364,7 +364,7 @@ namespace RensaTor
             // the checked one.
             if (radDXRadioButton.Checked)
 			{
-                numCalibrationPoints = 9;
+                numCalibrationPoints = radDxNumCalibrationPoints;
 				deviceTypeToCalibrate = CalibrateDevice.radDX;
 				// The type must be set before setFactoryTestPoints, which picks limits and the
 				// factory row by deviceTypeToCalibrate.
@@ -385,7 +385,7 @@ namespace RensaTor
 		{
             if (miniDXRadioButton.Checked)
 			{
-                numCalibrationPoints = 9;
+                numCalibrationPoints = miniDxNumCalibrationPoints;
                 deviceTypeToCalibrate = CalibrateDevice.miniDX;
 				interpolateAt = miniDxInterpolateAt;
 				interpolateValue = miniDxInterpolateValue;
@@ -452,7 +452,7 @@ namespace RensaTor
 			{
 				calibrateStatus.Text = "Calibration Pt " + (field_calibrationPoint[soakIndex]) + ": " + soakStrength.ToString() + soakUnits;
                 calibrateStatus.TextAlign = ContentAlignment.MiddleCenter;
-                int colIndex = listViewCalculateCalibration.Columns.Count - 7;
+                int colIndex = listViewCalculateCalibration.Columns.Count - CalibrationInfo.numFieldsPerSoak;
 				// For example, a 300000 ms exposure with a 500 ms timer gives 600 ticks.
 				soakTickCount = (int)(soakDurration_ms / iconToggleTimer.Interval);
                 calibrateDisplayMode(CalibrateDisplayModes.calibrationPoints);
@@ -472,7 +472,7 @@ namespace RensaTor
 					i.numSamples.Add(0);
 					i.numnRemSamples.Add(0);
 					
-                    for (int j = 1; j < 7; j++)
+                    for (int j = 1; j < CalibrationInfo.numFieldsPerSoak; j++)
 					{
                         i.unit.SubItems[colIndex + j].Text = "";
 					}
@@ -509,7 +509,7 @@ namespace RensaTor
 			field_status[soakIndex].Text = waitingMessage;
 
 			System.Windows.Forms.DialogResult result;
-            int colIndex = listViewCalculateCalibration.Columns.Count - 7; 
+            int colIndex = listViewCalculateCalibration.Columns.Count - CalibrationInfo.numFieldsPerSoak; 
             calibrateDisplayMode(CalibrateDisplayModes.calibrationPoints);
 
 			foreach (CalibrationInfo i in unitsToCalibrate)
@@ -525,7 +525,7 @@ namespace RensaTor
                 i.minCps[soakIndex] = 0xffff;
                 i.maxCps[soakIndex] = 0;
 
-                for (int j = 1; j < 7; j++)
+                for (int j = 1; j < CalibrationInfo.numFieldsPerSoak; j++)
 				{
                     i.unit.SubItems[colIndex + j].Text = "";
 				}

@@ -150,7 +150,7 @@ namespace RensaTor
 				{ 
 					fileName = fileNameRadDxTextBox.Text;
 				}
-				bool usbHubConnected = foundDevice.status >= 0 && (foundDevice.commStatus & 4) == 4;
+				bool usbHubConnected = foundDevice.status >= 0 && (foundDevice.commStatus & DugsDevice.commUsb) == DugsDevice.commUsb;
 				upgradeLabel.Text = string.Format("Updating Device {0}", devicesToUpgradeCheckedListBox.Items[currentDeviceIndex].ToString());
 				upgradeLabel.Show();
 				updateADevice(foundDevice.deviceType,foundDevice.id,usbHubConnected, fileName);
@@ -406,7 +406,7 @@ namespace RensaTor
 			{
 				
 				srand(119); 
-				for (int i = 0; i < 16; ++i) 
+				for (int i = 0; i < keySize; ++i) 
 				{ 
 					key[i] = randomData[rand() % randomData.Length];
 					iv[i] = randomData[rand() % randomData.Length]; 
@@ -479,7 +479,7 @@ namespace RensaTor
 		private void statusPanel_setName(string nameString)
 		{
 			deviceIdPanelNameLabel.ForeColor = Color.White;
-			deviceIdPanelNameLabel.Text = messages[useSerialNumberAsDeviceName ? 45 : 0] + nameString;
+			deviceIdPanelNameLabel.Text = messages[(int)(useSerialNumberAsDeviceName ? statusMessages.serialNumberMsg : statusMessages.deviceNameMsg)] + nameString;
 		}
 
 		private void statusPanel_setId(UInt32 id)
@@ -487,11 +487,11 @@ namespace RensaTor
 			deviceIdPanelIdLabel.ForeColor = Color.White;
 			if (id == 0)
 			{
-				deviceIdPanelIdLabel.Text = messages[1];
+				deviceIdPanelIdLabel.Text = messages[(int)statusMessages.deviceIdMsg];
 			}
 			else
 			{
-				deviceIdPanelIdLabel.Text = messages[1] + string.Format("{0:X8}", id);
+				deviceIdPanelIdLabel.Text = messages[(int)statusMessages.deviceIdMsg] + string.Format("{0:X8}", id);
 			}
 		}
 
@@ -532,8 +532,8 @@ namespace RensaTor
 		}
 		public void statusPanel_clear()
 		{
-			deviceIdPanelIdLabel.Text = messages[1];
-			deviceIdPanelNameLabel.Text = messages[useSerialNumberAsDeviceName ? 45 : 0];
+			deviceIdPanelIdLabel.Text = messages[(int)statusMessages.deviceIdMsg];
+			deviceIdPanelNameLabel.Text = messages[(int)(useSerialNumberAsDeviceName ? statusMessages.serialNumberMsg : statusMessages.deviceNameMsg)];
 			this.doseRateLabel.Text = "";
 			this.doseRateInfoLabel.Text = "";
 			statusPanel_setAlarm(-1);
@@ -722,7 +722,7 @@ namespace RensaTor
 
 		private void statusPanel_updateConnectionIcons(Byte commStatus)
 		{
-			if ((commStatus & 1) != 0)
+			if ((commStatus & DugsDevice.commEthernet) != 0)
 			{
 				commStatusEthernetPictureBox.Image = commStatusIconEthernetEnabledImage;
 			}
@@ -731,7 +731,7 @@ namespace RensaTor
 				commStatusEthernetPictureBox.Image = commStatusIconEthernetDisabledImage;
 			}
 
-			if ((commStatus & 2) != 0)
+			if ((commStatus & DugsDevice.commWifi) != 0)
 			{
 				commStatusWifiPictureBox.Image = commStatusIconWifiEnabledImage;
 			}
@@ -739,7 +739,7 @@ namespace RensaTor
 			{
 				commStatusWifiPictureBox.Image = commStatusIconWifiDisabledImage;
 			}
-			if ((commStatus & 4) != 0)
+			if ((commStatus & DugsDevice.commUsb) != 0)
 			{
 				commStatusUsbPictureBox.Image = commStatusIconUsbEnabledImage;
 			}
@@ -748,7 +748,7 @@ namespace RensaTor
 				commStatusUsbPictureBox.Image = commStatusIconUsbDisabledImage;
 			}
 
-			if ((commStatus & 8) != 0)
+			if ((commStatus & DugsDevice.commMesh) != 0)
 			{
 				commStatusMeshPictureBox.Image = commStatusIconMeshEnabledImage;
 			}

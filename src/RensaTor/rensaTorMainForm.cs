@@ -61,7 +61,7 @@ namespace RensaTor
 	        dugsCommands.info.dugsCommandFailed -= new dugsCommandReceivedEventHandler(accountResetInfoGetFailed);
             dugsCommands.info.dugsCommandReceived -= new dugsCommandReceivedEventHandler(accountResetInfo);
             dugsCommands.info.sourceId = info.sourceId;
-	        dugsCommands.info.srcDeviceId = ( resetAccountToFactory ? 0 : customerId << 16) | (info.sourceId & 0xffff);
+	        dugsCommands.info.srcDeviceId = ( resetAccountToFactory ? 0 : customerId << dugsCommand.panIdShift) | (info.sourceId & dugsCommand.deviceIdMask);
 	        resetAccountToFactory = false;
             dugsCommands.info.dugsCommandReceived = new dugsCommandReceivedEventHandler(accountResetInfoSetSuccess);
 		    dugsCommands.info.dugsCommandFailed = new dugsCommandReceivedEventHandler(accountResetInfoSetFailed);
@@ -88,7 +88,7 @@ namespace RensaTor
             Console.WriteLine("accountResetSuccess\n");
             loggedin = false;
 		    uint deviceId = devices.getCurrentDeviceId();
-		    dugsCommands.ignoreDevice = deviceId & 0xffff;
+		    dugsCommands.ignoreDevice = deviceId & dugsCommand.deviceIdMask;
 		    dugsCommands.info.dugsCommandReceived = null;
 		    dugsCommands.info.dugsCommandFailed = null;
 		    resetAccountId = 0;
@@ -125,18 +125,18 @@ namespace RensaTor
 		     cmd.getAddress(buffer);
 		     byte code = cmd.getCommand(buffer);
 
-		     if ( (code == 208) && (dugsCommands.ignoreDevice == (cmd.sourceId & 0xffff) ))
+		     if ( (code == commandEncrypted.commandEncEnable) && (dugsCommands.ignoreDevice == (cmd.sourceId & dugsCommand.deviceIdMask) ))
 		     {
 			    dugsCommands.parse(buffer, ref dugsUsb);
 			    return;
 		     }
 
-		     if ( resetAccountId == (cmd.sourceId & 0xffff))
+		     if ( resetAccountId == (cmd.sourceId & dugsCommand.deviceIdMask))
 		     {
 			     switch ( code )
 			     {
-			     case 64:
-			     case 66:
+			     case deviceEvent.eventCommandId:
+			     case deviceEventN.eventNCommandId:
 				     return;
 			     default:
 				    dugsCommands.parse(buffer, ref dugsUsb);
@@ -146,20 +146,20 @@ namespace RensaTor
 
 		     if (loggedin == false)
 		     {
-			    heartBeatNeeded = cmd.protocol < 6;
-			    if (code == 208)
+			    heartBeatNeeded = cmd.protocol < dugsCommand.protocolVersionHeartBeatNotNeededAnyMore;
+			    if (code == commandEncrypted.commandEncEnable)
 			    {
 				    dugsCommands.parse(buffer, ref dugsUsb);
 				    return;
 			    }
-			    else if ( code == 64 || code == 66 )
+			    else if ( code == deviceEvent.eventCommandId || code == deviceEventN.eventNCommandId )
                 {
 				    dugsCommands.info.dugsCommandReceived -= new dugsCommandReceivedEventHandler(infoSuccess); // one copy, not one per event
 				    dugsCommands.info.dugsCommandReceived += new dugsCommandReceivedEventHandler(infoSuccess);
 				    if ( heartBeatNeeded == false )
 				    {
 					    dugsCommands.info.dugsCommandFailed = new dugsCommandReceivedEventHandler(infoRedo);
-					    dugsCommands.info.request(0xffffffff, ref dugsUsb);
+					    dugsCommands.info.request(dugsCommand.broadcastId, ref dugsUsb);
 					    return;
 				    }
 			    }
@@ -185,7 +185,7 @@ namespace RensaTor
 				    {
 					    Console.WriteLine("heartBeat info request");
 					    dugsCommands.info.dugsCommandFailed = new dugsCommandReceivedEventHandler(infoRedo);
-					    dugsCommands.info.request(0xffffffff, ref dugsUsb);
+					    dugsCommands.info.request(dugsCommand.broadcastId, ref dugsUsb);
 					    return;
 				    }
 			    }
@@ -221,15 +221,15 @@ namespace RensaTor
 
             if ( e.clientId == 0 )
             {
-                e.sourceId = (customerId << 16) + (e.sourceId & 0xffff);
+                e.sourceId = (customerId << dugsCommand.panIdShift) + (e.sourceId & dugsCommand.deviceIdMask);
             }
             DugsDevice device = devices.find(e.sourceId);
             if (device != null)
             {
                 e.clientId = customerId;
                 byte status = e.commStatus;
-                status |= 4;
-                if ((e.sourceId & 0xffff) == setupDevice)
+                status |= DugsDevice.commUsb;
+                if ((e.sourceId & dugsCommand.deviceIdMask) == setupDevice)
                 {
                     bool processNewDeviceStatus = false;
                     if (e.timeStamp > device.time_epoch || device.deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceHub)
@@ -259,15 +259,15 @@ namespace RensaTor
 
             if (e.clientId == 0)
             {
-                e.sourceId = (customerId << 16) + (e.sourceId & 0xffff);
+                e.sourceId = (customerId << dugsCommand.panIdShift) + (e.sourceId & dugsCommand.deviceIdMask);
             }
             DugsDevice device = devices.find(e.sourceId);
             if (device != null)
             {
                 e.clientId = customerId;
                 byte status = e.commStatus;
-                status |= 4;
-                if ((e.sourceId & 0xffff) == setupDevice)
+                status |= DugsDevice.commUsb;
+                if ((e.sourceId & dugsCommand.deviceIdMask) == setupDevice)
                 {
                     bool processNewDeviceStatus = false;
                     if (e.timeStamp > device.time_epoch || device.deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceHub)
@@ -459,7 +459,7 @@ namespace RensaTor
         public void fetchDeviceName(uint id)
         {
 	        Console.WriteLine("fetchDeviceName\n");
-	        dugsCommands.ui.retries = 3;
+	        dugsCommands.ui.retries = dugsCommand.defaultRetries;
 	        dugsCommands.ui.dugsCommandReceived += new dugsCommandReceivedEventHandler(fetchUiName);
 	        dugsCommands.ui.dugsCommandFailed += new dugsCommandReceivedEventHandler(fetchUiNameRetry);
 	        dugsCommands.ui.request(id, ref dugsUsb);
@@ -512,7 +512,7 @@ namespace RensaTor
 			            Console.WriteLine("make it ours\n");
 			            loggedin = true;
 				
-				        setupDevice = info.sourceId & 0xffff;
+				        setupDevice = info.sourceId & dugsCommand.deviceIdMask;
 				        setNewDeviceHostId(info);
 			        }
 			        else if (info.clientId == customerId && customerId != 0)
@@ -520,7 +520,7 @@ namespace RensaTor
 				        Console.WriteLine("setupInfo - already ours\n");
 				        loggedin = true;
 				
-				        setupDevice = info.sourceId & 0xffff;
+				        setupDevice = info.sourceId & dugsCommand.deviceIdMask;
 				        devices.addingNewDevice(info, editLocations, disableDeviceTextCheckBox.Checked, changeDoseRate, useSerialNumberCheckBox.Checked);
 				        if ( updateDeviceOnServer == true )
 				        {
@@ -540,7 +540,7 @@ namespace RensaTor
 			                lockedDevice = new deviceAlreadyLocked();
 				            if ( lockedDevice.ShowDialog() == DialogResult.OK )
 				            {
-					            if ( lockedDevice.userChoice == 2 )
+					            if ( lockedDevice.userChoice == deviceAlreadyLocked.relogin )
 					            {
 						            RegisterUserForm registerUserDialog = new RegisterUserForm(usingDxAssistant);
 						            registerUserDialog.ServerUrl = serverUrl;
@@ -569,15 +569,15 @@ namespace RensaTor
 							            updateDeviceOnServer = true;
 							            dugsCommands.info.dugsCommandReceived += new dugsCommandReceivedEventHandler(infoSuccess);
 							            dugsCommands.info.dugsCommandFailed = new dugsCommandReceivedEventHandler(infoRedo);
-							            dugsCommands.info.request(0xffffffff, ref dugsUsb);
+							            dugsCommands.info.request(dugsCommand.broadcastId, ref dugsUsb);
 							            return true;
 						            }
 					            }
-					            else if (lockedDevice.userChoice == 1)
+					            else if (lockedDevice.userChoice == deviceAlreadyLocked.switchDeviceToCurrentAccount)
 					            {
 						            uint customDeviceId = info.sourceId;
 						            statusPanel_message(statusMessages.sendConfigMsg);
-						            dugsCommands.info.srcDeviceId = ( customerId << 16) | (customDeviceId & 0xffff);
+						            dugsCommands.info.srcDeviceId = ( customerId << dugsCommand.panIdShift) | (customDeviceId & dugsCommand.deviceIdMask);
 						            dugsCommands.info.dugsCommandReceived += new dugsCommandReceivedEventHandler(infoSuccess);
 						            dugsCommands.info.dugsCommandReceived += new dugsCommandReceivedEventHandler(changeCustomerId);
 						            dugsCommands.info.dugsCommandFailed += new dugsCommandReceivedEventHandler(hostSetConfigFailed);
@@ -590,7 +590,7 @@ namespace RensaTor
 				            else
 				            {
 					            updateDeviceOnServer = true;
-					            dugsCommands.ignoreDevice = (info.sourceId & 0xffff);
+					            dugsCommands.ignoreDevice = (info.sourceId & dugsCommand.deviceIdMask);
 					            dugsUsb.dugsUsbDataReceived += new usbDugsDeviceDataReceivedEventHandler(parseBuffer);
 					            if ( lockedDevice != null )
 					            {
@@ -647,7 +647,7 @@ namespace RensaTor
 	        DeviceInfo info = (DeviceInfo)o;
 	        Console.WriteLine("selectNewDevice In");
 	        // A device being claimed is added only by a later deviceInfo reply; wait for it.
-	        if ( dugsCommands.ignoreDevice == (info.sourceId & 0xffff) || devices.find(info.srcDeviceId) == null )
+	        if ( dugsCommands.ignoreDevice == (info.sourceId & dugsCommand.deviceIdMask) || devices.find(info.srcDeviceId) == null )
 	        {
 		        return false;
 	        }
@@ -701,7 +701,7 @@ namespace RensaTor
 	        if ( heartBeatNeeded == false )
 	        {
 		        dugsCommands.info.dugsCommandFailed = new dugsCommandReceivedEventHandler(infoRedo);
-		        dugsCommands.info.request(0xffffffff, ref dugsUsb);
+		        dugsCommands.info.request(dugsCommand.broadcastId, ref dugsUsb);
 	        }
 	        return true;
         }
@@ -711,7 +711,7 @@ namespace RensaTor
 		    Console.WriteLine("uisetTimeZone\n");
 		    uiConfig ui = (uiConfig)o;
 		    dugsCommands.ui.dugsCommandReceived -= new dugsCommandReceivedEventHandler(uiSetTimeZone);
-		    Array.Copy( ui.uiDeviceName, 0, dugsCommands.ui.uiDeviceName, 0, 21 ); 
+		    Array.Copy( ui.uiDeviceName, 0, dugsCommands.ui.uiDeviceName, 0, uiConfig.uiDeviceNameSize ); 
 		    dugsCommands.ui.uiScreenNumber = ui.uiScreenNumber;
 		    dugsCommands.ui.uiDisplayUnits = ui.uiDisplayUnits;
 		    dugsCommands.ui.uiTemperatureUnits = ui.uiTemperatureUnits;
@@ -727,15 +727,15 @@ namespace RensaTor
 
 		    TimeSpan currentOffset = localZone.GetUtcOffset( DateTime.Now );
 
-		    int timeZone = 2*currentOffset.Hours + currentOffset.Minutes/30;
+		    int timeZone = halfHoursPerHour*currentOffset.Hours + currentOffset.Minutes/minutesPerHalfHour;
 
             if (DateTime.Now.IsDaylightSavingTime())
             {
-                timeZone -= 2;
+                timeZone -= halfHoursPerHour;
             }	
 		    dugsCommands.ui.uiTimeZone = (sbyte)timeZone;
 		
-		    dugsCommands.ui.retries = 3;
+		    dugsCommands.ui.retries = dugsCommand.defaultRetries;
 		    dugsCommands.ui.dugsCommandReceived = new dugsCommandReceivedEventHandler(deviceTimeConfigSuccess);
 		    dugsCommands.ui.dugsCommandFailed = new dugsCommandReceivedEventHandler(deviceTimeConfigFailed);
 		
@@ -765,18 +765,18 @@ namespace RensaTor
 		
 		    dugsCommands.misc.daylightSavingsEnabled = TimeZone.CurrentTimeZone.IsDaylightSavingTime( DateTime.Now);
 		
-		    for ( int i = 0; i < 16; i++ )
+		    for ( int i = 0; i < miscConfig.numValue8; i++ )
 		    {
 			    dugsCommands.misc.value8[i] = misc.value8[i];
 		    }
-		    for ( int i = 0; i < 20; i++ )
+		    for ( int i = 0; i < miscConfig.numValue32; i++ )
 		    {
 			    dugsCommands.misc.value32[i] = misc.value32[i];
 		    }
 		
 		    dugsCommands.misc.dugsCommandReceived = new dugsCommandReceivedEventHandler(deviceSetDaylightSavingSuccess);
 		    dugsCommands.misc.dugsCommandFailed = new dugsCommandReceivedEventHandler(infoRedo);
-		    dugsCommands.misc.retries = 3;
+		    dugsCommands.misc.retries = dugsCommand.defaultRetries;
 		    DugsDevice device = devices.find( misc.sourceId);
 		
 		    if ( device != null )
@@ -799,11 +799,11 @@ namespace RensaTor
 
 	    private void uiSetDaylightSavingsTime(uint id)
 	    {
-		    dugsCommands.misc.retries = 3;
+		    dugsCommands.misc.retries = dugsCommand.defaultRetries;
 		    dugsCommands.misc.dugsCommandReceived = new dugsCommandReceivedEventHandler(setNewDeviceDaylightSavings);
 		    // if it fails we really can't do anything about it.
 		    dugsCommands.misc.dugsCommandFailed = new dugsCommandReceivedEventHandler(infoRedo);
-		    dugsCommands.misc.request(((customerId << 16) | (id & 0xffff)), ref dugsUsb);
+		    dugsCommands.misc.request(((customerId << dugsCommand.panIdShift) | (id & dugsCommand.deviceIdMask)), ref dugsUsb);
 	    }
         
         private void uiSetTime(uint id)
@@ -811,7 +811,7 @@ namespace RensaTor
 		    Console.WriteLine("newDeviceHostIdConfigSuccess uiSetTime");
 		    dugsCommands.ui.dugsCommandReceived = new dugsCommandReceivedEventHandler(uiSetTimeZone);
 		    dugsCommands.ui.dugsCommandFailed = new dugsCommandReceivedEventHandler(infoRedo);
-		    dugsCommands.ui.request(((customerId << 16) | (id & 0xffff)), ref dugsUsb);
+		    dugsCommands.ui.request(((customerId << dugsCommand.panIdShift) | (id & dugsCommand.deviceIdMask)), ref dugsUsb);
 	    }
     }
 }
