@@ -173,7 +173,7 @@ namespace RensaTor
             dugsCommands.mesh.rfTxPower = (meshEnabledRadioButton.Checked)?(byte)100:(byte)0;
 
             //RF Encryption
-            dugsCommands.mesh.rfEncryptEnabled = (byte)1;
+            dugsCommands.mesh.rfEncryptEnabled = 1;
 
             // create the security key from the access code
             byte[] key = createShaSecurityToken(customerId);

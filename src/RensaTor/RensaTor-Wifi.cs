@@ -144,9 +144,9 @@ namespace RensaTor
                 // The combo indexes map directly to the device's byte values, and submit casts
                 // SelectedIndex back the same way. A value outside the list throws
                 // ArgumentOutOfRangeException.
-                wifiSecTypeComboBox.SelectedIndex = (int)cfg.wirelessSecurityType;
+                wifiSecTypeComboBox.SelectedIndex = cfg.wirelessSecurityType;
                 wifiSecKeyTextBox.Text = cfg.getSecurityKey().Trim('\0');
-                wifiEncryptionTypeComboBox.SelectedIndex = (int)cfg.wirelessEncryptionType;
+                wifiEncryptionTypeComboBox.SelectedIndex = cfg.wirelessEncryptionType;
             }
             return(true);
         }

@@ -243,7 +243,7 @@ namespace RensaTor {
             byte[] block = calibrationParameterBlock(type);
 
             // Unlike the Update folder this one is created here, since nothing else makes it.
-            calibrationTempFolderPath = string.Format("{0}\\Calibration", new object[] { Constants.RensaTorCommonAppDataDir });
+            calibrationTempFolderPath = string.Format("{0}\\Calibration", Constants.RensaTorCommonAppDataDir);
             System.IO.Directory.CreateDirectory(calibrationTempFolderPath);
 
             // The id is 8 hex digits, which never contain "S_", so the date tag is the last one in

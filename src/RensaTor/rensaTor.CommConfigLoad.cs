@@ -109,8 +109,7 @@ namespace RensaTor
             // The argument must be the dugsCommand that failed; any other object throws here.
             // Clearing its received handler keeps a late reply from reporting success after
             // failure has been shown.
-            dugsCommand receivedDugsCommand = (dugsCommand)o;
-            receivedDugsCommand.dugsCommandReceived = null;
+            ((dugsCommand)o).dugsCommandReceived = null;
             loadingSettings = false;
             loadedSettings = false;
             this.mainTabControl.SelectedIndex = this.mainTabControl.TabPages.IndexOf(this.settingsPage);

@@ -78,7 +78,7 @@ namespace RensaTor
             TimeSpan offset = localZone.GetUtcOffset(DateTime.Now);
             // Offsets are counted in half-hour steps, so UTC+5:30 gives 5*2 + 30/30 = 11 and
             // UTC-3:30 gives -6 + -1 = -7.
-            int dtz = (int)(offset.Hours * 2 + offset.Minutes / 30);
+            int dtz = offset.Hours * halfHoursPerHour + offset.Minutes / minutesPerHalfHour;
 
             DateTime now = DateTime.Now;
             if (now.IsDaylightSavingTime() == true)
@@ -86,7 +86,7 @@ namespace RensaTor
                 // During daylight saving one hour (two half-hour steps) is taken off, so the combo
                 // box shows the standard offset and the DST box carries the extra hour. For
                 // example, UTC-4 in summer gives -8 - 2 = -10, which is UTC-5.
-                dtz -= 2;
+                dtz -= halfHoursPerHour;
                 downloadDataDstCheckBox.Checked = true;
             }
             else
@@ -98,7 +98,7 @@ namespace RensaTor
             // picker's MaxDate to the new end first, so the start value placed a day earlier stays
             // in range. DateTimePicker throws when a value is outside MinDate/MaxDate.
             downloadDataEndDateTimePicker.Value = DateTime.UtcNow.ToLocalTime();
-            downloadDataStartDateTimePicker.Value = downloadDataEndDateTimePicker.Value.AddDays(-1);
+            downloadDataStartDateTimePicker.Value = downloadDataEndDateTimePicker.Value.AddDays(defaultDaysOffset);
             downloadRadiationUnitsDropdownBox.SelectedIndex = 0;
             downloadCheckedListBox.Items.Clear();
             foreach (DugsDevice item in devices.deviceList)
@@ -157,7 +157,7 @@ namespace RensaTor
             statusPanel_message(statusMessages.loadingDataMsg);
             Int32 dtz = getTimeZoneFromComboBox(downloadDataTimeComboBox);
             if (downloadDataDstCheckBox.Checked == true)
-                dtz += 2;
+                dtz += halfHoursPerHour;
 
             if (downloadCheckedListBox.CheckedItems.Count > 0)
             {
@@ -214,11 +214,11 @@ namespace RensaTor
         {
             // CreateSubKey opens the key or creates it if it is missing. The bool is stored
             // through SetValue as its string form.
-            RegistryKey ldapKey = Registry.CurrentUser.CreateSubKey(brilanoRegSubKey);
-            if (ldapKey != null)
+            RegistryKey brilanoRegKey = Registry.CurrentUser.CreateSubKey(brilanoRegSubKey);
+            if (brilanoRegKey != null)
             {
-                ldapKey.SetValue(brilanoRegSubKeyDownloadAlertsOnly, downloadDataShowAlarmsOnlyCheckBox.Checked);
-                ldapKey.Close();
+                brilanoRegKey.SetValue(brilanoRegSubKeyDownloadAlertsOnly, downloadDataShowAlarmsOnlyCheckBox.Checked);
+                brilanoRegKey.Close();
             }
         }
 
@@ -516,7 +516,6 @@ namespace RensaTor
             {
                 deviceConfigurationTabControl.TabPages.Add(proxyTabPage);
             }
-            var bleepSound = global::RensaTor.Properties.Resources.bleep;
             loadingSettings = false;
             loadedSettings = false;
             lastSelectedDeviceConfigurationTab = 0;
@@ -804,16 +803,16 @@ namespace RensaTor
         public bool appLogin(uint sourceId)
         {
             // The upper 16 bits of sourceId carry the account the device is looking for. For
-            // example, 0x00120345 gives 0x0012, so isNotReset is false.
-            uint resetAccountFlag = (sourceId >> 16) & 0x0ffff;
-            bool isNotReset = resetAccountFlag == 0;
-            appSetupDialog = new appSetup(isNotReset);
+            // example, 0x00120345 gives 0x0012, so isNewDevice is false.
+            uint deviceCustomerId = (sourceId >> dugsCommand.panIdShift) & dugsCommand.deviceIdMask;
+            bool isNewDevice = deviceCustomerId == 0;
+            appSetupDialog = new appSetup(isNewDevice);
             appSetupDialog.initTextStrings("", serverUrl, "", securityToken, "", "", "", "", true);
             appSetupDialog.customerId = customerId;
             appSetupDialog.sourceId = sourceId;
             appSetupDialog.adminName = adminUserName;
             appSetupDialog.adminKey = securityToken;
-            appSetupDialog.lookingForId = resetAccountFlag;
+            appSetupDialog.lookingForId = deviceCustomerId;
             appSetupDialog.ShowDialog();
             if (appSetupDialog.DialogResult == DialogResult.OK)
             {
@@ -849,10 +848,10 @@ namespace RensaTor
         // ########################################################################
         public void checkLogin(uint sourceId)
         {
-            uint resetAccountFlag = (sourceId >> 16) & 0x0ffff;
-            bool isNotReset = resetAccountFlag == 0;
+            uint deviceCustomerId = (sourceId >> dugsCommand.panIdShift) & dugsCommand.deviceIdMask;
+            bool isNewDevice = deviceCustomerId == 0;
             // is this a reset account 
-            if (isNotReset)
+            if (isNewDevice)
             {
                 // When the device carries no account, a stored customerId is used without
                 // prompting. Only when there is none is the login dialog shown.
@@ -880,14 +879,14 @@ namespace RensaTor
                     lockedDevice = new deviceAlreadyLocked();
                     if (lockedDevice.ShowDialog() == DialogResult.OK)
                     {
-                        // userChoice 2 leads to the login dialog and 1 leads to the account reset.
+                        // relogin leads to the login dialog and switchDeviceToCurrentAccount to the account reset.
                         // Any other value with OK does nothing and ends the loop.
-                        if (lockedDevice.userChoice == 2)
+                        if (lockedDevice.userChoice == deviceAlreadyLocked.relogin)
                         {
                             // The dialog is shown again only while the login dialog is cancelled.
                             appLoginRedo = !appLogin(sourceId);
                         }
-                        else if (lockedDevice.userChoice == 1)
+                        else if (lockedDevice.userChoice == deviceAlreadyLocked.switchDeviceToCurrentAccount)
                         {
                             resetAccountToFactory = false;
                             resetAccountSettings(sourceId);

@@ -202,8 +202,7 @@ namespace RensaTor {
             // otherwise.
             if (deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceRase || deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceHub 
                 || deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceAM801 || deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceAM806) {
-                string tempPath = "{0}\\Update";
-                tempFolderPath = string.Format(tempPath, new object[] { Constants.RensaTorCommonAppDataDir});
+                tempFolderPath = string.Format("{0}\\Update", Constants.RensaTorCommonAppDataDir);
                 
                 System.IO.DirectoryInfo tmpDir = new System.IO.DirectoryInfo(tempFolderPath);
                 // The Update folder under the common app data directory must already exist; it is
@@ -403,8 +402,6 @@ namespace RensaTor {
 
         public bool firmwareUpdateInitFailed(object o)
         {
-            controllerUpdate updater = (controllerUpdate)o;
-
             // The counter is pre-incremented, so init is retried 5 times and the sixth failure
             // ends the update. A cancel ends it at once.
             if (cancelUpdate || (++retryCounts) > 5) {
@@ -420,8 +417,6 @@ namespace RensaTor {
 
         public bool firmwareUpdateStartPackets(object o)
         {
-            controllerUpdate updater = (controllerUpdate)o;
-
             if (!dugsCommands.updateController.ackReceived) {
                 firmwareUpdateInitFailed(o);
             } else {
@@ -504,12 +499,12 @@ namespace RensaTor {
                         // controllerUpgrade_complete is sent only after the last entry.
                         if (zipIndex < zip.Files.Count())
                         {
-                            string srcFileName = zipFileInfo();
-                            string destFileName = System.IO.Path.GetFullPath(System.IO.Path.Combine(tempFolderPath, srcFileName.TrimStart(new char[] { '/' })));
+                            string destFileName = zipFileInfo();
+                            string srcFileName = System.IO.Path.GetFullPath(System.IO.Path.Combine(tempFolderPath, destFileName.TrimStart(new char[] { '/' })));
                             // The zip entry name is passed as the device-side destination and the
                             // extracted temp path as the file to read. This keeps the same order
                             // as the first entry in updateADevice.
-                            upgrade(upgradeDeviceType, srcFileName, destFileName, frameFilePacketSize);
+                            upgrade(upgradeDeviceType, destFileName, srcFileName, frameFilePacketSize);
                         }
                         else
                         {

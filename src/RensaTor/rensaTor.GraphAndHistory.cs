@@ -322,7 +322,7 @@ namespace RensaTor
             // The default range is the last 24 hours, ending now in local time. A cursor position
             // of NaN clears the cursor.
             historyEndDateTimePicker.Value = DateTime.UtcNow.ToLocalTime();
-            historyBeginDateTimePicker.Value = historyEndDateTimePicker.Value.AddDays(-1);
+            historyBeginDateTimePicker.Value = historyEndDateTimePicker.Value.AddDays(defaultDaysOffset);
             historyAlarmLabel.Text = String.Format("");
             historyDoseLabel.Text = String.Format("");
             historyTimeLabel.Text = String.Format("");
@@ -434,7 +434,7 @@ namespace RensaTor
         private void historyChart_MouseUp(object sender, MouseEventArgs e)
         {
             double value;
-            double value2;
+            double displayValue;
             if (mouseMoved == true)
             {
                 // A drag zooms to the dragged range, but only when detector1 has points. The two
@@ -469,11 +469,11 @@ namespace RensaTor
                     historyAlarmLabel.Text = String.Format("Alarm: {0}",
                         (historyChart.Series["alarmSeries"].Points[hit.PointIndex].YValues[0]).ToString());
 
-                    // Dose rate 0 means counts per second, which is shown unscaled.
-                    if ((int)devices.getDoseRate() == 0) // cps
+                    // Counts per second (cps) is shown unscaled.
+                    if (devices.getDoseRate() == DugsDevice.DoseRates.cps)
                     {
                         value = historyChart.Series["alarmValueSeriesCps"].Points[hit.PointIndex].YValues[0];
-                        historyDoseLabel.Text = String.Format("Dose: {0}", ((value == 0xffffffff) ? "Overload" : value.ToString()));
+                        historyDoseLabel.Text = String.Format("Dose: {0}", ((value == DugsDevice.overload) ? "Overload" : value.ToString()));
                     }
                     else //(nRem/hr, uSv/hr)
                     {
@@ -482,18 +482,18 @@ namespace RensaTor
                         {
                             // nRem/hr to uSv/hr: 1 Sv = 100 rem, so 1 uSv = 100000 nRem. For
                             // example, 250000 nRem/hr shows as 2.5.
-                            value2 = value / 100000.0;
+                            displayValue = value / 100000.0;
                         }
                         else
                         {
                             // nRem/hr to mRem/hr: 250000 nRem/hr shows as 0.25.
-                            value2 = value / nRemTomRem;
+                            displayValue = value / nRemTomRem;
                         }
 
                         // The NaN timestamp check above keeps gap points from showing details.
                         // 0xffffffff (4294967295) is the overload marker, so the raw nRem value is
                         // tested, not the scaled one.
-                        historyDoseLabel.Text = String.Format("Dose: {0}", ((value == 0xffffffff) ? "Overload" : value2.ToString()));
+                        historyDoseLabel.Text = String.Format("Dose: {0}", ((value == DugsDevice.overload) ? "Overload" : displayValue.ToString()));
                     }
 
                     // Timestamps are seconds after unixEpochTime and are shown in local time.

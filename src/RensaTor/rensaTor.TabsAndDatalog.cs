@@ -183,8 +183,8 @@ namespace RensaTor
                     // and as local clock time.
                     Console.WriteLine("\ndatalogging next device to request download id = {0:X8}  oldest={1} {2} newestTime = {3} {4}\n",
                                         dev.id,
-                                        dugsCommands.dataLog.oldest, unixEpochTime.AddSeconds((double)dugsCommands.dataLog.oldest).ToLongTimeString(),
-                                        dugsCommands.dataLog.newest, unixEpochTime.AddSeconds((double)dugsCommands.dataLog.newest).ToLongTimeString());
+                                        dugsCommands.dataLog.oldest, unixEpochTime.AddSeconds(dugsCommands.dataLog.oldest).ToLongTimeString(),
+                                        dugsCommands.dataLog.newest, unixEpochTime.AddSeconds(dugsCommands.dataLog.newest).ToLongTimeString());
                     dev.datalogging = true;
                     // The first request for each device uses command 0. The reply's range is
                     // handled in receivedLoggedData, which switches to command 2 to fetch data.

@@ -84,7 +84,7 @@ namespace RensaTor
             filePacket = new byte[1500];
             emailInterval_minutes = defaultEmailInterval_minutes;
             upgradeCheckBoxInit();
-            ServicePointManager.ServerCertificateValidationCallback = AcceptAllCertifications;
+            ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;
 
             dugsCommands = new DugsCommands();
             dugsCommands.de.dugsCommandReceived = respondToEvent;
