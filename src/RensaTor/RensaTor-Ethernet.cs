@@ -38,12 +38,12 @@ namespace RensaTor
             if (ethernetDisabledRadioButton.Checked)
             {
                 ethernetDhcpClear();
-                ethernetGroupBox.Height = 436;
+                ethernetGroupBox.Height = ethernetGroupBoxDisabled;
                 ethernetDhcpGroupBox.Hide();
             }
             else
             {
-                ethernetGroupBox.Height = 436;
+                ethernetGroupBox.Height = ethernetGroupBoxEnabled;
                 ethernetDhcpGroupBox.Show();
             }
         }
@@ -149,16 +149,16 @@ namespace RensaTor
             statusPanel_message(statusMessages.sendConfigMsg);
             dugsCommands.ethernet.enable = (byte)(ethernetEnabledRadioButton.Checked?1:0);
             dugsCommands.ethernet.dhcpEnable = (byte)(ethernetDhcpEnabledRadioButton.Checked?1:0);
-            byte[] b = Encoding.ASCII.GetBytes(ethernetIpAddressTextBox.Text.PadRight(16,'\0'));
-            Array.Copy(b, dugsCommands.ethernet.ip, 16);
-            b = Encoding.ASCII.GetBytes(ethernetSubnetTextBox.Text.PadRight(16, '\0'));
-            Array.Copy(b, dugsCommands.ethernet.subnet, 16);
-            b = Encoding.ASCII.GetBytes(ethernetGatewayTextBox.Text.PadRight(16, '\0'));
-            Array.Copy(b, dugsCommands.ethernet.gateway, 16);
-            b = Encoding.ASCII.GetBytes(ethernetPrimaryDnsTextBox.Text.PadRight(16, '\0'));
-            Array.Copy(b, dugsCommands.ethernet.primaryDns, 16);
-            b = Encoding.ASCII.GetBytes(ethernetSecondaryDnsTextBox.Text.PadRight(16, '\0'));
-            Array.Copy(b, dugsCommands.ethernet.secondaryDns, 16);
+            byte[] b = Encoding.ASCII.GetBytes(ethernetIpAddressTextBox.Text.PadRight(EthernetConfig.ipAddressSize,'\0'));
+            Array.Copy(b, dugsCommands.ethernet.ip, EthernetConfig.ipAddressSize);
+            b = Encoding.ASCII.GetBytes(ethernetSubnetTextBox.Text.PadRight(EthernetConfig.ipAddressSize, '\0'));
+            Array.Copy(b, dugsCommands.ethernet.subnet, EthernetConfig.ipAddressSize);
+            b = Encoding.ASCII.GetBytes(ethernetGatewayTextBox.Text.PadRight(EthernetConfig.ipAddressSize, '\0'));
+            Array.Copy(b, dugsCommands.ethernet.gateway, EthernetConfig.ipAddressSize);
+            b = Encoding.ASCII.GetBytes(ethernetPrimaryDnsTextBox.Text.PadRight(EthernetConfig.ipAddressSize, '\0'));
+            Array.Copy(b, dugsCommands.ethernet.primaryDns, EthernetConfig.ipAddressSize);
+            b = Encoding.ASCII.GetBytes(ethernetSecondaryDnsTextBox.Text.PadRight(EthernetConfig.ipAddressSize, '\0'));
+            Array.Copy(b, dugsCommands.ethernet.secondaryDns, EthernetConfig.ipAddressSize);
             // Handlers are attached before create sends the command, so the reply has a handler
             // waiting. Each submit gets its own three tries.
             dugsCommands.ethernet.retries = 3;

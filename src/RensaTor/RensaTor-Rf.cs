@@ -26,7 +26,7 @@ namespace RensaTor
                 // Clamps the value to 11–25, the range of the channel list, so the index falls in
                 // 0–14. A reported 5 shows as 11 (index 0), and 30 shows as 25 (index 14).
                 if ((cfg.rfChannel - 11) < 0) { cfg.rfChannel = 11; }
-                else if (cfg.rfChannel > 25) { cfg.rfChannel = 25; }
+                else if (cfg.rfChannel > meshConfig.rfChannel_max) { cfg.rfChannel = meshConfig.rfChannel_max; }
                 meshChannelComboBox.SelectedIndex = cfg.rfChannel - 11;
                 // Mesh on/off is read from transmit power: any positive value counts as enabled.
                 // Submit writes back 100 or 0.

@@ -24,12 +24,12 @@ namespace RensaTor
             // them, and the smaller height leaves only the radio buttons visible.
             if (wifiDhcpDisabledRadioButton.Checked)
             {
-                wifiDhcpGroupBox.Height = 182;
+                wifiDhcpGroupBox.Height = wifiDhcpGroupBoxDisabled;
             }
             else
             {
                 wifiDhcpClear();
-                wifiDhcpGroupBox.Height = 34;
+                wifiDhcpGroupBox.Height = wifiDhcpGroupBoxEnabled;
             }
         }
 
@@ -55,7 +55,7 @@ namespace RensaTor
             if (wifiDisabledRadioButton.Checked)
             {
                 //Show/Hide WiFi Settings
-                wifiGroupBox.Height = 436;
+                wifiGroupBox.Height = wifiGroupBoxDisabled;
                 wifiDhcpGroupBox.Hide();
                 wifiEncryptionGroupBox.Hide();
                 wifiSecurityGroupBox.Hide();
@@ -69,7 +69,7 @@ namespace RensaTor
             }
             else
             {
-                wifiGroupBox.Height = 436;
+                wifiGroupBox.Height = wifiGroupBoxEnabled;
                 wifiDhcpGroupBox.Show();
                 wifiEncryptionGroupBox.Show();
                 wifiSecurityGroupBox.Show();
@@ -167,16 +167,16 @@ namespace RensaTor
 
                 // These addresses are staged in wifiStatic, but they are not sent until the wifi
                 // command has been acknowledged.
-                byte[] b = Encoding.ASCII.GetBytes(wifiIpAddressTextBox.Text.PadRight(16, '\0'));
-                Array.Copy(b, dugsCommands.wifiStatic.deviceIp, 16);
-                b = Encoding.ASCII.GetBytes(wifiSubnetTextBox.Text.PadRight(16, '\0'));
-                Array.Copy(b, dugsCommands.wifiStatic.subnet, 16);
-                b = Encoding.ASCII.GetBytes(wifiGatewayTextBox.Text.PadRight(16, '\0'));
-                Array.Copy(b, dugsCommands.wifiStatic.gateway, 16);
-                b = Encoding.ASCII.GetBytes(wifiPrimaryDnsTextBox.Text.PadRight(16, '\0'));
-                Array.Copy(b, dugsCommands.wifiStatic.primaryDns, 16);
-                b = Encoding.ASCII.GetBytes(wifiSecondaryDnsTextBox.Text.PadRight(16, '\0'));
-                Array.Copy(b, dugsCommands.wifiStatic.secondaryDns, 16);
+                byte[] b = Encoding.ASCII.GetBytes(wifiIpAddressTextBox.Text.PadRight(wifiStaticConfig.ipAddressSize, '\0'));
+                Array.Copy(b, dugsCommands.wifiStatic.deviceIp, wifiStaticConfig.ipAddressSize);
+                b = Encoding.ASCII.GetBytes(wifiSubnetTextBox.Text.PadRight(wifiStaticConfig.ipAddressSize, '\0'));
+                Array.Copy(b, dugsCommands.wifiStatic.subnet, wifiStaticConfig.ipAddressSize);
+                b = Encoding.ASCII.GetBytes(wifiGatewayTextBox.Text.PadRight(wifiStaticConfig.ipAddressSize, '\0'));
+                Array.Copy(b, dugsCommands.wifiStatic.gateway, wifiStaticConfig.ipAddressSize);
+                b = Encoding.ASCII.GetBytes(wifiPrimaryDnsTextBox.Text.PadRight(wifiStaticConfig.ipAddressSize, '\0'));
+                Array.Copy(b, dugsCommands.wifiStatic.primaryDns, wifiStaticConfig.ipAddressSize);
+                b = Encoding.ASCII.GetBytes(wifiSecondaryDnsTextBox.Text.PadRight(wifiStaticConfig.ipAddressSize, '\0'));
+                Array.Copy(b, dugsCommands.wifiStatic.secondaryDns, wifiStaticConfig.ipAddressSize);
 
                 dugsCommands.wifi.retries = 3;
                 dugsCommands.wifi.dugsCommandReceived += wifiConfigSuccess;

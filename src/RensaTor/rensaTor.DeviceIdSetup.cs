@@ -14,13 +14,13 @@ namespace RensaTor {
 
             // Only the low 16 bits identify the device, so the ignore marker is cleared only when
             // it matches this device.
-            if ((((HostId)o).sourceId & 0x0000ffff) == dugsCommands.ignoreDevice)
+            if ((((HostId)o).sourceId & dugsCommand.deviceIdMask) == dugsCommands.ignoreDevice)
             {
                 dugsCommands.ignoreDevice = 0;
             }
             // The device id puts customerId in the high 16 bits and the device's own low 16 bits
             // below them. For example, customerId 0x0012 and sourceId 0xABCD1234 give 0x00121234.
-            dugsCommands.info.srcDeviceId = (customerId << 16) | (((HostId)o).sourceId & 0x0000ffff);
+            dugsCommands.info.srcDeviceId = (customerId << dugsCommand.panIdShift) | (((HostId)o).sourceId & dugsCommand.deviceIdMask);
             // Plain assignment replaces any earlier failure handler, while the success handler is
             // added with +=.
             dugsCommands.info.dugsCommandFailed = infoRedo;

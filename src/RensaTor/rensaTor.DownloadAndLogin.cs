@@ -276,7 +276,7 @@ namespace RensaTor
             dugsCommands.dataLog.clearId = deviceId;
             dugsCommands.dataLog.oldest = dateTime2time_t(DateTime.UtcNow);
             dugsCommands.dataLog.newest = 0;
-            dugsCommands.dataLog.requestDataCommand = 4;
+            dugsCommands.dataLog.requestDataCommand = requestDataLog.clearLogData;
             dugsCommands.dataLog.sourceId = deviceId;
             // set the callback commands
             dugsCommands.dataLog.dugsCommandReceived += clearDeviceLogSuccess;
@@ -403,7 +403,7 @@ namespace RensaTor
             dugsCommands.dataLog.cancelId = deviceId;
             dugsCommands.dataLog.oldest = dateTime2time_t(DateTime.UtcNow);
             dugsCommands.dataLog.newest = 0;
-            dugsCommands.dataLog.requestDataCommand = 3;
+            dugsCommands.dataLog.requestDataCommand = requestDataLog.cancelRequest;
             dugsCommands.dataLog.sourceId = deviceId;
             // set the callback commands
             dugsCommands.dataLog.dugsCommandReceived += cancelDeviceLogSuccess;
@@ -540,7 +540,7 @@ namespace RensaTor
             dugsCommands.info.dugsCommandReceived = infoSuccess;
             dugsCommands.info.dugsCommandReceived += selectNewDevice;
             dugsCommands.info.dugsCommandFailed = infoRedo;
-            dugsCommands.info.request(uint.MaxValue, ref dugsUsb);
+            dugsCommands.info.request(dugsCommand.broadcastId, ref dugsUsb);
         }
         #endregion
 
@@ -739,7 +739,7 @@ namespace RensaTor
             // The request is resent after every failure, with no retry limit. Plain assignment
             // keeps exactly one failure handler.
             dugsCommands.info.dugsCommandFailed = new dugsCommandReceivedEventHandler(infoRedo); // keep redoing until the device is unplugged
-            dugsCommands.info.request(uint.MaxValue, ref dugsUsb);
+            dugsCommands.info.request(dugsCommand.broadcastId, ref dugsUsb);
             Console.WriteLine("info redo: dugsCommand.broadcastId\n");
             return true;
         }
@@ -756,7 +756,7 @@ namespace RensaTor
             dugsCommands.systemControl.destId = 0;
             // Cleanup below runs straight away without waiting for the reset reply. No failure
             // handler is attached, so resetToFactoryDefaultsFailed is not reached from this call.
-            dugsCommands.ignoreDevice = devices.getCurrentDeviceId() & 0x0ffff;
+            dugsCommands.ignoreDevice = devices.getCurrentDeviceId() & dugsCommand.deviceIdMask;
             dugsCommands.systemControl.create(ref dugsUsb, 0);
             // clear out the email setting, the alerts will be cleared
             devices.setCurrentDeviceEmail(false, "");
@@ -776,7 +776,7 @@ namespace RensaTor
 
             statusPanel_clear();
             mainTabControl.SelectedIndex = mainTabControl.TabPages.IndexOf(settingsPage);
-            dugsCommands.ignoreDevice = currentdeviceId & 0x0ffff;
+            dugsCommands.ignoreDevice = currentdeviceId & dugsCommand.deviceIdMask;
             statusPanel_statusLabelClear();
         }
         // ########################################################################
@@ -839,7 +839,7 @@ namespace RensaTor
             else
             {
                 // user has hit cancel - keep login request until device is reset
-                dugsCommands.ignoreDevice = sourceId & 0x0ffff;
+                dugsCommands.ignoreDevice = sourceId & dugsCommand.deviceIdMask;
             }
             // The return value tells checkLogin whether to stop showing the locked-device dialog.
             return appSetupDialog.DialogResult == DialogResult.OK;
@@ -895,7 +895,7 @@ namespace RensaTor
                     else
                     {
                         // user has hit cancel - keep login request until device is reset
-                        dugsCommands.ignoreDevice = sourceId & 0x0ffff;
+                        dugsCommands.ignoreDevice = sourceId & dugsCommand.deviceIdMask;
                         // ignoring this device - remove it
                         if (lockedDevice != null)
                         {
@@ -933,7 +933,7 @@ namespace RensaTor
         {
             // Only the low 16 bits of the id are kept. The handlers are assigned rather than
             // added, so earlier mesh handlers are dropped.
-            resetAccountId = id & 0x0ffff;
+            resetAccountId = id & dugsCommand.deviceIdMask;
             dugsCommands.ignoreDevice = 0;
             dugsCommands.mesh.dugsCommandFailed = accountResetFailed;
             dugsCommands.mesh.dugsCommandReceived = getMeshAccountReset;

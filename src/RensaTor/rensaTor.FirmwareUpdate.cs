@@ -329,20 +329,20 @@ namespace RensaTor {
             // The date is taken from between "S_" and the type suffix. For example,
             // "x_S_86400_upgrade.tgz" gives 86400 seconds after the epoch. A missing or unparsable
             // number leaves the epoch.
-            int upgradeTypeIndex = sourceFilename.LastIndexOf("_upgrade.tgz");
+            int upgradeTypeIndex = sourceFilename.LastIndexOf(aseCalibrationFileSuffix);
             if (upgradeTypeIndex < 0)
             {
-                upgradeTypeIndex = sourceFilename.LastIndexOf("_a0003e800_calPmt");
+                upgradeTypeIndex = sourceFilename.LastIndexOf(raseCalibrationFileSuffix);
             }
             
             // A suffix at position 0 is not accepted, since the test is > 0.
             if (upgradeTypeIndex > 0)
             {
-                int dateIndex = sourceFilename.LastIndexOf("S_");
+                int dateIndex = sourceFilename.LastIndexOf(calibrationDateTag);
 
                 if (dateIndex > 0)
                 {
-                    dateIndex += "S_".Length;
+                    dateIndex += calibrationDateTag.Length;
                     string unixTimeStr = sourceFilename.Substring(dateIndex, upgradeTypeIndex - dateIndex);
 
                     try
@@ -615,7 +615,7 @@ namespace RensaTor {
                 if (updateDelayLabel != null)
                     updateDelayLabel.Text = string.Format("Pausing for device {0:X8}: {1} to reboot for ", deviceUpdated.id,
                         useSerialNumberAsDeviceName ? (deviceUpdated.serialNumber) : (deviceUpdated.name)) +
-                        ((tickRemaining.Minutes * minWaitForData_sec) + (tickRemaining.Seconds)).ToString() + " seconds";
+                        ((tickRemaining.Minutes * 60) + (tickRemaining.Seconds)).ToString() + " seconds";
             }
         }
 
@@ -705,7 +705,7 @@ namespace RensaTor {
                     // time this update so we can wait to complete the calibration date set after the device is listening 
                     // again for external commands.
                     upgradeFinish = System.DateTime.Now;
-                    upgradeFinish = upgradeFinish.AddMinutes(3);
+                    upgradeFinish = upgradeFinish.AddMinutes(maxReboot_min);
 
                     // This is the last reading at the original time that we expect to come.
                     upgradeLastReading = deviceUpdated.lastUpdatePc_dateTime;
@@ -715,11 +715,11 @@ namespace RensaTor {
 
                     // Assume 1 minute (Rase, Hub) or 3 minutes to complete the upgrade, counted in timer ticks.
                     updatePauseTick = ((deviceUpdated.deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceRase ||
-                        deviceUpdated.deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceHub) ? 60000 : 3 * 60000) 
+                        deviceUpdated.deviceType == DugsDevice.DugsDeviceTypes.dugsDeviceHub) ? upgradePauseDurrationShort_ms : upgradePauseDurrationLong_ms) 
                         / iconToggleTimer.Interval;
                 }
                 System.Console.WriteLine("FoundDevice comStatus = {0:X}\n", deviceUpdated.commStatus);
-                if ((deviceUpdated.commStatus & 4) == 4
+                if ((deviceUpdated.commStatus & DugsDevice.commUsb) == DugsDevice.commUsb
                     && deviceUpdated.deviceType != DugsDevice.DugsDeviceTypes.dugsDeviceAse
                     && deviceUpdated.deviceType != DugsDevice.DugsDeviceTypes.dugsDeviceHighDoseAse
                     && deviceUpdated.deviceType != DugsDevice.DugsDeviceTypes.dugsDeviceFalconAse

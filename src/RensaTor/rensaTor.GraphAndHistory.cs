@@ -554,7 +554,7 @@ public class macConfig : dugsCommand
 
     public override void create(ref SymeRio.DugsUsb dugsUsb, byte flags)
     {
-        createCommand(ref package, sourceId, (byte)(commandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(commandId | flags), protocolVersion);
         Array.Copy(macAddress, 0, package, macAddressOffset, macAddressSize);
         timeout_ms = timeoutDefault_ms;
         dugsUsb.send(package, packageSize);
@@ -628,7 +628,7 @@ public class meshConfig : dugsCommand
 
     public override void create(ref SymeRio.DugsUsb dugsUsb, byte flags)
     {
-        createCommand(ref package, sourceId, (byte)(commandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(commandId | flags), protocolVersion);
         package[rfChannelOffset] = rfChannel;
         package[rfTxPowerOffset] = rfTxPower;
         package[rfEncryptEnableOffset] = rfEncryptEnabled;
@@ -711,7 +711,7 @@ public class ProxyConfig : dugsCommand
 
     public override void create(ref SymeRio.DugsUsb dugsUsb, byte flags)
     {
-        createCommand(ref package, sourceId, (byte)(commandId | flags), 69);
+        createCommand(ref package, sourceId, (byte)(commandId | flags), protocolVersion);
         package[enableOffset] = enable;
         package[authEnableOffset] = authEnable;
         // The port is written big-endian: 8080 (0x1F90) goes out as 1F 90.

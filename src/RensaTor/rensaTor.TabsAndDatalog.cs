@@ -140,7 +140,7 @@ namespace RensaTor
                         if (heartBeatNeeded)
                         {
                             dugsCommands.info.dugsCommandReceived += heartBeatSuccess;
-                            dugsCommands.info.request(0xffffffff, ref dugsUsb);
+                            dugsCommands.info.request(dugsCommand.broadcastId, ref dugsUsb);
                         }
                         
                     }
@@ -282,7 +282,7 @@ namespace RensaTor
                         if ((dataLog.rangeOldest <= dugsCommands.dataLog.newest) && 
                                 (dataLog.rangeNewest >= dugsCommands.dataLog.oldest))
                         {
-                            dugsCommands.dataLog.requestDataCommand = 2;  // assume logdata supported because device advertises that it has logdata
+                            dugsCommands.dataLog.requestDataCommand = requestDataLog.continuePreviousRequest;  // assume logdata supported because device advertises that it has logdata
                             dugsCommands.dataLog.dugsCommandFailed += datalogFailed;
                             dugsCommands.dataLog.dugsCommandReceived += receivedLoggedData;
                             dugsCommands.dataLog.create(ref dugsUsb, 1);
@@ -804,7 +804,7 @@ namespace RensaTor
             // The request id packs the low 16 bits of the customer id into the top half and the
             // low 16 bits of the device id into the bottom half. For example, customerId 0x12AB
             // and id 0x00345678 give 0x12AB5678.
-            dugsCommands.mesh.request((customerId << 16) | (id & 0x0000ffff), ref dugsUsb);
+            dugsCommands.mesh.request((customerId << dugsCommand.panIdShift) | (id & dugsCommand.deviceIdMask), ref dugsUsb);
         }
         
         public bool getMeshKeyConfigFailed(Object o)
