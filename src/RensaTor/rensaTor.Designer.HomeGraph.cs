@@ -744,7 +744,7 @@ namespace RensaTor
             this.homePage.BackColor = Color.Silver;
             this.homePage.BackgroundImageLayout = ImageLayout.Stretch;
             this.homePage.BorderStyle = BorderStyle.FixedSingle;
-            this.homePage.Controls.Add((Control)this.homeGroupBox);
+            this.homePage.Controls.Add(this.homeGroupBox);
             this.homePage.Font = new Font("Calibri", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.homePage.Location = new Point(4, 24);
             this.homePage.Margin = new Padding(0);
@@ -769,14 +769,14 @@ namespace RensaTor
             // 
             this.graphPage.BackColor = Color.Silver;
             this.graphPage.BorderStyle = BorderStyle.FixedSingle;
-            this.graphPage.Controls.Add((Control)this.latestEventTimeLabel);
-            this.graphPage.Controls.Add((Control)this.latestEventDateLabel);
-            this.graphPage.Controls.Add((Control)this.earliestEventTimeLabel);
-            this.graphPage.Controls.Add((Control)this.earliestEventDateLabel);
-            this.graphPage.Controls.Add((Control)this.graphDurrationComboBox);
-            this.graphPage.Controls.Add((Control)this.graphUnitsLabel);
-            this.graphPage.Controls.Add((Control)this.localTimeLabel);
-            this.graphPage.Controls.Add((Control)this.doseRateChart);
+            this.graphPage.Controls.Add(this.latestEventTimeLabel);
+            this.graphPage.Controls.Add(this.latestEventDateLabel);
+            this.graphPage.Controls.Add(this.earliestEventTimeLabel);
+            this.graphPage.Controls.Add(this.earliestEventDateLabel);
+            this.graphPage.Controls.Add(this.graphDurrationComboBox);
+            this.graphPage.Controls.Add(this.graphUnitsLabel);
+            this.graphPage.Controls.Add(this.localTimeLabel);
+            this.graphPage.Controls.Add(this.doseRateChart);
             this.graphPage.Location = new Point(4, 24);
             this.graphPage.Name = "graphPage";
             this.graphPage.Size = new Size(875, 475);

@@ -188,7 +188,7 @@ namespace RensaTor
                     dev.datalogging = true;
                     // The first request for each device uses command 0. The reply's range is
                     // handled in receivedLoggedData, which switches to command 2 to fetch data.
-                    dugsCommands.dataLog.requestDataCommand = 0;
+                    dugsCommands.dataLog.requestDataCommand = requestDataLog.allEventData;
                     dugsCommands.dataLog.sourceId = dev.id;
 
                     // Removing before adding keeps each handler attached once even if this runs
